@@ -1,0 +1,273 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+
+namespace zenmeVan
+
+{
+    public partial class UcProgress : UserControl, IProgress
+    {
+        /// <summary>
+        /// 增加一个进度条Item对象
+        /// </summary>
+        /// <param name="ItText">文件名</param>
+        /// <param name="Size">文件长度</param>
+        /// <param name="St">状况分区重试暂停完成</param>
+        /// <param name="Speed">速度显示</param>
+        /// <param name="Prgress">进度显示</param>
+        public clsPregressdgvItem AddItem(enumUpDownDel udd, string ItText, long Size, string St = "暂停", string Speed = "0kB/s", string Prgress = "0.0%", String Memo = null, string ToolTipText = "")
+        {
+            clsPregressdgvItem P = null;
+            var kE = new AddItemContext();
+            kE.Owner = this;
+            kE.Item = new clsPregressdgvItem();
+            kE.Item.Image = GetActionIcon(udd);
+            kE.Item.Name = ItText;
+            kE.Item.Size = Size;
+            kE.Item.Progress = Prgress;
+            kE.Item.State = St;
+            kE.Item.Speed = Speed;
+            kE.Item.enumUpDownDel = udd;
+            bool jg = Memo != null;
+            if (jg)
+            {
+                kE.Item.Memo = Memo;
+            }
+            bool iP = udd == enumUpDownDel.Up;
+            if (iP)
+            {
+                kE.Item.localpath = ItText;
+                kE.Item.Remotepath = Memo.Replace(LocalizedText.LocalizedStrings.GetString(13780), "");
+            }
+            bool ht = udd == enumUpDownDel.Down;
+            if (ht)
+            {
+                kE.Item.localpath = Memo.Replace(LocalizedText.LocalizedStrings.GetString(13780), "");
+                kE.Item.Remotepath = ItText;
+            }
+            BindingList<clsPregressdgvItem> ByNoH0 = Items;
+            lock (ByNoH0)
+            {
+                try
+                {
+                    Grid.Invoke(new MethodInvoker(kE.AddItem2));
+                }
+                catch
+                {
+                }
+            }
+            P = kE.Item;
+            return P;
+        }
+        /// <summary>
+        /// 增加一个进度条Item对象
+        /// </summary>
+        /// <param name="ItText">文件名</param>
+        /// <param name="Size">文件长度</param>
+        /// <param name="St">状况分区重试暂停完成</param>
+        /// <param name="Speed">速度显示</param>
+        /// <param name="Prgress">进度显示</param>
+        public DataGridViewRow AddItem1(enumUpDownDel udd, string ItText, string Size, string St = "暂停", string Speed = "0kB/s", string Prgress = "0.0%", String Memo = null, string ToolTipText = "")
+        {
+            var kE = new AddRowContext();
+            kE.Owner = this;
+            kE.Direction = udd;
+            kE.CellValue = ItText;
+            kE.HeaderText = St;
+            kE.RowIndex = -1;
+            Grid.Invoke(new MethodInvoker(kE.Refresh));
+            DataGridViewRow row = Grid.Rows[kE.RowIndex];
+            return row;
+        }
+        /// <summary>
+        /// 重置进度条Dgv
+        /// </summary>
+
+        public void ResetDgv()
+        {
+            for (int ql = 0; ql < 3; ql++)
+            {
+                DataGridView c = Grid;
+                bool ECte = ql == 1;
+                if (ECte)
+                {
+                    c = ErrorGrid;
+                }
+                else
+                {
+                    bool YWuf = ql == 2;
+                    if (YWuf)
+                    {
+                        c = HistoryGrid;
+                    }
+                }
+
+                c.DataSource = null;
+                c.Columns.Add("ImageColumn", "类型");
+                c.Columns.Add("zt", "文件名");
+                c.Columns.Add("ztSize", "文件长度");
+                c.Columns.Add("ztSt", "状态");
+                c.Columns.Add("ztSeedProgress", "传输速度");
+                c.Columns.Add("ztProgress", "进度");
+
+                c.Columns[0].Width = 50;
+                c.Columns[1].Width = 200;
+                c.Columns[2].Width = 80;
+                c.Columns[3].Width = 80;
+                c.Columns[4].Width = 80;
+                c.Columns[5].Width = 80;
+                c.Columns[2].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
+                c.Columns[3].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
+
+                clsPregressdgvItem item = new clsPregressdgvItem();
+                for (int vU = 0; vU < c.Columns.Count; vU++)
+                {
+                    SetHeaderText(c.Columns[vU], ((object[])GetHeaderTexts(item))[vU]);
+                    c.Columns[vU].Width = ((int[])GetWidths(item))[vU];
+                }
+            }
+        }
+        /// <summary>
+        /// 提供一个方法，可以根据指定的行对象，来设置该行的每个单元
+
+        /// </summary>
+        /// <param name="s">需要设置的行对象</param>
+        /// <param name="St">状态</param>
+        /// <param name="speed">速度</param>
+        /// <param name="Progress">进度</param>
+        /// <param name="remarks">备注</param>
+        public void UpdateItemInfo(DataGridViewRow s, string St = "", string speed = "", string Progress = "", String remarks = "")
+        {
+            var a = new RowUpdater();
+            a.StatusText = St;
+            a.Row = s;
+            a.NameText = speed;
+            a.ProgressText = remarks;
+            Grid.Invoke(new MethodInvoker(a.RefreshRowCells));
+        }
+
+
+        private Image GetActionIcon(enumUpDownDel a)
+        {
+            Image Rlt = null;
+            bool Q1 = a == enumUpDownDel.Copy;
+            if (Q1)
+            {
+                Rlt = Icons.Images["Cs.png"];
+            }
+            else
+            {
+                bool Dw = a == enumUpDownDel.Down;
+                if (Dw)
+                {
+                    Rlt = Icons.Images["download.png"];
+                }
+                else
+                {
+                    bool wR = a == enumUpDownDel.Up;
+                    if (wR)
+                    {
+                        Rlt = Icons.Images["upload.ico"];
+                    }
+                    else
+                    {
+                        bool Svfc = a == enumUpDownDel.Del;
+                        if (Svfc)
+                        {
+                            Rlt = Icons.Images["delete.png"];
+                        }
+                    }
+                }
+            }
+            return Rlt;
+        }
+
+        public void RefreshItem(clsPregressdgvItem R, long Size = -1L, string State = null, string Speed = null, string Prgress = null, String Memo = null, string ToolTipText = null)
+        {
+            bool FS = Size > -1L;
+            if (FS)
+            {
+                R.Size = Size;
+            }
+            bool ez = Speed != null;
+            if (ez)
+            {
+                R.Speed = Speed;
+            }
+            bool Xpw = Prgress != null;
+            if (Xpw)
+            {
+                R.Progress = Prgress;
+            }
+            bool NSeF = State != null;
+            if (NSeF)
+            {
+                R.State = State;
+            }
+            bool bb = Memo != null;
+            if (bb)
+            {
+                R.Memo = Memo;
+            }
+
+        }
+        public enumProgressState GetLstItemSt(clsPregressdgvItem R)
+        {
+            bool gk = R == null;
+            if (gk)
+            {
+                return enumProgressState.stoping;
+            }
+            string Rlt = R.State;
+            bool Eeg = Rlt.Contains("暂停");
+            if (Eeg)
+            {
+                return enumProgressState.stoping;
+            }
+            bool Fw = !this.Items.Contains(R);
+            if (Fw)
+            {
+                return enumProgressState.moved;
+            }
+            else
+            {
+                return enumProgressState.doing;
+            }
+        }
+        public void RemoveItem1(DataGridViewRow R, bool SF = true)
+        {
+            var b = new GridRowLoader();
+            b.SourceRow = R;
+            b.Host = this;
+            try
+            {
+                Grid.Invoke(new MethodInvoker(b.TransferRows));
+                return;
+            }
+            catch
+            { }
+
+
+        }
+        /// <summary>
+        /// 判断进度列表里是否包含该项
+        /// </summary>
+        /// <param name="R"></param>
+        /// <returns></returns>
+        public bool IsItem(clsPregressdgvItem R)
+        {
+            return this.Items.Contains(R);
+        }
+        public void Tb_Clear()
+        {
+            var Szf6Y = Items;
+            lock (Szf6Y)
+            {
+                Grid.Invoke(new MethodInvoker(InitializeGrid));
+            }
+        }
+    }
+}

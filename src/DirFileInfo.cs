@@ -1,0 +1,295 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Windows.Forms;
+
+public class DirFileInfo
+{
+	public bool IsExtend;
+	public string Err;
+	public string Name { get; set; }
+
+	public string CreateTime { get; set; }
+
+	public string LasAccessTime { get; set; }
+
+	public string ModifyTime { get; set; }
+
+	public FileAttributes Attributes { get; set; }
+
+	public string Size
+	{
+		get
+		{
+			string text = DirFileInfo.GetSizeString(this.longSize, false);
+			bool flag = this.IsFile && text == "";
+			if (flag)
+			{
+				text = ResourceStrings.StringLookup.GetString(0);
+			}
+			return text;
+		}
+	}
+
+	public static string GetSizeString(long t, bool ShowMG = false)
+	{
+		string text = t.ToString(ResourceStrings.StringLookup.GetString(6));
+		bool flag4 = ShowMG;
+		if (flag4)
+		{
+			bool flag = t > 10737418240L;
+			if (flag)
+			{
+				long num = t / 1073741824L;
+				text = num.ToString(ResourceStrings.StringLookup.GetString(24));
+			}
+			else
+			{
+				bool flag2 = t > 10485760L;
+				if (flag2)
+				{
+					long num2 = t / 1048576L;
+					text = num2.ToString(ResourceStrings.StringLookup.GetString(46));
+				}
+			}
+		}
+		else
+		{
+			bool flag3 = t > 10240L;
+			if (flag3)
+			{
+				long num3 = t / 1024L;
+				text = num3.ToString(ResourceStrings.StringLookup.GetString(68));
+			}
+		}
+		return text;
+	}
+
+	public long longSize
+	{
+		get;
+		set;
+	}
+
+	public string Power { get; set; }
+
+	public string FullName { get; set; }
+
+	public string Extension { get; set; }
+
+	public string DriverTotalSpace { get; set; }
+
+	public Icon Icon { get; set; }
+
+	public DirFileInfo.DiskItemType ItemType { get; set; }
+
+	public string IconUrl { get; set; }
+
+	public bool Selected { get; set; }
+
+	public string ParentPath { get; set; }
+
+	public override string ToString()
+	{
+		return this.Name;
+	}
+
+	public object Tag { get; set; }
+
+	public bool IsWeb
+	{
+		get
+		{
+			return this.FullName != null && (this.FullName.StartsWith(ResourceStrings.StringLookup.GetString(90)) || this.FullName.StartsWith(ResourceStrings.StringLookup.GetString(96)) || this.FullName.StartsWith(ResourceStrings.StringLookup.GetString(102)));
+		}
+	}
+
+	public bool IsLoc
+	{
+		get
+		{
+			return !this.IsWeb;
+		}
+	}
+
+	public bool IsDisc
+	{
+		get
+		{
+			return this.FullName.EndsWith(ResourceStrings.StringLookup.GetString(114));
+		}
+	}
+
+	public bool IsFile
+	{
+		get
+		{
+			return this.ItemType == DirFileInfo.DiskItemType.File || this.ItemType == DirFileInfo.DiskItemType.Link;
+		}
+	}
+
+	public DirFileInfo Colone(bool CopyIcon = false)
+	{
+		DirFileInfo dirFileInfo = new DirFileInfo();
+		dirFileInfo.FullName = this.FullName;
+		dirFileInfo.Icon = this.Icon;
+		try
+		{
+			bool flag = CopyIcon;
+			if (flag)
+			{
+				dirFileInfo.Icon = (this.Icon.Clone() as Icon);
+			}
+			else
+			{
+				dirFileInfo.Icon = this.Icon;
+			}
+		}
+		catch (Exception)
+		{
+		}
+		dirFileInfo.longSize = this.longSize;
+		dirFileInfo.CreateTime = this.CreateTime;
+		dirFileInfo.ModifyTime = this.ModifyTime;
+		dirFileInfo.Name = this.Name;
+		dirFileInfo.Power = this.Power;
+		dirFileInfo.ParentPath = this.ParentPath;
+		return dirFileInfo;
+	}
+
+	public static string GetListSimpleName(List<DirFileInfo> Source)
+	{
+		string text = Source[0].Name;
+		bool flag = Source.Count > 1;
+		if (flag)
+		{
+			int num = Source.FindAll((DirFileInfo s) => s.ItemType == DirFileInfo.DiskItemType.Directory).Count;
+			int num2 = Source.FindAll((DirFileInfo s) => s.ItemType == DirFileInfo.DiskItemType.File).Count;
+			int num3 = Source.FindAll((DirFileInfo s) => s.IsDisc).Count;
+			num -= num3;
+			bool flag2 = num3 > 0;
+			if (flag2)
+			{
+				text = string.Concat(new string[]
+				{
+					text,
+					ResourceStrings.StringLookup.GetString(122),
+					num3.ToString(),
+					ResourceStrings.StringLookup.GetString(128)
+				});
+			}
+			bool flag3 = num > 0;
+			if (flag3)
+			{
+				text = string.Concat(new string[]
+				{
+					text,
+					ResourceStrings.StringLookup.GetString(138),
+					num.ToString(),
+					ResourceStrings.StringLookup.GetString(144)
+				});
+			}
+			bool flag4 = num > 0 && num2 > 0;
+			if (flag4)
+			{
+				text = text + num2.ToString() + ResourceStrings.StringLookup.GetString(156);
+			}
+			bool flag5 = num == 0 && num2 > 0;
+			if (flag5)
+			{
+				text = string.Concat(new string[]
+				{
+					text,
+					ResourceStrings.StringLookup.GetString(138),
+					num2.ToString(),
+					ResourceStrings.StringLookup.GetString(156)
+				});
+			}
+		}
+		return text;
+	}
+
+	public static string GetListName(List<DirFileInfo> Source)
+	{
+		string text = Source[0].FullName;
+		bool flag = Source.Count > 1;
+		if (flag)
+		{
+			int num = Source.FindAll((DirFileInfo s) => s.ItemType == DirFileInfo.DiskItemType.Directory).Count;
+			int num2 = Source.FindAll((DirFileInfo s) => s.ItemType == DirFileInfo.DiskItemType.File).Count;
+			bool flag2 = num > 0;
+			if (flag2)
+			{
+				text = string.Concat(new string[]
+				{
+					text,
+					ResourceStrings.StringLookup.GetString(138),
+					num.ToString(),
+					ResourceStrings.StringLookup.GetString(144)
+				});
+			}
+			bool flag3 = num > 0 && num2 > 0;
+			if (flag3)
+			{
+				text = text + num2.ToString() + ResourceStrings.StringLookup.GetString(156);
+			}
+			bool flag4 = num == 0 && num2 > 0;
+			if (flag4)
+			{
+				text = string.Concat(new string[]
+				{
+					text,
+					ResourceStrings.StringLookup.GetString(138),
+					num2.ToString(),
+					ResourceStrings.StringLookup.GetString(156)
+				});
+			}
+		}
+		return text;
+	}
+
+	public static string GetListSize(List<DirFileInfo> lst)
+	{
+		long total = 0L;
+		lst.ForEach(delegate (DirFileInfo s)
+		{
+			total += s.longSize;
+		});
+		return DirFileInfo.GetSizeString(total, false);
+	}
+
+	public static long GetListsize(List<DirFileInfo> lst)
+	{
+		long Total = 0L;
+		lst.ForEach(delegate (DirFileInfo s)
+		{
+			Total += s.longSize;
+		});
+		return Total;
+	}
+
+	public const string TimeFormate = "yyyy-MM-dd HH:mm:ss";
+
+	public class DirFileInfoCompara : IEqualityComparer<DirFileInfo>
+	{
+		public bool Equals(DirFileInfo x, DirFileInfo y)
+		{
+			return x.Name == y.Name && x.FullName == y.FullName;
+		}
+
+		public int GetHashCode(DirFileInfo obj)
+		{
+			return 0;
+		}
+	}
+
+	public enum DiskItemType
+	{
+		File,
+		Directory,
+		Link
+	}
+}

@@ -1,0 +1,277 @@
+using FluentFTP;
+using SELDABEX;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+namespace zenmeVan
+{
+	public partial class UcProgress : UserControl, IProgress
+	{
+		public string get_获取所有数据()
+		{
+			string text = "";
+			try
+			{
+				foreach (clsPregressdgvItem lv in this.FailedItems)
+				{
+					text = text + ResourceStrings.StringLookup.GetString(846) + lv.enumUpDownDel.ToString() + ResourceStrings.StringLookup.GetString(13966) + lv.Remotepath + ResourceStrings.StringLookup.GetString(13966) + lv.localpath;
+				}
+				foreach (clsPregressdgvItem lv in this.Items)
+				{
+					text = text + ResourceStrings.StringLookup.GetString(846) + lv.enumUpDownDel.ToString() + ResourceStrings.StringLookup.GetString(13966) + lv.Remotepath + ResourceStrings.StringLookup.GetString(13966) + lv.localpath;
+				}
+			}
+			catch
+			{
+			}
+			return text;
+		}
+
+		public List<clsPregressdgvItem> get_所有数据(enumUpDownDel a, string State = "等待")
+		{
+			List<clsPregressdgvItem> list = new List<clsPregressdgvItem>();
+			lock (this.Items)
+			{
+				foreach (clsPregressdgvItem item in this.Items)
+				{
+					bool flag = item.enumUpDownDel == a && item.State == State;
+					if (flag)
+					{
+						list.Add(item);
+					}
+				}
+			}
+			return list;
+		}
+
+		private List<clsPregressdgvItem> GetSelectedItems()
+		{
+			List<clsPregressdgvItem> list = new List<clsPregressdgvItem>();
+			foreach (DataGridViewRow dataGridViewRow in this.Grid.SelectedRows)
+			{
+				clsPregressdgvItem clsPregressdgvItem = dataGridViewRow.DataBoundItem as clsPregressdgvItem;
+				list.Add(clsPregressdgvItem);
+			}
+			return list;
+		}
+
+		private void OnContextMenuLoad(object sender, EventArgs e)
+		{
+			this.ContinueMenuItem.Enabled = true;
+			this.CancelMenuItem.Enabled = false;
+			ParocessDelegate handler = this.acontinue;
+			if (handler != null)
+			{
+				handler();
+			}
+		}
+
+		private void StartTasks()
+		{
+			List<clsPregressdgvItem> selectedItems = this.GetSelectedItems();
+			foreach (clsPregressdgvItem lv in selectedItems)
+			{
+				bool flag = lv.TaskThread != null;
+				if (flag)
+				{
+					try
+					{
+						lv.TaskThread.Resume();
+						lv.State = ResourceStrings.StringLookup.GetString(13974);
+						lv.IsRun = true;
+					}
+					catch
+					{
+					}
+				}
+			}
+		}
+
+		private void OnDeleteTransfersClick(object sender, EventArgs e)
+		{
+			ParocessDelegate handler = this.Transportdelete;
+			if (handler != null)
+			{
+				handler();
+			}
+		}
+
+		private void RemoveCompletedRows()
+		{
+			lock (this.Items)
+			{
+				int count = this.Items.Count;
+				for (int i = 0; i < count; i++)
+				{
+					int index = count - i - 1;
+					bool flag = this.Grid.Rows.Count <= index;
+					if (flag)
+					{
+						break;
+					}
+					bool flag2 = this.Grid.Rows[index].Selected;
+					if (flag2)
+					{
+						clsPregressdgvItem item = this.Grid.Rows[index].DataBoundItem as clsPregressdgvItem;
+						this.RemoveItem(item, false);
+					}
+				}
+			}
+		}
+
+		private void OnClearHistoryClick(object sender, EventArgs e)
+		{
+			this.HistoryGrid.Rows.Clear();
+		}
+
+		private void RefreshGridAsync(object sender, EventArgs e)
+		{
+			lock (this.Items)
+			{
+				this.Grid.Invoke(new MethodInvoker(this.ReloadItems));
+			}
+		}
+
+		private void OnDeleteErrorsClick(object sender, EventArgs e)
+		{
+			ParocessDelegate handler = this.Deleteerror;
+			if (handler != null)
+			{
+				handler();
+			}
+			this.ErrorGrid.Rows.Clear();
+			this.Grid.Invoke(new MethodInvoker(this.ReloadErrorItems));
+		}
+
+		private void OnGridKeyDown(object sender, KeyEventArgs e)
+		{
+			bool flag = e.KeyCode == Keys.Return;
+			if (flag)
+			{
+				this.OnDeleteTransfersClick(sender, e);
+			}
+		}
+
+		private void OnRefreshTick(object sender, EventArgs e)
+		{
+			this.UpdateStatusLabels();
+		}
+
+		private void UpdateStatusLabels()
+		{
+			int count = this.Grid.SelectedRows.Count;
+			IEnumerable<string> source = this.Items.Select<clsPregressdgvItem, string>(DelegateCache.Shared.SelectState).Where(DelegateCache.Shared.ContainsTaskText);
+			int num = Enumerable.Count<string>(source);
+			int num2 = this.Items.Count;
+			bool flag = num2 == 0;
+			if (flag)
+			{
+				num2 = this.Grid.Rows.Count;
+			}
+			string text = "";
+			bool flag2 = num > 0;
+			if (flag2)
+			{
+				text = text + string.Format(ResourceStrings.StringLookup.GetString(13982), num);
+			}
+			if (text != "")
+			{
+				text = text + ResourceStrings.StringLookup.GetString(604);
+			}
+			bool flag3 = count > 0;
+			if (flag3)
+			{
+				text = text + string.Format(ResourceStrings.StringLookup.GetString(14000), count);
+			}
+			if (text != "")
+			{
+				text = text + ResourceStrings.StringLookup.GetString(604);
+			}
+			bool flag4 = num2 > 0;
+			if (flag4)
+			{
+				text = text + string.Format(ResourceStrings.StringLookup.GetString(14016), num2);
+			}
+			this.StatusLabel.Text = text;
+			this.AllButton.Text = ResourceStrings.StringLookup.GetString(14032) + (this.Items.Count > 0 ? ResourceStrings.StringLookup.GetString(6810) + this.Items.Count.ToString() + ResourceStrings.StringLookup.GetString(6816) : "");
+			this.PendingButton.Text = ResourceStrings.StringLookup.GetString(14040) + (this.PendingItems.Count > 0 ? ResourceStrings.StringLookup.GetString(6810) + this.PendingItems.Count.ToString() + ResourceStrings.StringLookup.GetString(6816) : "");
+			this.FailedButton.Text = ResourceStrings.StringLookup.GetString(14048) + (this.FailedItems.Count > 0 ? ResourceStrings.StringLookup.GetString(6810) + this.FailedItems.Count.ToString() + ResourceStrings.StringLookup.GetString(6816) : "");
+		}
+
+		public void DoDown(List<DirFileInfo> Source, string Dest, string RootPath, FtpClient _ftp, UcExplorer ucL = null)
+		{
+			bool flag = Source.Count < 1;
+			if (!flag)
+			{
+				this.ReBandTable();
+				bool flag2 = !_ftp.IsConnected;
+				if (flag2)
+				{
+					DialogHelper.ShowOk(ResourceStrings.StringLookup.GetString(14056), ResourceStrings.StringLookup.GetString(14074), this.FindForm());
+				}
+				else
+				{
+					bool flag3 = Dest == ResourceStrings.StringLookup.GetString(8246);
+					if (!flag3)
+					{
+						bool useMultiThread = this.UseMultiThread;
+						if (useMultiThread)
+						{
+							this.DoDownM(Source, Dest, RootPath, _ftp, ucL);
+						}
+						else
+						{
+							this.DoDownS(Source, Dest, RootPath, _ftp, ucL);
+						}
+					}
+				}
+			}
+		}
+
+		public void DoDownM(List<DirFileInfo> Source, string Dest, string RootPath, FtpClient _ftp, UcExplorer ucL = null)
+		{
+			DownloadJob job = new DownloadJob();
+			job.Source = Source;
+			job.CurrentPath = Dest;
+			job.Host = this;
+			job.Client = _ftp;
+			job.Explorer = ucL;
+			job.TransferMode = 0;
+			DialogResult dialogResult = this.CheckLocFile(job.Source, job.CurrentPath);
+			bool flag = dialogResult == DialogResult.Cancel;
+			if (flag)
+			{
+				return;
+			}
+			bool flag3 = dialogResult == DialogResult.Ignore;
+			if (flag3)
+			{
+				job.TransferMode = 1;
+			}
+			bool flag4 = dialogResult == DialogResult.Retry;
+			if (flag4)
+			{
+				job.TransferMode = 2;
+			}
+			string text2 = ResourceStrings.StringLookup.GetString(9732);
+			string listName = DirFileInfo.GetListName(job.Source);
+			this.AddMessage(ResourceStrings.StringLookup.GetString(846) + text2 + ResourceStrings.StringLookup.GetString(1970), ResourceStrings.StringLookup.GetString(13720) + listName + ResourceStrings.StringLookup.GetString(9188) + job.CurrentPath + ResourceStrings.StringLookup.GetString(9200));
+			job.Worker = null;
+			job.ProgressItem = null;
+			job.Worker = new Thread(new ThreadStart(job.RunTransfer));
+			job.Worker.Priority = ThreadPriority.Highest;
+			job.Worker.Start();
+			this.ActiveThreads.Add(job.Worker);
+			if (this.WaitForThread)
+			{
+				while (job.Worker != null)
+				{
+					SELDABEX.AppState.DealyTime(10L);
+				}
+			}
+			this.StartTaskManager(job.CurrentPath, job.Explorer);
+		}
+	}
+}

@@ -1,0 +1,234 @@
+using FluentFTP;
+using SELDABEX.Service;
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace zenmeVan
+
+{
+    public partial class UcExplorer : UserControl, IExplorer
+    {
+        protected Icon defaultDiscIcon
+        {
+            get
+            {
+                if (_defaultDiscIcon == null)
+                {
+                    var b = _imageListDefault.Images["drive.bmp"];
+                    if (b == null)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        b = _imageListDefault.Images["drive.bmp"];
+                    }
+                    _defaultDiscIcon = (Icon)Icon.FromHandle(((Bitmap)b).GetHicon()).Clone();
+                }
+                return _defaultDiscIcon;
+            }
+        }
+        protected Icon defaulFileIcon
+        {
+            get
+            {
+                if (_defaultFileIcon == null)
+                {
+                    var b = _imageListDefault.Images["file.bmp"];
+                    if (b == null)
+                    {
+                        System.Threading.Thread.Sleep(500);
+                        b = _imageListDefault.Images["file.bmp"];
+                    }
+                    _defaultFileIcon = Icon.FromHandle(((Bitmap)b).GetHicon());
+                }
+                return _defaultFileIcon;
+            }
+        }
+        /// <summary>
+        /// 获取文件对应的图标
+        /// </summary>
+        /// <param name="ext">扩展名</param>
+        /// <returns>图标</returns>
+        protected Icon getFileIcon(string ext)
+        {
+            Icon re = null;
+            if (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8880))
+            {
+                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8892)]).GetHicon()).Clone();
+            }
+            if ((ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8912))
+               || (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8924))
+                )
+            {
+                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8430)]).GetHicon()).Clone();
+            }
+            if (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8936))
+            {
+                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8948)]).GetHicon()).Clone();
+            }
+            if (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8968))
+            {
+                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8980)]).GetHicon()).Clone();
+            }
+            if ((ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(9000))
+               || (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(9012))
+                )
+            {
+                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(9026)]).GetHicon()).Clone();
+            }
+            if ((ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(9046))
+               || (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(6418))
+                )
+            {
+                re = System.Drawing.Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(9026)]).GetHicon());
+            }
+            if (re == null)
+                re = defaulFileIcon;
+            return re;
+        }
+
+        #region selected item event for show file path 
+        void OnDrawItem(object s, DrawListViewItemEventArgs e)
+        {
+            ListViewItem check = e.Item;
+            if (check.Index >= listView.TopItem.Index && check.Index < listView.TopItem.Index)
+            {
+                PathComboBox.Text = PathComboBox.Text + check.Index.ToString() + LocalizedText.LocalizedStrings.GetString(604);
+            }
+            e.DrawDefault = true;
+        }
+        void OnDrawSubItem(object s, DrawListViewSubItemEventArgs e)
+        {
+        }
+        void showSelected(ListViewItem item)
+        {
+            int top = 0;
+            if (item == null)
+                top = HeaderPoint.Y;
+            else
+                top = item.Bounds.Top + listView.Top;
+
+            OverlayPanel.Visible = true;
+            OverlayPanel.BringToFront();
+
+            int imagesHight = (int)(16f * GetWinScale());
+            NameBox.Font = listView.Font;
+            NameBox.Left = imagesHight;
+            NameBox.Width = listView.Columns[0].Width - imagesHight;
+
+            OverlayPanel.Top = top;
+        }
+        #endregion
+
+        #region compent
+        public void AddInfo(String Head, string txt, InfoType infoType = InfoType.message
+            )
+        {
+            Head = LocalizedText.LocalizedStrings.GetString(122) + Head;
+            if (ucInfo != null)
+            {
+                ucInfo.AddInfo(Head, txt, infoType
+                    , false
+                    );
+                return;
+            }
+            else
+            {
+                ShowInfo(Head + txt);
+            }
+        }
+        #endregion
+
+        public void RefreshCurPath(string wantPath)
+        {
+            this.MethGuiInvoker(() =>
+            {
+                CurPath = wantPath;
+            });
+        }
+
+        #region Context menu Event 
+        void OnViewModeZero(object sender, EventArgs e)
+        {
+            ClickDelay = 0;
+            RefreshEditBox();
+        }
+        void OnViewModeOne(object sender, EventArgs e)
+        {
+            ClickDelay = 1;
+            RefreshEditBox();
+        }
+        void OnViewModeTwo(object sender, EventArgs e)
+        {
+            ClickDelay = 2;
+            RefreshEditBox();
+        }
+        void RefreshEditBox()
+        {
+            if (CurPath == @"C:\Windows\System32")
+                return;
+
+            showSelected(FocusedItem);
+            if (ClickDelay == 0)
+            {
+                NameBox.Text = "显示简短图标";
+            }
+            if (ClickDelay == 1)
+            {
+                NameBox.Text = "详细列表";
+            }
+            if (ClickDelay == 2)
+            {
+                NameBox.Text = "file.bmp";
+            }
+            NameBox.Focus();
+            NameBox.SelectionStart = 0;
+            if (ClickDelay == 1)
+                NameBox.SelectionLength = 4;
+            else
+                NameBox.SelectAll();
+        }
+
+        void beginEdit()
+        {
+            if (FocusedItem == null)
+                return;
+            if (CurPath == null)
+                return;
+            if (CurPath == @"C:\Windows\System32" || CurPath.Trim() == "")
+                return;
+            if (selectItems.Count != 1)
+                return;
+
+            showSelected(FocusedItem);
+            SelectedFile = FocusedItem.Tag as DirFileInfo;
+            if (ClickDelay == 99 && SelectedFile != null)
+            {
+                NameBox.Text = SelectedFile.Name;
+            }
+            if (ClickDelay == 0)
+            {
+                NameBox.Text = LocalizedText.LocalizedStrings.GetString(9106);
+            }
+            if (ClickDelay == 1)
+            {
+                NameBox.Text = LocalizedText.LocalizedStrings.GetString(9120);
+            }
+            if (ClickDelay == 2)
+            {
+                NameBox.Text = LocalizedText.LocalizedStrings.GetString(9140);
+            }
+            NameBox.Focus();
+            NameBox.SelectionStart = 0;
+            if (ClickDelay == 1)
+                NameBox.SelectionLength = 4;
+            else
+                NameBox.SelectAll();
+        }
+        void OnEditModeChanged(object sender, EventArgs e)
+        {
+            ClickDelay = 99;
+            beginEdit();
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,333 @@
+using FluentFTP;
+using zenmeVan.solvonix;
+using System;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace zenmeVan
+{
+	public partial class UcFTP : UcExplorer
+	{
+		private sealed partial class ClientHelpers
+		{
+			internal void down(object Rtss)
+			{
+				TransferState pregress = new TransferState();
+				pregress.helpers = this;
+				pregress.item = (clsPregressdgvItem)Rtss;
+				bool flag = !this.Owner.c_是否在打开状态;
+				if (flag)
+				{
+					return;
+				}
+				pregress.client = null;
+				pregress.client = this.Owner.c_获取新的ftp连接();
+				pregress.client.stop = false;
+				string[] array = pregress.item.Remotepath.Split(new char[]
+				{
+					'/'
+				});
+				string text3 = array[array.Length - 1];
+				object lockObject = this.Owner.c_重名提示锁;
+				bool lockTaken = false;
+				try
+				{
+					Monitor.Enter(lockObject, ref lockTaken);
+					bool flag2 = File.Exists(pregress.item.localpath);
+					if (flag2)
+					{
+						this.IsActive = true;
+						bool flag13 = this.Owner.FailureCount != 2 && this.Owner.FailureCount != 4 && this.Owner.FailureCount != 6 && this.Owner.FailureCount != 8;
+						if (flag13)
+						{
+							zenmeVan.solvonix.c_传输提示 c_传输提示 = new zenmeVan.solvonix.c_传输提示();
+							c_传输提示.label = ResourceStrings.StringLookup.GetString(35054) + pregress.item.localpath;
+							c_传输提示.ShowDialog();
+							this.Owner.FailureCount = c_传输提示.jieguoa;
+						}
+						bool flag12 = this.Owner.FailureCount == 2 || this.Owner.FailureCount == 1;
+						if (flag12)
+						{
+							this.Owner.c_existsModeb = FtpLocalExists.Overwrite;
+						}
+						flag12 = (this.Owner.FailureCount == 4 || this.Owner.FailureCount == 3);
+						if (flag12)
+						{
+							SetItemState(pregress.item, ResourceStrings.StringLookup.GetString(1688));
+							this.Owner.ucPregress.RemoveItem(pregress.item, true);
+							this.Owner.c_清除线程(pregress.item);
+							bool lockTaken2 = false;
+							try
+							{
+								Monitor.Enter(this.Owner.ftpClientDi, ref lockTaken2);
+								this.Owner.ftpClientDi[pregress.client] = true;
+							}
+							finally
+							{
+								if (lockTaken2)
+								{
+									Monitor.Exit(this.Owner.ftpClientDi);
+								}
+							}
+							return;
+						}
+						flag12 = (this.Owner.FailureCount == 6 || this.Owner.FailureCount == 5);
+						if (flag12)
+						{
+							this.Owner.c_existsModeb = FtpLocalExists.Append;
+						}
+						flag12 = (this.Owner.FailureCount == 7 || this.Owner.FailureCount == 8);
+						if (flag12)
+						{
+							this.Owner.c_existsModeb = FtpLocalExists.rename;
+						}
+					}
+				}
+				finally
+				{
+					if (lockTaken)
+					{
+						Monitor.Exit(lockObject);
+					}
+				}
+				bool flag10 = this.Owner.c_existsModeb == FtpLocalExists.rename;
+				if (flag10)
+				{
+					bool isActive = this.IsActive;
+					if (isActive)
+					{
+						int num = 1;
+						string text = "";
+						string text2 = "";
+						bool flag5 = text3.Contains(ResourceStrings.StringLookup.GetString(8692));
+						if (flag5)
+						{
+							string[] array2 = text3.Split(new char[]
+							{
+								'.'
+							});
+							bool flag4 = array2.Length > 2;
+							if (flag4)
+							{
+								for (int i = 0; i < array2.Length - 1; i++)
+								{
+									bool flag6 = text2 == "";
+									if (flag6)
+									{
+										text2 = array2[i];
+									}
+									else
+									{
+										text2 = text2 + ResourceStrings.StringLookup.GetString(8692) + array2[i];
+									}
+								}
+							}
+							else
+							{
+								text2 = array2[0];
+							}
+							text = array2[array2.Length - 1];
+						}
+						else
+						{
+							text2 = text3;
+						}
+						bool flag3 = text != "";
+						if (flag3)
+						{
+							text = ResourceStrings.StringLookup.GetString(8692) + text;
+						}
+						string text5 = string.Concat(new string[]
+						{
+							text2,
+							ResourceStrings.StringLookup.GetString(35066),
+							num.ToString(),
+							ResourceStrings.StringLookup.GetString(6816),
+							text
+						});
+						while (File.Exists(pregress.item.localpath.Replace(text3, text5)))
+						{
+							num++;
+							text5 = string.Concat(new string[]
+							{
+								text2,
+								ResourceStrings.StringLookup.GetString(35066),
+								num.ToString(),
+								ResourceStrings.StringLookup.GetString(6816),
+								text
+							});
+						}
+						pregress.item.localpath = pregress.item.localpath.Replace(text3, text5);
+					}
+					this.Owner.c_existsModeb = FtpLocalExists.Overwrite;
+				}
+				pregress.lastSampleTime = DateTime.Now;
+				pregress.lastProgress = 0d;
+				Action<FtpProgress> progress = new Action<FtpProgress>(pregress.ReportProgress);
+				Thread thread = new Thread(new ParameterizedThreadStart(pregress.RunWorker));
+				thread.IsBackground = true;
+				thread.Start(pregress.item);
+				pregress.logPending = true;
+				pregress.logText = "";
+				FtpClient ftpClient = pregress.client;
+				ftpClient.OnLogEvent = (Action<FtpTraceLevel, string>)Delegate.Combine(ftpClient.OnLogEvent, new Action<FtpTraceLevel, string>(pregress.AppendTrace));
+				this.Counter = 10;
+				while (true)
+				{
+					try
+					{
+						bool flag9 = !this.Owner.c_是否在打开状态;
+						if (flag9)
+						{
+							return;
+						}
+						FtpStatus ftpStatus = pregress.client.DownloadFile(pregress.item.localpath, pregress.item.Remotepath, this.Owner.c_existsModeb, FtpVerify.None, progress);
+						bool flag17 = ftpStatus == FtpStatus.Failed;
+						if (flag17)
+						{
+							bool stop = pregress.client.stop;
+							if (stop)
+							{
+								SetItemState(pregress.item, ResourceStrings.StringLookup.GetString(14048));
+								this.Owner.ucPregress.RemoveItem(pregress.item, false);
+							}
+							else if (this.Counter > 0)
+							{
+								int num2 = this.Counter;
+								this.Counter = num2 - 1;
+								Thread.Sleep(2000);
+								this.Owner.c_existsModeb = FtpLocalExists.Append;
+								continue;
+							}
+							else
+							{
+								SetItemState(pregress.item, ResourceStrings.StringLookup.GetString(14048));
+								this.Owner.AddInfo(ResourceStrings.StringLookup.GetString(9732), string.Format(ResourceStrings.StringLookup.GetString(35078), pregress.item.localpath, pregress.item.Remotepath, pregress.logPending), InfoType.Warning);
+								this.Owner.ucPregress.RemoveItem(pregress.item, false);
+							}
+						}
+						else
+						{
+							SetItemState(pregress.item, ResourceStrings.StringLookup.GetString(14040));
+							this.Owner.AddInfo(ResourceStrings.StringLookup.GetString(9732), string.Concat(new string[]
+							{
+								ResourceStrings.StringLookup.GetString(13720),
+								pregress.item.localpath,
+								ResourceStrings.StringLookup.GetString(9188),
+								pregress.item.Remotepath,
+								ResourceStrings.StringLookup.GetString(35118)
+							}), InfoType.message);
+							this.Owner.ucPregress.RemoveItem(pregress.item, true);
+						}
+					}
+					catch (Exception ex3)
+					{
+						pregress.item.State = ResourceStrings.StringLookup.GetString(14048);
+						SetItemMemo(pregress.item, ex3.Message);
+						this.Owner.AddInfo(ResourceStrings.StringLookup.GetString(9732), string.Concat(new string[]
+						{
+							ResourceStrings.StringLookup.GetString(13720),
+							pregress.item.localpath,
+							ResourceStrings.StringLookup.GetString(9188),
+							pregress.item.Remotepath,
+							ResourceStrings.StringLookup.GetString(35130),
+							ex3.Message
+						}), InfoType.Warning);
+						this.Owner.ucPregress.RemoveItem(pregress.item, false);
+					}
+					break;
+				}
+				DisconnectClient(pregress.client);
+				this.Owner.c_清除线程(pregress.item);
+				bool lockTaken3 = false;
+				try
+				{
+					Monitor.Enter(this.Owner.ftpClientDi, ref lockTaken3);
+					this.Owner.ftpClientDi[pregress.client] = true;
+				}
+				finally
+				{
+					if (lockTaken3)
+					{
+						Monitor.Exit(this.Owner.ftpClientDi);
+					}
+				}
+				AbortThread(thread);
+			}
+
+			internal static bool InstanceIsNull() => Instance == null;
+
+			internal static ClientHelpers GetInstance() => Instance;
+
+			internal static object SplitString(object text, object separators) => ((string)text).Split((char[])separators);
+
+			internal static object GetResourceString(int id)
+			{
+				return ResourceStrings.StringLookup.GetString(id);
+			}
+
+			internal static object ConcatTwo(object first, object second)
+			{
+				return string.Concat((string)first, (string)second);
+			}
+
+			internal static DialogResult ShowFormDialog(object form) => ((Form)form).ShowDialog();
+
+			internal static void SetItemState(object item, object state) => ((clsPregressdgvItem)item).State = (string)state;
+
+			internal static void ReleaseMonitor(object lockObject)
+			{
+				Monitor.Exit(lockObject);
+			}
+
+			internal static bool StringContains(object text, object value) => ((string)text).Contains((string)value);
+
+			internal static bool StringEquals(object first, object second)
+			{
+				return (string)first == (string)second;
+			}
+
+			internal static object ConcatThree(object first, object second, object third)
+			{
+				return string.Concat((string)first, (string)second, (string)third);
+			}
+
+			internal static bool StringNotEquals(object first, object second)
+			{
+				return (string)first != (string)second;
+			}
+
+			internal static object ConcatArray(object parts)
+			{
+				return string.Concat((string[])parts);
+			}
+
+			internal static bool FileExists3(object path)
+			{
+				return File.Exists((string)path);
+			}
+
+			internal static object ReplaceText(object text, object oldValue, object newValue) => ((string)text).Replace((string)oldValue, (string)newValue);
+
+			internal static DateTime GetNow()
+			{
+				return DateTime.Now;
+			}
+
+			internal static void SetThreadBackground(object thread, bool value) => ((Thread)thread).IsBackground = value;
+
+			internal static object CombineDelegates(object first, object second)
+			{
+				return Delegate.Combine((Delegate)first, (Delegate)second);
+			}
+
+			internal static object FormatString(object format, object arg0, object arg1, object arg2)
+			{
+				return string.Format((string)format, arg0, arg1, arg2);
+			}
+
+			internal static object GetExceptionMessage(object exception) => ((Exception)exception).Message;
+		}
+	}
+}

@@ -1,0 +1,206 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using System.Threading;
+using FluentFTP;
+
+namespace zenmeVan
+{
+    public partial class UcFTP : UcExplorer
+    {
+        private sealed partial class Helpers
+        {
+            internal void RunUpload(object Rtss)
+            {
+                TransferState2 state = new TransferState2();
+                state.Helper = this;
+                clsPregressdgvItem cPItem = (clsPregressdgvItem)Rtss;
+                state.Item = cPItem;
+                if (!Owner.c_是否在打开状态)
+                {
+                    return;
+                }
+                state.Client = Owner.c_获取新的ftp连接();
+                state.Client.stop = false;
+                string localFlieName = cPItem.Remotepath.Split('/')[cPItem.Remotepath.Split('/').Length - 1];
+                string remoteDir = cPItem.Remotepath.Replace(LocalizedText.LocalizedStrings.GetString(90) + localFlieName, "");
+
+                //取远程目录列表（带缓存）
+                FtpListItem[] listing = null;
+                lock (UcFTP.c_缓存list)
+                {
+                    if (UcFTP.c_缓存list.ContainsKey(remoteDir))
+                    {
+                        listing = UcFTP.c_缓存list[remoteDir];
+                    }
+                    else
+                    {
+                        listing = state.Client.GetListing(remoteDir, FtpListOption.ForceList);
+                        UcFTP.c_缓存list.Add(remoteDir, listing);
+                    }
+                }
+
+                //判断重名
+                lock (Owner.c_重名提示锁)
+                {
+                    for (int i = 0; i < listing.Length; i++)
+                    {
+                        if (listing[i].Name.ToLower() != localFlieName.ToLower())
+                        {
+                            continue;
+                        }
+                        //若有重复文件
+                        IsActive = true;
+                        if (Owner.InternetStatusCode != 2 && Owner.InternetStatusCode != 4 && Owner.InternetStatusCode != 6 && Owner.InternetStatusCode != 8)
+                        {
+                            zenmeVan.solvonix.c_传输提示 s = new zenmeVan.solvonix.c_传输提示();
+                            s.label = LocalizedText.LocalizedStrings.GetString(35278) + cPItem.Remotepath;
+                            s.ShowDialog();
+                            Owner.InternetStatusCode = s.jieguoa;
+                        }
+                        if (Owner.InternetStatusCode == 2 || Owner.InternetStatusCode == 1)//覆盖
+                        {
+                            Owner.c_existsMode = FtpRemoteExists.Overwrite;
+                        }
+                        if (Owner.InternetStatusCode == 4 || Owner.InternetStatusCode == 3)//跳过
+                        {
+                            cPItem.State = "已跳过。";
+                            Owner.ucPregress.RemoveItem(cPItem, true);
+                            Owner.c_清除线程(cPItem);
+                            lock (Owner.ftpClientDi)
+                            {
+                                Owner.ftpClientDi[state.Client] = true;
+                            }
+                            return;
+                        }
+                        if (Owner.InternetStatusCode == 6 || Owner.InternetStatusCode == 5)//恢复
+                        {
+                            Owner.c_existsMode = FtpRemoteExists.Append;
+                        }
+                        if (Owner.InternetStatusCode == 7 || Owner.InternetStatusCode == 8)//上传另一个名字
+                        {
+                            Owner.c_existsMode = FtpRemoteExists.rename;
+                        }
+                        break;
+                    }
+                }
+
+                if (Owner.c_existsMode == FtpRemoteExists.rename)
+                {
+                    if (IsActive)
+                    {
+                        int 序号 = 1;
+                        string file名 = "";
+                        string file扩展名 = "";
+                        if (localFlieName.Contains("."))
+                        {
+                            string[] names = localFlieName.Split('.');
+                            if (names.Length > 2)
+                            {
+                                //循环取文件名
+                                for (int i = 0; i < names.Length - 1; i++)
+                                {
+                                    if (file名 == "")
+                                    {
+                                        file名 = names[i];
+                                    }
+                                    else
+                                    {
+                                        file名 = file名 + "." + names[i];
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                file名 = names[0];
+                            }
+                            file扩展名 = localFlieName.Split('.')[names.Length - 1];
+                        }
+                        else
+                        {
+                            file名 = localFlieName;
+                        }
+                        if (file扩展名 != "")
+                        {
+                            file扩展名 = "." + file扩展名;
+                        }
+                        string item名 = file名 + "_第" + 序号 + "个.副本" + file扩展名;
+                        while (listing.Any(x => x.Name.ToLower() == item名.ToLower()))
+                        {
+                            序号 = 序号 + 1;
+                            item名 = file名 + "_第" + 序号 + "个.副本" + file扩展名;
+                        }
+                        cPItem.Remotepath = cPItem.Remotepath.Replace(localFlieName, item名);
+                    }
+                    Owner.c_existsMode = FtpRemoteExists.Overwrite;
+                }
+
+                //传输开始
+                state.LastUpdateTime = DateTime.Now;
+                state.LastProgress = 0d;
+                Action<FtpProgress> progress = new Action<FtpProgress>(state.HandleProgress);
+                Thread resumeThread = new Thread(new ParameterizedThreadStart(state.ResumeTransfer));
+                resumeThread.IsBackground = true;
+                resumeThread.Start(cPItem);
+                state.IsTracing = true;
+                state.TraceText = "";
+                state.Client.OnLogEvent += new Action<FtpTraceLevel, string>(state.WriteTrace);
+                ItemCount = 10;
+
+                try
+                {
+                    while (true)
+                    {
+                        if (!Owner.c_是否在打开状态)
+                        {
+                            return;
+                        }
+                        FtpStatus 传输结果 = state.Client.UploadFile(cPItem.localpath, cPItem.Remotepath, Owner.c_existsMode, true, FtpVerify.None, progress);
+                        if (传输结果 != FtpStatus.Failed)
+                        {
+                            cPItem.State = LocalizedText.LocalizedStrings.GetString(14040);
+                            Owner.AddInfo(LocalizedText.LocalizedStrings.GetString(9676), "本地路径：" + cPItem.localpath + "->远程：" + cPItem.Remotepath + LocalizedText.LocalizedStrings.GetString(35118), InfoType.message);
+                            Owner.ucPregress.RemoveItem(cPItem, true);
+                            break;
+                        }
+                        if (state.Client.stop)
+                        {
+                            cPItem.State = "失败。";
+                            Owner.ucPregress.RemoveItem(cPItem, false);
+                            break;
+                        }
+                        if (ItemCount > 0)//若失败,且尝试次数不为0，则减尝试次数
+                        {
+                            ItemCount = ItemCount - 1;
+                            Thread.Sleep(2000);
+                            Owner.c_existsMode = FtpRemoteExists.Append;
+                            continue;
+                        }
+                        //失败，则尝试次数为0时的处理
+                        cPItem.State = "失败。";
+                        Owner.AddInfo(LocalizedText.LocalizedStrings.GetString(9676), "本地路径：" + cPItem.localpath + "->远程：" + cPItem.Remotepath + "失败", InfoType.Warning);
+                        Owner.ucPregress.RemoveItem(cPItem, false);
+                        break;
+                    }
+                }
+                catch (Exception ex)
+                {
+                    cPItem.State = "失败。";
+                    cPItem.Memo = ex.Message;
+                    Owner.AddInfo(LocalizedText.LocalizedStrings.GetString(9676), "本地路径：" + cPItem.localpath + "->远程：" + cPItem.Remotepath + LocalizedText.LocalizedStrings.GetString(35308) + ex.Message, InfoType.Warning);
+                    Owner.ucPregress.RemoveItem(cPItem, false);
+                }
+
+                //传输结束
+                state.Client.Disconnect();
+                Owner.c_清除线程(cPItem);
+                lock (Owner.ftpClientDi)
+                {
+                    Owner.ftpClientDi[state.Client] = true;
+                }
+                resumeThread.Abort();
+            }
+        }
+    }
+}
