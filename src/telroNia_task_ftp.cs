@@ -2,12 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using zenmeVan.cfgSettings;
-using zenmeVan.CustomControls;
+using zenmeVan.solvonix;
 using System.Net.Sockets;
 using System.Net.Mail;
 using System.Security.Cryptography;
-using zenmeVan.util;
 
 namespace zenmeVan.Planning_tasks
 {

@@ -1,20 +1,13 @@
 using FluentFTP;
-using libHelperForm;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Timers;
 using System.Threading;
-using libComm;
 using System.Runtime.CompilerServices;
 using System.Linq;
 using System.Management;
 using System.Management.Instrumentation;
-using 字段大全;
-using static libHelperForm.clsPasteFilesForm;
-using static libHelperForm.clsPasteFilesForm.UploadFiles;
-using static libHelperForm.clsPasteFilesForm.DelFiles;
-using static libHelperForm.clsPasteFilesForm.CopyFiles;
 
 namespace zenmeVan
 {

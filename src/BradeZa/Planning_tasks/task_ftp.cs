@@ -1,5 +1,4 @@
 using zenmeVan.solvonix;
-using zenmeVan.style;
 using System;
 using System.Linq;
 using System.Windows.Forms;
