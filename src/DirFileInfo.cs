@@ -86,6 +86,12 @@ public class DirFileInfo
 
 	public DirFileInfo.DiskItemType ItemType { get; set; }
 
+	public DirFileInfo.DiskItemType Type { get { return this.ItemType; } set { this.ItemType = value; } }
+
+	public bool IsDirectory { get { return this.ItemType == DirFileInfo.DiskItemType.Directory; } }
+
+	public long Length { get { return this.longSize; } }
+
 	public string IconUrl { get; set; }
 
 	public bool Selected { get; set; }
@@ -290,6 +296,7 @@ public class DirFileInfo
 	{
 		File,
 		Directory,
-		Link
+		Link,
+		Normal = File
 	}
 }

@@ -50,6 +50,19 @@ namespace zenmeVan
 		private UcBtn navigateBackButton;
 		private UcBtn reloadButton;
 		private UcBtn navigateButton;
+		private IContainer components;
+		private ListView listView;
+		private TextBox pathBox;
+		private TextBox NameBox;
+		private ComboBox PathComboBox;
+		private Label statusLabel;
+		private Panel OverlayPanel;
+		private ContextMenuStrip ItemMenu;
+		private ToolStripMenuItem PrimaryMenuItem;
+		private ToolStripMenuItem SecondaryMenuItem;
+		private ToolStripMenuItem DeleteMenuItem;
+		private UcBtn backButton;
+		private UcBtn upButton;
 
 		private void BuildExplorerLayout()
 		{
@@ -159,7 +172,7 @@ namespace zenmeVan
 			listView.MouseClick += new MouseEventHandler(OnListMouseDown);
 			listView.MouseDown += new MouseEventHandler(OnListMouseUp);
 			listView.MouseMove += new MouseEventHandler(OnListMouseMove);
-			listView.MouseUp += new MouseEventHandler(OnListMouseRelease);
+			listView.MouseUp += new MouseEventHandler(HandleMouseUp);
 			listView.Resize += new System.EventHandler(OnViewChanged);
 			columnHeader1.Text = ResourceStrings.StringLookup.GetString(6616);
 			columnHeader1.TextAlign = HorizontalAlignment.Center;
@@ -224,7 +237,7 @@ namespace zenmeVan
 			openMenuItem.Name = ResourceStrings.StringLookup.GetString(9632);
 			openMenuItem.Size = new Size(136, 22);
 			openMenuItem.Text = ResourceStrings.StringLookup.GetString(9676);
-			openMenuItem.Click += new System.EventHandler(OnOpenClick);
+			openMenuItem.Click += new System.EventHandler(OnUpDirClick);
 			reloadMenuItem.Name = ResourceStrings.StringLookup.GetString(9684);
 			reloadMenuItem.Size = new Size(136, 22);
 			reloadMenuItem.Text = ResourceStrings.StringLookup.GetString(9732);
@@ -286,13 +299,13 @@ namespace zenmeVan
 			propertiesMenuItem.Size = new Size(136, 22);
 			propertiesMenuItem.Text = ResourceStrings.StringLookup.GetString(8214);
 			propertiesMenuItem.Click += new System.EventHandler(OnPropertiesClick);
-			largeImageList.ImageStream = (ImageListStreamer)componentResourceManager.GetObject(ResourceStrings.StringLookup.GetString(10494));
+			largeImageList.Images.AddRange(new Image[] { new Bitmap(16, 16), new Bitmap(16, 16), new Bitmap(16, 16), new Bitmap(16, 16) });
 			largeImageList.TransparentColor = Color.Transparent;
 			largeImageList.Images.SetKeyName(0, ResourceStrings.StringLookup.GetString(8340));
 			largeImageList.Images.SetKeyName(1, ResourceStrings.StringLookup.GetString(10538));
 			largeImageList.Images.SetKeyName(2, ResourceStrings.StringLookup.GetString(8450));
 			largeImageList.Images.SetKeyName(3, ResourceStrings.StringLookup.GetString(8390));
-			smallImageList.ImageStream = (ImageListStreamer)componentResourceManager.GetObject(ResourceStrings.StringLookup.GetString(10550));
+			smallImageList.Images.AddRange(new Image[] { new Bitmap(16, 16), new Bitmap(16, 16), new Bitmap(16, 16), new Bitmap(16, 16) });
 			smallImageList.TransparentColor = Color.Transparent;
 			smallImageList.Images.SetKeyName(0, ResourceStrings.StringLookup.GetString(8340));
 			smallImageList.Images.SetKeyName(1, ResourceStrings.StringLookup.GetString(8378));
@@ -305,7 +318,7 @@ namespace zenmeVan
 			PathComboBox.Name = ResourceStrings.StringLookup.GetString(10594);
 			PathComboBox.Size = new Size(317, 25);
 			PathComboBox.TabIndex = 48;
-			PathComboBox.SelectedValueChanged += new System.EventHandler(OnPathSelectedValueChanged);
+			PathComboBox.SelectedValueChanged += new System.EventHandler(OnPathSelectedChanged);
 			PathComboBox.KeyUp += new KeyEventHandler(OnPathKeyDown);
 			statusLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
 			statusLabel.BackColor = Color.FromArgb(247, 226, 199);
@@ -491,7 +504,7 @@ namespace zenmeVan
 			settingsButton.uToolTipText = ResourceStrings.StringLookup.GetString(11180);
 			settingsButton.Visible = false;
 			settingsButton.Click += new System.EventHandler(OnSettingsClick);
-			settingsButton.Load += new System.EventHandler(OnSettingsButtonLoad);
+			settingsButton.Load += new System.EventHandler(OnIdleHandlerFour);
 			navigateBackButton.BackColor = Color.Transparent;
 			navigateBackButton.Location = new Point(20, 260);
 			navigateBackButton.Name = ResourceStrings.StringLookup.GetString(11188);
@@ -556,7 +569,7 @@ namespace zenmeVan
 			navigateButton.uPicOver = ResourceStrings.StringLookup.GetString(11628);
 			navigateButton.uText = "";
 			navigateButton.uToolTipText = "";
-			navigateButton.uMouseClick += new System.EventHandler(OnNavigateClick);
+			navigateButton.uMouseClick += new System.EventHandler(HandleGoUp);
 			AutoScaleDimensions = new SizeF(6f, 12f);
 			AutoScaleMode = AutoScaleMode.Font;
 			BackColor = Color.FromArgb(44, 173, 78);

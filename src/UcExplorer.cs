@@ -77,6 +77,7 @@ namespace zenmeVan
         private void OnColumnClick(object sender, ColumnClickEventArgs e)
         {
             ResetItemLv(e.Column);
+            Dorefreshlist(ListItem_Cur);
             listView.Refresh();
         }
         /// <summary>

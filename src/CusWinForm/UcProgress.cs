@@ -24,7 +24,7 @@ namespace zenmeVan
             var kE = new AddItemContext();
             kE.Owner = this;
             kE.Item = new clsPregressdgvItem();
-            kE.Item.Image = GetActionIcon(udd);
+            kE.Item.Icon = GetActionIcon(udd);
             kE.Item.Name = ItText;
             kE.Item.Size = Size;
             kE.Item.Progress = Prgress;

@@ -167,7 +167,7 @@ namespace zenmeVan.ftp
 
             for (int i = 0; i < GetCollectionCount(columns); i++)
             {
-                columns[i].HeaderText = (string)((object[])GetColumnHeaders(template))[i];
+                columns[i].HeaderText = (string)((object[])GetTaskHeaderTexts(template))[i];
                 SetColumnWidth(columns[i], template.widths[i]);
             }
 
@@ -224,11 +224,13 @@ namespace zenmeVan.ftp
 
         private void RemoveCheckedRows()
         {
-            foreach (DataGridViewRow row in (IEnumerable)GetGridRows(taskGrid))
+            foreach (DataGridViewRow row in (IEnumerable)GetSelectedRows(taskGrid))
             {
                 clsTask task = GetRowBoundItem(row) as clsTask;
                 tasks.Remove(task);
             }
+            currentTask = null;
+            SaveTaskData(AppGlobals.DB, clsTask.ToString(tasks));
         }
 
         private void HandleDeleteClick(object sender, EventArgs e)
@@ -264,9 +266,9 @@ namespace zenmeVan.ftp
                 SetRadioChecked(radioStop, true);
 
             SetControlText(nameTextBox, GetTaskName(currentTask));
-            SetControlText(remarkTextBox, GetTaskRemark(currentTask));
+            SetControlText(remarkTextBox, GetTaskMemo(currentTask));
             taskTable.Clear();
-            LoadFileStringToTable(taskTable, GetTaskFiles(currentTask));
+            LoadFileStringToTable(taskTable, GetTaskFileList(currentTask));
         }
 
         private void SaveTask()
@@ -283,9 +285,9 @@ namespace zenmeVan.ftp
 
             currentTask.IsRun = true;
             SetTaskName(currentTask, GetControlText(nameTextBox));
-            SetTaskRemark(currentTask, remarkTextBox.Text);
-            SetTaskType(currentTask, LookupByIndex(27688));
-            SetTaskFiles(currentTask, ConvertTableToFileString(taskTable));
+            SetTaskMemo(currentTask, remarkTextBox.Text);
+            SetTaskForward(currentTask, LookupByIndex(27688));
+            SetTaskFileList(currentTask, ConvertTableToFileString(taskTable));
 
             if (!tasks.Contains(currentTask))
                 tasks.Add(currentTask);
@@ -313,6 +315,16 @@ namespace zenmeVan.ftp
         private void HandleRefreshClick(object sender, EventArgs e)
         {
             RefreshTaskTable();
+        }
+
+        /// <summary>
+        /// 清空编辑区和文件表，下次保存为新任务
+        /// </summary>
+        private void RefreshTaskTable()
+        {
+            currentTask = null;
+            ShowCurrentTask();
+            taskTable.Clear();
         }
     }
 }

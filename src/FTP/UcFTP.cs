@@ -1,6 +1,5 @@
 using FluentFTP;
 using SELDABEX;
-using SELDABEX.Model;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -25,7 +24,7 @@ namespace zenmeVan
         {
             c_删除执行 = true;
             Thread.Sleep(500);
-            ClearProgress(ucPregress);
+            ucPregress.Tb_Clear();
             Thread.Sleep(500);
             c_操作结束();
         }
@@ -39,7 +38,7 @@ namespace zenmeVan
                 if (c_删除执行)
                     return;
 
-                clsPregressdgvItem Rts = ucPregress.get_一条数据(enumUpDownDel.Del, "Name");
+                clsPregressdgvItem Rts = ucPregress.get_一条数据(enumUpDownDel.Del);
                 if (Rts != null && !c_暂停执行)
                 {
                     FtpClient ftp = c_获取新的ftp连接();
@@ -101,7 +100,7 @@ namespace zenmeVan
             UploadJob job = new UploadJob();
             job.Owner = this;
             job.Items = Source;
-            job.Dest = Dest;
+            job.ftpPath = Dest;
             lock (c_缓存list)
             {
                 c_缓存list.Clear();
@@ -159,7 +158,7 @@ namespace zenmeVan
                 //待上传的对象 
                 ScanJob job = new ScanJob();
                 job.Owner = this;
-                job.Item = ucPregress.get_一条数据(enumUpDownDel.Up, "Name"); 
+                job.Item = ucPregress.get_一条数据(enumUpDownDel.Up); 
 
                 if (job.Item == null && !c_暂停执行)
                 {
@@ -231,7 +230,7 @@ namespace zenmeVan
             fpw.Owner = this; 
             fpw.IsActive = false;
             fpw.ItemCount = 10;
-            th = new Thread(fpw.Run); 
+            th = new Thread(fpw.RunUpload); 
             th.IsBackground = true;
             Rts.TaskThread = th; 
             th.Start(Rts);

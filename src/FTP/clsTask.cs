@@ -156,7 +156,7 @@ namespace zenmeVan.ftp
             for (int i = 0; i < pifArray.Length; i++)
             {
                 var pi = pifArray[i];
-                string v = pi.GetValue(this).ToString();
+                string v = pi.GetValue(this)?.ToString();
                 rs = rs + pi.Name + ":" + v;
                 if (i != pifArray.Length - 1)
                 {

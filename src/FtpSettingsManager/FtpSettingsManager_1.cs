@@ -114,6 +114,14 @@ namespace FtpConfigSync
             return result;
         }
 
+        private static object DetectStreamEncoding(object stream)
+        {
+            Stream fileStream = (Stream)stream;
+            byte[] bytes = new byte[fileStream.Length];
+            fileStream.Read(bytes, 0, bytes.Length);
+            return ClsSecurity.GetByteEncoding(bytes);
+        }
+
         private static bool IsUtf8Bytes(object data)
         {
             byte[] bytes = (byte[])data;

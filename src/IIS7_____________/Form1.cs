@@ -12,9 +12,7 @@ using NPOI.HSSF.UserModel;
 using NPOI.XSSF.UserModel;
 using FluentFTP;
 using zenmeVan.solvonix;
-using zenmeVan.function;
 using System.Management;
-using static zenmeVan.function.ftpHelper;
 
 namespace zenmeVan
 {
@@ -100,7 +98,7 @@ namespace zenmeVan
                 }
                 if (isSpace)
                 {
-                    Encoding endcode = EncodingType.GetType(p);
+                    Encoding endcode = FtpConfigSync.FtpSettingsManager.DetectFileEncoding(p);
                     str = File.ReadAllText(p, endcode);
                     if (IsNotEqual(str, ""))
                     {
@@ -116,7 +114,7 @@ namespace zenmeVan
                 }
                 else
                 {
-                    List<string[]> list = ExcelReader.SheetReader.ReadRows(p);
+                    List<string[]> list = SpreadsheetConversion.SpreadsheetReader.ReadRows(p);
                     List<string> list1 = new List<string>();
                     foreach (String[] item in list)
                     {

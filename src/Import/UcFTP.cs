@@ -343,7 +343,7 @@ namespace zenmeVan
         /// </summary>
         public void acontinue()
         {
-            if (!O1HIAC8MHW)
+            if (!IsDownloading)
             {
                 Thread threadd;
                 threadd = new Thread(new ThreadStart(StartDownload));

@@ -123,7 +123,7 @@ namespace zenmeVan
 
 		private void OnClearHistoryClick(object sender, EventArgs e)
 		{
-			this.HistoryGrid.Rows.Clear();
+			this.PendingItems.Clear();
 		}
 
 		private void RefreshGridAsync(object sender, EventArgs e)
@@ -142,7 +142,7 @@ namespace zenmeVan
 				handler();
 			}
 			this.ErrorGrid.Rows.Clear();
-			this.Grid.Invoke(new MethodInvoker(this.ReloadErrorItems));
+			this.Grid.Invoke(new MethodInvoker(this.ClearFailedItems));
 		}
 
 		private void OnGridKeyDown(object sender, KeyEventArgs e)
@@ -233,13 +233,13 @@ namespace zenmeVan
 		public void DoDownM(List<DirFileInfo> Source, string Dest, string RootPath, FtpClient _ftp, UcExplorer ucL = null)
 		{
 			DownloadJob job = new DownloadJob();
-			job.Source = Source;
+			job.Listing = Source;
 			job.CurrentPath = Dest;
 			job.Host = this;
 			job.Client = _ftp;
 			job.Explorer = ucL;
 			job.TransferMode = 0;
-			DialogResult dialogResult = this.CheckLocFile(job.Source, job.CurrentPath);
+			DialogResult dialogResult = this.CheckLocFile(job.Listing, job.CurrentPath);
 			bool flag = dialogResult == DialogResult.Cancel;
 			if (flag)
 			{
@@ -256,7 +256,7 @@ namespace zenmeVan
 				job.TransferMode = 2;
 			}
 			string text2 = ResourceStrings.StringLookup.GetString(9732);
-			string listName = DirFileInfo.GetListName(job.Source);
+			string listName = DirFileInfo.GetListName(job.Listing);
 			this.AddMessage(ResourceStrings.StringLookup.GetString(846) + text2 + ResourceStrings.StringLookup.GetString(1970), ResourceStrings.StringLookup.GetString(13720) + listName + ResourceStrings.StringLookup.GetString(9188) + job.CurrentPath + ResourceStrings.StringLookup.GetString(9200));
 			job.Worker = null;
 			job.ProgressItem = null;
@@ -268,7 +268,7 @@ namespace zenmeVan
 			{
 				while (job.Worker != null)
 				{
-					SELDABEX.AppState.DealyTime(10L);
+					SELDABEX.AppGlobals.DealyTime(10L);
 				}
 			}
 			this.StartTaskManager(job.CurrentPath, job.Explorer);

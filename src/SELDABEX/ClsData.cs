@@ -39,7 +39,7 @@ namespace SELDABEX
             bool converted;
 
             isEncrypt = true;
-            AppPath = AppDomain.CurrentDomain.BaseDirectory +"data";
+            AppPath = AppDomain.CurrentDomain.BaseDirectory +"data" + Path.DirectorySeparatorChar;
             DbName = "Data";
             DbFullName = "Data";
             Pwd = "";
@@ -106,6 +106,24 @@ namespace SELDABEX
             {
                 this.Save();
             }
+        }
+
+        /// <summary>
+        /// 只读打开另一个数据文件（如 data 下的备份）：不保存
+        /// </summary>
+        public ClsData(string folder, string file)
+        {
+            isEncrypt = false;
+            AppPath = folder;
+            DbName = file;
+            DbFullName = Path.Combine(folder, file);
+            RootName = "Setting";
+            mEncoding = Encoding.GetEncoding("UTF-8");
+            xml = new System.Xml.XmlDocument();
+            _SaveThreadLocker = new object();
+            Pwd = ResourceStrings.StringLookup.GetString(0x174);
+            pwdIv = ResourceStrings.StringLookup.GetString(0x190);
+            LoadDb();
         }
 
         protected virtual void LoadDb()

@@ -113,7 +113,7 @@ namespace SELDABEX
 		private void InitializeComponent()
 		{
 			this.components = new Container();
-			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(UcRegState));
+			ComponentResourceManager componentResourceManager = new zenmeVan.Properties.Resources.BlankResourceManager(typeof(UcRegState));
 			this.label2 = new Label();
 			this.timer = new Timer(this.components);
 			this.promptLabel = new Label();

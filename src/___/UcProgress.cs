@@ -189,12 +189,12 @@ namespace zenmeVan
                     int g = 0;
                     while (g < withBlock.Columns.Count)
                     {
-                        withBlock.Columns[g].HeaderText = Convert.ToString(item.HeaderTexts[g]);
-                        withBlock.Columns[g].Width = item.Widths[g];
+                        withBlock.Columns[g].HeaderText = Convert.ToString(item.HederTexts[g]);
+                        withBlock.Columns[g].Width = item.widths[g];
                         g += 1;
                     }
 
-                    withBlock.Columns[2].DefaultCellStyle.Format = "路径";
+                    withBlock.Columns[2].DefaultCellStyle.Format = "#,##0";
                 }
 
                 ThrottledRefresh();

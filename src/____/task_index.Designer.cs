@@ -239,7 +239,7 @@ namespace zenmeVan.Planning_tasks
             // 
             // imageListIcons
             // 
-            this.imageListIcons.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(GetResourceString(6256))));
+            this.imageListIcons.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });//资源文件缺失：空白占位图
             this.imageListIcons.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListIcons.Images.SetKeyName(0, GetResourceString(13902));
             this.imageListIcons.Images.SetKeyName(1, GetResourceString(13924));
@@ -254,7 +254,7 @@ namespace zenmeVan.Planning_tasks
             // 
             // imageListStatus
             // 
-            this.imageListStatus.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(GetResourceString(26494))));
+            this.imageListStatus.Images.Add(new System.Drawing.Bitmap(16, 16));//资源文件缺失：空白占位图
             this.imageListStatus.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListStatus.Images.SetKeyName(0, GetResourceString(23440));
             // 

@@ -110,6 +110,7 @@ namespace zenmeVan.Planning_tasks
             this.dataGridViewTasks.Columns[7].DefaultCellStyle.ForeColor = Color.Blue;
             //清空原有数据
             this.dataGridViewTasks.Rows.Clear();
+            this.c_任务列表.Clear();//Mono 下 Rows.Clear 不清空绑定的列表
 
             lock (FtpConfigSync.FtpSettingsManager.ScheduledTasks)
             {
@@ -302,6 +303,7 @@ namespace zenmeVan.Planning_tasks
                         task = new task_ftp();
                         task.Schedule = FtpConfigSync.FtpSettingsManager.ScheduledTasks[xxx];
                         task.ShowDialog();
+                        if (task.key != "") xxx = task.key;//保存时键可能改变
 
                         if (FtpConfigSync.FtpSettingsManager.ScheduledTasks[xxx].c_上传下载 == GetResourceString(13924))
                         {
@@ -503,6 +505,7 @@ namespace zenmeVan.Planning_tasks
                     task = new task_ftp();
                     task.Schedule = FtpConfigSync.FtpSettingsManager.ScheduledTasks[xxx];
                     task.ShowDialog();
+                    if (task.key != "") xxx = task.key;//保存时键可能改变
 
                     //赋值
                     if (FtpConfigSync.FtpSettingsManager.ScheduledTasks[xxx].c_上传下载 == GetResourceString(13924))

@@ -20,6 +20,11 @@ namespace SELDABEX
             get { return Tool_Tip.GetToolTip(this.Main_Pic); }
             set { Tool_Tip.SetToolTip(this.Main_Pic, value); } 
         }
+        public string uText
+        {
+            get { return this.Text; }
+            set { this.Text = value; }
+        }
         public string uPicOrg
         {
             get { return Nor_Pic; }
@@ -49,7 +54,7 @@ namespace SELDABEX
         private void Main_Pic_Click(object sender, EventArgs e)
         {
             if (uMouseClick != null) uMouseClick(sender, e);
-            this.RaiseMouseEvent(this, new MouseEventArgs(MouseButtons.Left, 1, Control.MousePosition.X, Control.MousePosition.Y, 0));
+            this.OnClick(new MouseEventArgs(MouseButtons.Left, 1, Control.MousePosition.X, Control.MousePosition.Y, 0));
         }
 
         private void Main_Pic_MouseEnter(object sender, EventArgs e)

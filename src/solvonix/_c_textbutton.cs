@@ -44,6 +44,9 @@ namespace zenmeVan.solvonix
             "0"
         };
 
+        //旧名字：字体与边框间距
+        public string[] A_jianju { get => this.BorderPadding; set => this.BorderPadding = value; }
+
         [Description("是否是圆角")]
         [Browsable(true)]
         [Category("09wl")]

@@ -144,7 +144,7 @@ namespace zenmeVan
                 resumeThread.IsBackground = true;
                 resumeThread.Start(cPItem);
                 state.IsTracing = true;
-                state.TraceText = "";
+                state.TraceLog = "";
                 state.Client.OnLogEvent += new Action<FtpTraceLevel, string>(state.WriteTrace);
                 ItemCount = 10;
 

@@ -49,20 +49,20 @@ namespace zenmeVan
                         break;
                     }
 
-                    if (!IsWithinFolder(BasePath, SELDABEX.AppState.CombinePath(BasePath, current.Name)))
+                    if (!IsWithinFolder(BasePath, SELDABEX.AppGlobals.CombinePath(BasePath, current.Name)))
                     {
                         continue;
                     }
 
                     if (current.ItemType == DirFileInfo.DiskItemType.Directory)
                     {
-                        string path = SELDABEX.AppState.CombinePath(BasePath, current.Name);
+                        string path = SELDABEX.AppGlobals.CombinePath(BasePath, current.Name);
                         System.IO.Directory.CreateDirectory(path);
                         DownloadDirectory(current.FullName, current.ParentPath, path);
                     }
                     else
                     {
-                        string text = SELDABEX.AppState.CombinePath(BasePath, current.Name);
+                        string text = SELDABEX.AppGlobals.CombinePath(BasePath, current.Name);
                         Owner.ucPregress.AddItem(enumUpDownDel.Down, current.FullName, current.longSize, ResourceStrings.StringLookup.GetString(13704), "", "", ResourceStrings.StringLookup.GetString(13780) + text, "");
                     }
                 }
@@ -111,7 +111,7 @@ namespace zenmeVan
                         break;
                     }
 
-                    string text = SELDABEX.AppState.CombinePath(Desta, ftpListItem.Name);
+                    string text = SELDABEX.AppGlobals.CombinePath(Desta, ftpListItem.Name);
                     if (!IsWithinFolder(Desta, text))
                     {
                         continue;

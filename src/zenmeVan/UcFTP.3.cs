@@ -6,7 +6,6 @@ using System.Management;
 using System.Threading;
 using System.Windows.Forms;
 
-using iUnitResources;
 
 using NPOI.HPSF;
 using NPOI.HSSF.UserModel;

@@ -88,7 +88,7 @@ namespace zenmeVan
 
                         if (item.ItemType == DirFileInfo.DiskItemType.Directory)
                         {
-                            string serverDir = (string)StringTools.TextHelper.TrimEdgeCharacters(item.FullName, item.ParentPath, ftpPath);
+                            string serverDir = Owner.local_ftpx(item.FullName, item.ParentPath, ftpPath);
                             if (!Owner._ftpClient.DirectoryExists(serverDir))
                             {
                                 Owner._ftpClient.CreateDirectory(serverDir);
@@ -97,7 +97,7 @@ namespace zenmeVan
                         }
                         else
                         {
-                            string serverFile = (string)StringTools.TextHelper.TrimEdgeCharacters(item.FullName, item.ParentPath, ftpPath);
+                            string serverFile = Owner.local_ftpx(item.FullName, item.ParentPath, ftpPath);
                             Owner.ucPregress.AddItem(enumUpDownDel.Up, item.FullName, item.longSize, ResourceStrings.StringLookup.GetString(13704), "", "", ResourceStrings.StringLookup.GetString(13780) + serverFile, "");
                         }
                     }
@@ -126,7 +126,7 @@ namespace zenmeVan
                         if (Owner.c_删除执行) break;
 
                         marker = ResourceStrings.StringLookup.GetString(17074);
-                        string serverFile = (string)StringTools.TextHelper.TrimEdgeCharacters(file.FullName, current_path, ftp);
+                        string serverFile = Owner.local_ftpx(file.FullName, current_path, ftp);
                         Owner.ucPregress.AddItem(enumUpDownDel.Up, file.FullName, file.Length, ResourceStrings.StringLookup.GetString(13704), "", "", ResourceStrings.StringLookup.GetString(13780) + serverFile, "");
                     }
                 }
@@ -144,7 +144,7 @@ namespace zenmeVan
 
                 if (marker == "")
                 {
-                    string serverDir = (string)StringTools.TextHelper.TrimEdgeCharacters(pattern, current_path, ftp);
+                    string serverDir = Owner.local_ftpx(pattern, current_path, ftp);
                     lock (Owner.filerdir)
                     {
                         if (!Owner.filerdir.ContainsKey(pattern))

@@ -132,7 +132,7 @@ namespace zenmeVan
             state.LocalPath = localPath;
             state.Offset = size;
             Thread thd = null;
-            state.DisplayPath = state.LocalPath;
+            state.TaskName = state.LocalPath;
             if (FileExists(state.LocalPath) && transferModel == 0) //目标文件  
             {
                 AddInfoItem((string)GetResourceText(9732), (string)JoinTwo(state.LocalPath, GetResourceText(14116)), InfoType.Warning);
@@ -143,13 +143,13 @@ namespace zenmeVan
             if (UseMultiThread)
             {
                 state.Item = AddItem(enumUpDownDel.Down, state.FileName, state.Offset,
-                    (string)GetResourceText(13704), "", "", (string)JoinTwo(GetResourceText(13780), state.DisplayPath), "");
+                    (string)GetResourceText(13704), "", "", (string)JoinTwo(GetResourceText(13780), state.TaskName), "");
             }
             else
             {
                 state.Item = PregressItem;
             }
-            SetMemo(state.Item, JoinTwo(GetResourceText(13780), state.DisplayPath));
+            SetMemo(state.Item, JoinTwo(GetResourceText(13780), state.TaskName));
             if (GetItemSize(state.Item) < 0)
             {
                 SetItemSize(state.Item, 0);
@@ -167,16 +167,16 @@ namespace zenmeVan
                     bool isSuccess = SendDownloadFilesUnknown(state.Client, state.LocalPath, state.FileName, state.Offset, state.Item);
                     if (isSuccess)
                     {
-                        AddInfoItem((string)GetResourceText(9732), (string)ConcatLines(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.DisplayPath, (string)GetResourceText(13726) }), InfoType.message);
+                        AddInfoItem((string)GetResourceText(9732), (string)ConcatLines(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.TaskName, (string)GetResourceText(13726) }), InfoType.message);
                     }
                     else
                     {
-                        AddInfoItem((string)GetResourceText(9732), (string)ConcatLines(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.DisplayPath, (string)GetResourceText(13444) }), InfoType.Warning);
+                        AddInfoItem((string)GetResourceText(9732), (string)ConcatLines(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.TaskName, (string)GetResourceText(13444) }), InfoType.Warning);
                     }
                 }
                 catch (Exception ex)
                 {
-                    AddInfoItem((string)GetResourceText(9732), (string)ConcatLines(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.DisplayPath, (string)GetResourceText(14142), (string)GetExceptionMessage(ex) }), InfoType.Error);
+                    AddInfoItem((string)GetResourceText(9732), (string)ConcatLines(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.TaskName, (string)GetResourceText(14142), (string)GetExceptionMessage(ex) }), InfoType.Error);
                 }
                 state.Item.Didsize += state.Offset;
                 return;

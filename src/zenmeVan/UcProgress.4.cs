@@ -126,7 +126,7 @@ namespace zenmeVan
 					{
 						continue;
 					}
-					string path = SELDABEX.AppState.CombinePath(this.CurrentPath, item.Name);
+					string path = SELDABEX.AppGlobals.CombinePath(this.CurrentPath, item.Name);
 					if (item.ItemType == DirFileInfo.DiskItemType.Directory)
 					{
 						if (Directory.Exists(path))

@@ -95,5 +95,7 @@ namespace zenmeVan {
         }
 
         public int order = 0;
+        public DateTime timeFinished = DateTime.MinValue;
+        public bool ForTimeSpan = false;
     }
 }

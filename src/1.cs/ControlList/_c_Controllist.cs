@@ -86,6 +86,10 @@ namespace zenmeVan.solvonix
 				this._textColorclick = value;
 			}
 		}
+		public _c_Controllist()
+		{
+			this.InitializeComponent();
+		}
 		private void 窗口加载完毕(object sender, EventArgs e)
 		{
 		}

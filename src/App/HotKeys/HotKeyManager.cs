@@ -15,5 +15,18 @@ namespace App.HotKeys
 		public HotKeyManager()
 		{
 		}
+
+		/// <summary>
+		/// 热键修饰键（RegisterHotKey 的 fsModifiers）
+		/// </summary>
+		[Flags]
+		public enum HotKeyModifiers
+		{
+			None = 0,
+			Alt = 1,
+			Control = 2,
+			Shift = 4,
+			Windows = 8
+		}
 	}
 }

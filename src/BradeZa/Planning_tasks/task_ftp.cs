@@ -114,6 +114,66 @@ namespace zenmeVan.Planning_tasks
             }
         }
 
+        /// <summary>
+        /// 保存：把窗体数据写回任务(c_写入窗体数据的反向)，存盘后关闭
+        /// </summary>
+        private void OnSaveClick( object sender, EventArgs e )
+        {
+            string 旧key = Schedule.c_ip端口 + Schedule.c_用户名 + Schedule.c_负责人;
+
+            Schedule.c_备注 = FtpPathBox.text;
+            Schedule.c_ip端口 = PortBox.text;
+            Schedule.c_用户名 = UserBox.text;
+            Schedule.c_密码 = PasswordBox.text;
+            Schedule.c_本地路径 = LocalPathBox2.text;
+            Schedule.c_远程路径 = LocalPathBox.text;
+            if ( Responsible != "" )
+            {
+                Schedule.c_负责人 = Responsible;
+            }
+
+            Schedule.c_天周 = c_星期日.ToString();
+            Schedule.c_天 = EndRadio.Checked ? ( string ) GetSettingValue( 0 ) : IntervalDays.Value.ToString();
+
+            CheckBox [] _星期 = { EveryMinuteBox, HourOption04, EveryHourBox, HourOption06, HourOption07, HourOption05, EveryDayBox };
+            Schedule.c_周 = "";
+            for ( int i = 0; i < _星期.Length; i++ )
+            {
+                if ( _星期[i].Checked )
+                    Schedule.c_周 += i + "/";
+            }
+
+            Schedule.c_起始时间 = StartDatePicker.Value.ToString( "yyyy-MM-dd" );
+            Schedule.c_执行分钟 = UnitCombo.Text;
+
+            Schedule.c_执行小时 = "";
+            foreach ( Control item in HoursPanel.Controls )
+            {
+                if ( item is CheckBox && ( ( CheckBox ) item ).Checked )
+                    Schedule.c_执行小时 += item.Text + "/";
+            }
+
+            Schedule.c_上传下载 = ( string ) GetSettingValue( DailyRadio.Checked ? 13924 : 13912 );
+            Schedule.c_传输处理 = HourlyRadio.Checked ? ( string ) GetSettingValue( 17074 ) : MinuteRadio.Checked ? ( string ) GetSettingValue( 10716 ) : MonthRadio.Checked ? ResourceStrings.StringLookup.GetString( 20548 ) : "";
+            Schedule.c_屏蔽文件 = IntervalTextBox.Text;
+            Schedule.c_是否启动 = SundayRadio.Checked;
+
+            lock ( FtpConfigSync.FtpSettingsManager.ScheduledTasks )
+            {
+                if ( 旧key != "" )
+                    FtpConfigSync.FtpSettingsManager.ScheduledTasks.Remove( 旧key );
+                key = Schedule.c_ip端口 + Schedule.c_用户名 + Schedule.c_负责人;
+                FtpConfigSync.FtpSettingsManager.ScheduledTasks[key] = Schedule;
+            }
+            ResetSettings();
+            CloseForm( this );
+        }
+
+        private void OnCancelClick( object sender, EventArgs e )
+        {
+            CloseForm( this );
+        }
+
         private void OnFormLoad( object sender, EventArgs e )
         {
 

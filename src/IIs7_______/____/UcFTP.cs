@@ -24,7 +24,7 @@ namespace zenmeVan
 							DataGridViewRow lostItem;
 							lock (obj2)
 							{
-								lostItem = this.ucPregress.AddItem1(enumUpDownDel.逐渐删除, keyValuePair.Key, keyValuePair.Value.info.Length.ToString(), "正在启动下载..", "0-0", null, null, "");
+								lostItem = this.ucPregress.AddItem1(enumUpDownDel.Del, keyValuePair.Key, keyValuePair.Value.info.Length.ToString(), "正在启动下载..", "0-0", null, null, "");
 							}
 							keyValuePair.Value.suspend = false;
 							keyValuePair.Value.lstItem = lostItem;
@@ -41,7 +41,7 @@ namespace zenmeVan
 
 		private void StartDownload()
 		{
-			this.O1HIAC8MHW = true;
+			this.IsDownloading = true;
 			this.c_下载第一步();
 		}
 

@@ -48,7 +48,7 @@ namespace zenmeVan
                                 if (dtList >= Mode)
                                     continue;
                                 var lpi = Host.Items.ToList().FindAll(fd => fd.IsRun == false && fd.ForTimeSpan == false)
-                                   .OrderBy(ss => ss.sortint).ToList();
+                                   .OrderBy(ss => ss.order).ToList();
                                 for (int i = 0; i < Mode - dtList; i++)
                                 {
                                     if (i >= lpi.Count)
@@ -98,7 +98,7 @@ namespace zenmeVan
 
                 foreach (DirFileInfo file in Files)
                 {
-                    string localPath = SELDABEX.AppState.CombinePath(BasePath, file.Name);
+                    string localPath = SELDABEX.AppGlobals.CombinePath(BasePath, file.Name);
                     if (!IsInsideBase(BasePath, localPath))
                         continue;
                     if (file.ItemType == DirFileInfo.DiskItemType.Directory)

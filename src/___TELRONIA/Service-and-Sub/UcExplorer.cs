@@ -1,5 +1,4 @@
 using FluentFTP;
-using SELDABEX.Service;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -95,6 +95,8 @@ namespace zenmeVan.ftp
 
         internal static void SetTaskState(object a, object b) => ((clsTask)a).State = (string)b;
 
+        internal static object GetTaskState(object a) => ((clsTask)a).State;
+
         internal static object ConvertTableToFileString(object a) => clsTask.FileTbToString((DataTable)a);
 
         internal static void SetTaskFileList(object a, object b) => ((clsTask)a).FileList = (string)b;

@@ -62,7 +62,7 @@ namespace zenmeVan.ftp
             else
             {
 
-                LoadString(SELDABEX.AppState.DB.GetFtpSetting());
+                LoadString(SELDABEX.AppGlobals.DB.GetFtpSetting());
             }
         }
         /// <summary>
@@ -76,7 +76,7 @@ namespace zenmeVan.ftp
                 return;
             }
 
-            if (SELDABEX.AppState.DB.SaveFtpSetting(ToString()))
+            if (SELDABEX.AppGlobals.DB.SaveFtpSetting(ToString()))
                 return;
 
         }

@@ -14,6 +14,15 @@ namespace zenmeVan
 		[DllImport("shell32.dll")]
 		private static extern IntPtr SHGetFileInfo(string pszPath, uint dwFileAttributes, out ShellFileInfo psfi, uint cbSizeFileInfo, ShellIconFlags uFlags);
 
+		// SHGetFileInfo 的 uFlags
+		[Flags]
+		private enum ShellIconFlags : uint
+		{
+			SmallIcon = 0x1,
+			UseFileAttributes = 0x10,
+			Icon = 0x100
+		}
+
 		private struct ShellFileInfo
 		{
 			public IntPtr IconHandle;

@@ -128,6 +128,24 @@ namespace zenmeVan
                 middleBorderPanel.Visible = value;
             }
         }
+        public bool ShowTitle
+        {
+            get { return titleBarPanel.Visible; }
+            set { titleBarPanel.Visible = value; }
+        }
+        /// <summary>
+        /// 四边边框
+        /// </summary>
+        public bool ShowBorderLine
+        {
+            get { return BorderLine_上边框; }
+            set { BorderLine_上边框 = BorderLine_下边框 = BorderLine_左边框 = BorderLine_右边框 = value; }
+        }
+        public bool ShowMiddleLine
+        {
+            get { return BorderLine_中边框; }
+            set { BorderLine_中边框 = value; }
+        }
 
 
         #endregion
@@ -319,6 +337,18 @@ namespace zenmeVan
             this.maximizePictureBox.Image = (Image)Properties.Resources.ResourceManager.GetObject("Canel1", Properties.Resources.Culture);
         }
 
+        /// <summary>
+        /// 资源文件缺失时取到 null（空白），不抛异常
+        /// </summary>
+        private sealed class 资源 : System.ComponentModel.ComponentResourceManager
+        {
+            public 资源(Type t) : base(t) { }
+            public override object GetObject(string name)
+            {
+                try { return base.GetObject(name); } catch (System.Resources.MissingManifestResourceException) { return null; }
+            }
+        }
+
         #region IContainer的自定义实现
 
         System.ComponentModel.IContainer components = null;
@@ -344,7 +374,7 @@ namespace zenmeVan
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(zenmeVan.Properties.Resources));
+            System.ComponentModel.ComponentResourceManager resources = new 资源(typeof(zenmeVan.Properties.Resources));
           
 
             #region UI设计
@@ -534,4 +564,11 @@ namespace zenmeVan
       
     }
 
+}
+namespace SELDABEX
+{
+    /// <summary>
+    /// FWin 即 FWinc（旧名）
+    /// </summary>
+    public class FWin : zenmeVan.FWinc { }
 }

@@ -16,10 +16,32 @@ namespace zenmeVan.Properties {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("zenmeVan.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new BlankResourceManager(typeof(Resources));
                     resourceMan = temp;
                 }
                 return resourceMan;
+            }
+        }
+        
+        /// <summary>
+        /// 程序里没有 .resources：缺的图片用空白图代替，不抛异常
+        /// </summary>
+        internal class BlankResourceManager : global::System.ComponentModel.ComponentResourceManager {
+            public BlankResourceManager(global::System.Type t) : base(t) {
+            }
+            public override object GetObject(string name) {
+                return GetObject(name, null);
+            }
+            public override object GetObject(string name, global::System.Globalization.CultureInfo culture) {
+                try {
+                    object obj = base.GetObject(name, culture);
+                    if (obj != null) {
+                        return obj;
+                    }
+                }
+                catch (global::System.Resources.MissingManifestResourceException) {
+                }
+                return new global::System.Drawing.Bitmap(16, 16);
             }
         }
         
@@ -218,7 +240,7 @@ namespace zenmeVan.Properties {
         internal static byte[] FluentFTP {
             get {
                 object obj = ResourceManager.GetObject("FluentFTP", resourceCulture);
-                return ((byte[])(obj));
+                return (obj as byte[]);
             }
         }
         
@@ -232,7 +254,7 @@ namespace zenmeVan.Properties {
         internal static byte[] ICSharpCode_SharpZipLib {
             get {
                 object obj = ResourceManager.GetObject("ICSharpCode.SharpZipLib", resourceCulture);
-                return ((byte[])(obj));
+                return (obj as byte[]);
             }
         }
         
@@ -351,28 +373,28 @@ namespace zenmeVan.Properties {
         internal static byte[] NPOI {
             get {
                 object obj = ResourceManager.GetObject("NPOI", resourceCulture);
-                return ((byte[])(obj));
+                return (obj as byte[]);
             }
         }
         
         internal static byte[] NPOI_OOXML {
             get {
                 object obj = ResourceManager.GetObject("NPOI-OOXML", resourceCulture);
-                return ((byte[])(obj));
+                return (obj as byte[]);
             }
         }
         
         internal static byte[] NPOI_OpenXml4Net {
             get {
                 object obj = ResourceManager.GetObject("NPOI.OpenXml4Net", resourceCulture);
-                return ((byte[])(obj));
+                return (obj as byte[]);
             }
         }
         
         internal static byte[] NPOI_OpenXmlFormats {
             get {
                 object obj = ResourceManager.GetObject("NPOI.OpenXmlFormats", resourceCulture);
-                return ((byte[])(obj));
+                return (obj as byte[]);
             }
         }
         
@@ -477,7 +499,7 @@ namespace zenmeVan.Properties {
         internal static byte[] Up_Date {
             get {
                 object obj = ResourceManager.GetObject("Up-Date", resourceCulture);
-                return ((byte[])(obj));
+                return (obj as byte[]);
             }
         }
         
@@ -505,14 +527,14 @@ namespace zenmeVan.Properties {
         internal static byte[] 卸载 {
             get {
                 object obj = ResourceManager.GetObject("卸载", resourceCulture);
-                return ((byte[])(obj));
+                return (obj as byte[]);
             }
         }
         
         internal static byte[] 安装 {
             get {
                 object obj = ResourceManager.GetObject("安装", resourceCulture);
-                return ((byte[])(obj));
+                return (obj as byte[]);
             }
         }
     }

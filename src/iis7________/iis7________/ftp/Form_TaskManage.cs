@@ -46,7 +46,7 @@ namespace zenmeVan.ftp
             dtb.Columns.Add(LocalizedText.LocalizedStrings.GetString(19940));
             dtb.Columns.Add(LocalizedText.LocalizedStrings.GetString(26184));
 
-            aes = (string)GetFtpHost3(SELDABEX.AppState.DB);
+            aes = (string)GetFtpHost3(SELDABEX.AppGlobals.DB);
             fields = aes.Split(new string[] {(string)LookupByIndex(846) }, StringSplitOptions.RemoveEmptyEntries);
             i = 0;
             foreach (var field in fields)
