@@ -72,7 +72,9 @@ namespace zenmeVan.ftp
 
         private void FtpForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            foreach (FtpExplorer f in booy.Controls)
+            FtpExplorer[] all = new FtpExplorer[booy.Controls.Count];
+            booy.Controls.CopyTo(all, 0);
+            foreach (FtpExplorer f in all)
                 f.close();
         }
 

@@ -157,20 +157,20 @@ namespace zenmeVan.ftp
             this.nameTextBox.Size = new Size(300, 21);
             this.nameTextBox.TabIndex = 5;
             // 
-            // radioStart / radioStop 任务状态
+            // radioStart / radioStop 任务状态（上传 / 下载）
             // 
-            this.radioStart.AutoSize = true;
             this.radioStart.Checked = true;
             this.radioStart.Location = new Point(380, 331);
             this.radioStart.Name = "radioStart";
+            this.radioStart.Size = new Size(60, 16);
             this.radioStart.TabIndex = 6;
             this.radioStart.TabStop = true;
-            this.radioStart.Text = "启动";
-            this.radioStop.AutoSize = true;
+            this.radioStart.Text = (string)LookupByIndex(9676);
             this.radioStop.Location = new Point(450, 331);
             this.radioStop.Name = "radioStop";
+            this.radioStop.Size = new Size(60, 16);
             this.radioStop.TabIndex = 7;
-            this.radioStop.Text = "停止";
+            this.radioStop.Text = (string)LookupByIndex(9732);
             // 
             // descriptionLabel / remarkTextBox 备注
             // 

@@ -270,12 +270,13 @@ namespace zenmeVan
 
             if (CurPath != "" && CurPath != null)
             {
-                DirectoryInfo p= new DirectoryInfo(GetLocalizedText2(12554) + CurPath);
+                //远程路径的上一级（按 / 截取，不经本地 DirectoryInfo）
+                string p = CurPath.TrimEnd('/');
                 
 
-                if (!(p.Parent == null))
+                if (p != "")
                 {
-                    CurPath = p.Parent.FullName.Replace("\\", "/").Replace(ResourceStrings.StringLookup.GetString(96), "/");
+                    CurPath = p.LastIndexOf('/') > 0 ? p.Substring(0, p.LastIndexOf('/')) : "/";
 
                 }
             }

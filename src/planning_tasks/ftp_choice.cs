@@ -25,6 +25,7 @@ namespace zenmeVan.Planning_tasks
         {
             listBox1 = new ListBox();
             listBox1.Dock = DockStyle.Fill;
+            listBox1.BackColor = Color.White;
             listBox1.DoubleClick += new EventHandler(this.listBox1_DoubleClick);
             this.AutoScaleMode = AutoScaleMode.None;
             this.ClientSize = new Size(420, 320);

@@ -94,6 +94,7 @@ namespace zenmeVan.Planning_tasks
             this.lblTab1 = 放(new Label(), this.myGroupBox3, "按天", 12, 20, 60, 22);
             this.lblTab2 = 放(new Label(), this.myGroupBox3, "按周", 74, 20, 60, 22);
             this.lblTab1.AutoSize = this.lblTab2.AutoSize = false;
+            this.lblTab1.Size = this.lblTab2.Size = new Size(60, 22);
             this.lblTab1.ForeColor = this.lblTab2.ForeColor = Color.White;
             this.lblTab1.TextAlign = this.lblTab2.TextAlign = ContentAlignment.MiddleCenter;
             this.lblTab1.Click += new EventHandler(this.solvonix_c_comboBox12_SelectedIndexChanged);

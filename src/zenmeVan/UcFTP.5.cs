@@ -3,7 +3,6 @@ using SELDABEX;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Net;
 using System.Text;
 using System.Threading;

@@ -338,7 +338,7 @@ namespace zenmeVan.index
 			biaoge.A_circular = false;
 			biaoge.A_Colora = System.Drawing.Color.FromArgb(255, 255, 255);
 			biaoge.A_Fonta = new System.Drawing.Font("Microsoft YaHei UI Light", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
-			biaoge.BorderPadding = new string[2] { "保存文件", "请选择保存格式" };
+			biaoge.BorderPadding = new string[2] { "13", "3" };
 			biaoge.A_pictureBox2Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left);
 			biaoge.A_pictureBox2bool = false;
 			biaoge.A_pictureBox2Dock = System.Windows.Forms.DockStyle.None;
@@ -357,7 +357,7 @@ namespace zenmeVan.index
 			cvs.A_circular = false;
 			cvs.A_Colora = System.Drawing.Color.FromArgb(255, 255, 255);
 			cvs.A_Fonta = new System.Drawing.Font("Microsoft YaHei UI Light", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
-			cvs.BorderPadding = new string[2] { "保存文件", "请选择保存格式" };
+			cvs.BorderPadding = new string[2] { "13", "3" };
 			cvs.A_pictureBox2Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left);
 			cvs.A_pictureBox2bool = false;
 			cvs.A_pictureBox2Dock = System.Windows.Forms.DockStyle.None;
@@ -376,7 +376,7 @@ namespace zenmeVan.index
 			b.A_circular = false;
 			b.A_Colora = System.Drawing.Color.FromArgb(255, 255, 255);
 			b.A_Fonta = new System.Drawing.Font("Microsoft YaHei UI Light", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
-			b.BorderPadding = new string[2] { "保存文件", "请选择保存格式" };
+			b.BorderPadding = new string[2] { "13", "3" };
 			b.A_pictureBox2Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left);
 			b.A_pictureBox2bool = false;
 			b.A_pictureBox2Dock = System.Windows.Forms.DockStyle.None;
@@ -395,7 +395,7 @@ namespace zenmeVan.index
 			save.A_circular = false;
 			save.A_Colora = System.Drawing.Color.FromArgb(255, 255, 255);
 			save.A_Fonta = new System.Drawing.Font("Microsoft YaHei UI Light", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
-			save.BorderPadding = new string[2] { "保存文件", "请选择保存格式" };
+			save.BorderPadding = new string[2] { "13", "3" };
 			save.A_pictureBox2Anchor = (System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left);
 			save.A_pictureBox2bool = false;
 			save.A_pictureBox2Dock = System.Windows.Forms.DockStyle.None;
