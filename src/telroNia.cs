@@ -225,6 +225,8 @@ namespace zenmeVan
 					{
 						pregress.item.State = ResourceStrings.StringLookup.GetString(14048);
 						SetItemMemo(pregress.item, ex3.Message);
+						this.Owner.c_清除线程(pregress.item);
+						AbortThread(thread);
 						this.Owner.AddInfo(ResourceStrings.StringLookup.GetString(9732), string.Concat(new string[]
 						{
 							ResourceStrings.StringLookup.GetString(13720),

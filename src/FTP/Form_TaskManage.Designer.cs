@@ -133,7 +133,7 @@ namespace zenmeVan.ftp
             this.taskGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
             this.taskGrid.Size = new Size(740, 240);
             this.taskGrid.TabIndex = 4;
-            this.taskGrid.CellClick += new DataGridViewCellEventHandler(this.HandleGridRowEnter);
+            this.taskGrid.CellMouseClick += new DataGridViewCellMouseEventHandler(this.HandleGridRowEnter);
             // 
             // gridContextMenu
             // 

@@ -158,7 +158,7 @@ namespace zenmeVan
                 //待上传的对象 
                 ScanJob job = new ScanJob();
                 job.Owner = this;
-                job.Item = ucPregress.get_一条数据(enumUpDownDel.Up); 
+                job.Item = c_暂停执行 ? null : ucPregress.get_一条数据(enumUpDownDel.Up); 
 
                 if (job.Item == null && !c_暂停执行)
                 {

@@ -24,9 +24,9 @@ namespace zenmeVan
         /// <summary>
         /// 设置的权限值
         /// </summary>
-        private string OperateAllValues = "0";
-        private string OperateUserValues = "0";
-        private string OperateOtherValues = "0";
+        private string OperateAllValues = "7";//与窗体初始的勾选（全部勾选，777）一致
+        private string OperateUserValues = "7";
+        private string OperateOtherValues = "7";
 
         /// <summary>
         ///  消息框类型

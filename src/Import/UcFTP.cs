@@ -24,17 +24,9 @@ namespace zenmeVan
         ///<param name="File"></param>
         protected override void DoNewFolderFile(string Folder = "",string File = "")
         {
-            Task.Factory.StartNew(delegate
-            {
-                if (Folder != null)
-                {
-                    _ftpClient.CreateDirectory(Folder);               
-                }
-                else
-                {
-                    _ftpClient.UploadFile(File,File);
-                }
-            });
+            //在当前目录下新建（新连接），完成后刷新：FolderFileRequest.UploadFile2
+            FolderFileRequest request = new FolderFileRequest { Panel = this, remotePath = Folder, targetName = File };
+            Task.Factory.StartNew(request.UploadFile2);
         }
         /// <summary>
         /// 重命名文件或文件夹

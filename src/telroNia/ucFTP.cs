@@ -188,6 +188,8 @@ namespace zenmeVan
                 {
                     cPItem.State = "失败。";
                     cPItem.Memo = ex.Message;
+                    Owner.c_清除线程(cPItem);
+                    resumeThread.Abort();
                     Owner.AddInfo(LocalizedText.LocalizedStrings.GetString(9676), "本地路径：" + cPItem.localpath + "->远程：" + cPItem.Remotepath + LocalizedText.LocalizedStrings.GetString(35308) + ex.Message, InfoType.Warning);
                     Owner.ucPregress.RemoveItem(cPItem, false);
                 }

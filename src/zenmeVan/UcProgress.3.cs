@@ -38,6 +38,8 @@ namespace zenmeVan
             foreach (var item in this.FailedItems)
             {
                 item.State = (string)GetResourceText(13704);
+                item.IsForceTerminal = false;
+                item.suspend = false;
                 this.Items.Add(item);
             }
             this.FailedItems.Clear();

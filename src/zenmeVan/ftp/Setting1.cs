@@ -250,7 +250,7 @@ namespace zenmeVan.ftp
             textbutton2.A_circular = false;
             textbutton2.A_Colora = System.Drawing.Color.FromArgb(255, 255, 255);
             textbutton2.A_Fonta = new System.Drawing.Font("微软雅黑", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
-            textbutton2.BorderPadding = new string[2] { "　", "　 　" };
+            textbutton2.BorderPadding = new string[2] { "13", "3" };//文字位置（pictureBox1_Paint 按数字解析）
             textbutton2.A_pictureBox2Anchor = (AnchorStyles.Top | AnchorStyles.Left);
             textbutton2.A_pictureBox2bool = false;
             textbutton2.A_pictureBox2Dock = DockStyle.None;

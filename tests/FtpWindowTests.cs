@@ -1,0 +1,326 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using FluentFTP;
+using FtpConfigSync;
+using SELDABEX;
+using Xunit;
+using zenmeVan.ftp;
+using S = ResourceStrings.StringLookup;
+
+namespace zenmeVan.Tests
+{
+    // FTP 窗口：主窗口双击服务器那一行 -> FtpForm 里每个服务器一个 FtpExplorer，远程栏 UcFTP 的浏览与文件操作
+    public class FtpWindowTests
+    {
+        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        private static T Field<T>(object o, string name, Type t = null) => (T)(t ?? typeof(UcExplorer)).GetField(name, Any).GetValue(o);
+
+        // 触发控件的事件（设计器接好的处理程序）
+        private static void Raise(object c, string on, EventArgs e) =>
+            c.GetType().GetMethod(on, Any, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+
+        private static bool Pump(Func<bool> done, int seconds = 20)
+        {
+            for (int i = 0; i < seconds * 20 && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); }
+            return done();
+        }
+
+        // 模式对话框：界面线程上的计时器找到每个新打开的并作答
+        private static System.Windows.Forms.Timer Answer<T>(Action<T> act) where T : Form
+        {
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 200 };
+            HashSet<Form> done = new HashSet<Form>();
+            t.Tick += (s, e) =>
+            {
+                foreach (T f in Application.OpenForms.OfType<T>().Where(x => x.Visible && done.Add(x)).ToArray()) act(f);
+            };
+            t.Start();
+            return t;
+        }
+
+        private static ListView List(UcExplorer p) => Field<ListView>(p, "listView");
+        private static string[] Names(UcExplorer p) => List(p).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+        private static ListViewItem Item(UcExplorer p, string name) => List(p).Items.Cast<ListViewItem>().First(i => i.Text == name);
+
+        private static IEnumerable<ToolStripMenuItem> All(ToolStripItemCollection c) =>
+            c.OfType<ToolStripMenuItem>().SelectMany(m => new[] { m }.Concat(All(m.DropDownItems)));
+
+        // 远程栏的右键菜单
+        private static void Menu(UcExplorer p, string text) => All(List(p).ContextMenuStrip.Items).First(m => m.Text == text).PerformClick();
+
+        // 双击一项（进入目录），等到列表里出现该目录里的 shows
+        private static void Into(UcFTP ftp, string name, string shows)
+        {
+            string path = ftp.CurPath.TrimEnd('/') + "/" + name;
+            Item(ftp, name).Selected = true;
+            Raise(List(ftp), "OnDoubleClick", EventArgs.Empty);
+            Assert.True(Pump(() => ftp.CurPath == path && Names(ftp).Contains(shows)));
+        }
+
+        private sealed class Session : IDisposable
+        {
+            public readonly List<FtpServer> Servers = new List<FtpServer>();
+            public readonly Form1 Main = new Form1();
+            public FtpForm Form;
+
+            // 每个密码一个 pyftpdlib（同样的目录树），账号填入主窗口的表格（状态同 Form1_Load 之后）
+            public Session(params string[] passwords)
+            {
+                TestData.ResetDataFile();
+                FtpSettingsManager.SetRetryDelay(1);
+                FtpSettingsManager.FtpHostEntries = new Dictionary<string, string[]>();
+                FtpSettingsManager.FtpSiteEntries = new Dictionary<string, string[]>();
+                FtpSettingsManager.ScheduledTasks = new Dictionary<string, c_计划任务>();
+                FtpSettingsManager.FileIcons = new Dictionary<string, Icon>();
+                FtpSettingsManager.CachedResult = new FtpForm();
+                FtpSettingsManager.ActiveProtocol = S.GetString(16482);
+                foreach (string pass in passwords)
+                {
+                    FtpServer s = new FtpServer();
+                    Servers.Add(s);
+                    foreach (string f in new[] { "dir1/d1.txt=x", "dir1/sub/s.txt=y", "todel/t1.txt=z", "todel/inner/t2.txt=w", "perm.txt=p",
+                        "rename_me.txt=rr", "delete_me.txt=ddd", "a.txt=hello\n", "big.txt=" + new string('b', 3893) })
+                    {
+                        string path = Path.Combine(s.Root, f.Split('=')[0]);
+                        Directory.CreateDirectory(Path.GetDirectoryName(path));
+                        File.WriteAllText(path, f.Split('=')[1]);
+                    }
+                    string[] a = { "组", "张三" + Servers.Count, "备注", "127.0.0.1", s.Port.ToString(), FtpServer.User, pass, "", "" };
+                    FtpSettingsManager.FtpHostEntries[a[3] + ":" + a[4] + ":" + a[5]] = a;
+                }
+                Main.tianjiashuju();
+                IntPtr h = Main.Handle;
+            }
+
+            public string Root(string name) => Path.Combine(Servers[0].Root, name);
+
+            // 双击表格的一行：Form1.dataGrid_CellDoubleClick -> FtpWindowPositioner -> FillFtpControls
+            public UcFTP Open(int row, bool listed = true)
+            {
+                Raise(Main.Controls.Find("dataGrid", true)[0], "OnCellDoubleClick", new DataGridViewCellEventArgs(0, row));
+                Form = (FtpForm)FtpSettingsManager.CachedResult;
+                UcFTP ftp = Field<UcFTP>(Form.booy.Controls[Form.booy.Controls.Count - 1], "ucFtp", typeof(FtpExplorer));
+                if (listed) Assert.True(Pump(() => Names(ftp).Contains("a.txt")));
+                return ftp;
+            }
+
+            public void Dispose()
+            {
+                Form?.Close();
+                Main.Dispose();
+                foreach (FtpServer s in Servers) s.Dispose();
+            }
+        }
+
+        [Fact]
+        public void OpensServerRootAndLocalPaneFromMainWindowRow()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                Assert.True(s.Form.Visible);
+                Assert.Equal("张三1" + S.GetString(122) + "127.0.0.1" + S.GetString(122) + "备注", s.Form.Text);
+                Assert.Equal("/", ftp.CurPath);
+                Assert.Equal(new[] { "a.txt", "big.txt", "delete_me.txt", "dir1", "perm.txt", "rename_me.txt", "todel" }, Names(ftp).OrderBy(n => n));
+                UcLocal local = Field<UcLocal>(s.Form.booy.Controls[0], "ucLocal", typeof(FtpExplorer));
+                Assert.Equal(S.GetString(8246), local.CurPath);
+                Assert.True(Pump(() => Names(local).Length > 0));
+            }
+        }
+
+        [Fact]
+        public void GoesIntoFoldersAndBackUp()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                Into(ftp, "dir1", "d1.txt");
+                Assert.Equal(new[] { "..", "sub", "d1.txt" }, Names(ftp));
+                Into(ftp, "sub", "s.txt");
+                // ".." 行与向上按钮调用的 DoUpDir：按 / 取上一级，根目录不再向上
+                foreach (string up in new[] { "/dir1", "/", "/" })
+                {
+                    UcExplorer.CallUpDirectory(ftp);
+                    Assert.True(Pump(() => ftp.CurPath == up && Names(ftp).Contains(up == "/" ? "a.txt" : "d1.txt")));
+                }
+            }
+        }
+
+        [Fact]
+        public void RefreshShowsServerChanges()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                File.WriteAllText(s.Root("new.txt"), "n");
+                File.Delete(s.Root("a.txt"));
+                Menu(ftp, "刷新");
+                Assert.True(Pump(() => Names(ftp).Contains("new.txt") && !Names(ftp).Contains("a.txt")));
+            }
+        }
+
+        [Fact]
+        public void SortsBySizeAndFiltersByName()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                string[] bySize = { "perm.txt", "rename_me.txt", "delete_me.txt", "a.txt", "big.txt" };
+                Raise(List(ftp), "OnColumnClick", new ColumnClickEventArgs(2));
+                Assert.Equal(bySize, Names(ftp).Where(n => n.EndsWith(".txt")));
+                Assert.Equal("dir1 todel", string.Join(" ", Names(ftp).Take(2).OrderBy(n => n)));
+                Raise(List(ftp), "OnColumnClick", new ColumnClickEventArgs(2));
+                Assert.Equal(Enumerable.Reverse(bySize), Names(ftp).Where(n => n.EndsWith(".txt")));
+                TextBox filter = (TextBox)ftp.Controls.Find("pathBox", true)[0];
+                filter.Text = "big";
+                Assert.Equal(new[] { "big.txt" }, Names(ftp));
+                filter.Text = "";
+                Assert.Equal(7, Names(ftp).Length);
+            }
+        }
+
+        [Fact]
+        public void RenamesRemoteFileAndRefusesAnExistingName()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                UcExplorer.CallRename(ftp, (DirFileInfo)Item(ftp, "rename_me.txt").Tag, "renamed.txt");
+                Assert.True(Pump(() => Names(ftp).Contains("renamed.txt") && !Names(ftp).Contains("rename_me.txt")));
+                Assert.Equal("rr", File.ReadAllText(s.Root("renamed.txt")));
+                string msg = null;
+                using (Answer<MsgWin>(w => { msg = w.Content; w.DialogResult = DialogResult.OK; }))
+                    UcExplorer.CallRename(ftp, (DirFileInfo)Item(ftp, "a.txt").Tag, "big.txt");
+                Assert.EndsWith("big.txt 已存在", msg);
+                Assert.Equal("hello\n", File.ReadAllText(s.Root("a.txt")));
+            }
+        }
+
+        [Fact]
+        public void MakesFolderInTheCurrentRemoteFolder()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                Into(ftp, "dir1", "d1.txt");
+                Menu(ftp, "新建文件夹");
+                TextBox name = Field<TextBox>(ftp, "NameBox");
+                name.Text = "nf";
+                Raise(name, "OnKeyUp", new KeyEventArgs(Keys.Return));
+                Assert.True(Pump(() => Names(ftp).Contains("nf")));
+                Assert.True(Directory.Exists(Path.Combine(s.Root("dir1"), "nf")));
+                Assert.False(Directory.Exists(s.Root("nf")));
+            }
+        }
+
+        [Fact]
+        public void DeletesFileAndFolderWithContents()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                Item(ftp, "delete_me.txt").Selected = Item(ftp, "todel").Selected = true;
+                string ask = null;
+                using (Answer<MsgWin>(w => { ask = w.Content; w.DialogResult = DialogResult.Yes; }))
+                    Menu(ftp, "删除");
+                Assert.Contains("/todel", ask);
+                Assert.True(Pump(() => !Names(ftp).Contains("todel") && !Names(ftp).Contains("delete_me.txt")));
+                Assert.False(Directory.Exists(s.Root("todel")));
+                Assert.False(File.Exists(s.Root("delete_me.txt")));
+            }
+        }
+
+        [Fact]
+        public void ShowsPropertiesAndChangesPermissions()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                Item(ftp, "perm.txt").Selected = true;
+                string name = null, value = null;
+                using (Answer<Form_Perpety>(f =>
+                {
+                    name = f.Controls.Find("textBox1", true)[0].Text;
+                    // 去掉“其他用户 写入”：权限值由各行的勾选算出（其余仍为全部勾选）
+                    Field<CheckBox>(f, "checkBox其他写入", typeof(Form_Perpety)).Checked = false;
+                    f.UpdateOtherDigit();
+                    value = f.Controls.Find("textBox2", true)[0].Text;
+                    ((Button)f.Controls.Find("button修改", true)[0]).PerformClick();
+                }))
+                    Menu(ftp, "属性");
+                Assert.Equal("perm.txt", name);
+                Assert.Equal("775", value);
+                ProcessStartInfo stat = new ProcessStartInfo("stat", "-c %a " + s.Root("perm.txt")) { UseShellExecute = false, RedirectStandardOutput = true };
+                Assert.Equal("775", Process.Start(stat).StandardOutput.ReadToEnd().Trim());
+            }
+        }
+
+        [Fact]
+        public void SiteSettingsChangeModeReconnectAndAreSaved()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                File.WriteAllText(s.Root("after.txt"), "");
+                using (Answer<Setting1>(f =>
+                {
+                    ComboBox mode = (ComboBox)f.Controls.Find("galnevan_comboBox2", true)[0];
+                    mode.SelectedIndex = mode.Items.IndexOf(S.GetString(12902));
+                    Raise(f.Controls.Find("textbutton2", true)[0].Controls.OfType<PictureBox>().First(), "OnClick", EventArgs.Empty);
+                }))
+                    ftp.Setting();
+                Assert.Equal(FtpDataConnectionType.PORT, ftp._ftpClient.DataConnectionType);
+                Assert.Equal(S.GetString(12902), FtpSettingsManager.FtpSiteEntries[ftp.key][1]);
+                Assert.Contains(ftp.key + "," + S.GetString(12824) + "," + S.GetString(12902), new ClsData().GetFtpSetting());
+                Assert.True(Pump(() => ftp.ConnectedState && Names(ftp).Contains("after.txt")));
+            }
+        }
+
+        [Fact]
+        public void OpensSecondServerSwitchesAndClosesOne()
+        {
+            using (Session s = new Session(FtpServer.Password, FtpServer.Password))
+            {
+                UcFTP a = s.Open(0), b = s.Open(1);
+                FtpExplorer[] e = s.Form.booy.Controls.Cast<FtpExplorer>().ToArray();
+                Assert.Equal(2, s.Form._c_Controllist1.panel1.Controls.Count);
+                Assert.True(s.Form.Leftbooy.Visible && e[1].Visible && !e[0].Visible);
+                s.Form._c_Controllist1.choicea(e[0].Name, e[0].text);
+                Assert.True(e[0].Visible && !e[1].Visible && s.Form.Text == e[0].text);
+                s.Form._c_Controllist1.aclosea(e[0].Name);
+                Assert.Equal(new[] { e[1] }, s.Form.booy.Controls.Cast<FtpExplorer>());
+                Assert.Single(s.Form._c_Controllist1.panel1.Controls);
+                Assert.True(e[0].IsDisposed && !a._ftpClient.IsConnected);
+                Assert.True(e[1].Visible && b._ftpClient.IsConnected && s.Form.Text == e[1].text);
+            }
+        }
+
+        [Fact]
+        public void WrongPasswordShowsErrorAndWindowStays()
+        {
+            using (Session s = new Session("wrong"))
+            {
+                List<string> msg = new List<string>();
+                using (Answer<MsgWin>(w => { msg.Add(w.Content); w.DialogResult = DialogResult.OK; }))
+                {
+                    UcFTP ftp = s.Open(0, false);
+                    Assert.StartsWith("连接失败：", Assert.Single(msg));
+                    Assert.False(ftp.ConnectedState);
+                    // 之后刷新：未登录的连接上读目录出错，走 RefreshDirectory 的错误提示
+                    Menu(ftp, "刷新");
+                    Assert.True(Pump(() => msg.Count == 2));
+                    Assert.True(s.Form.Visible);
+                    Assert.Empty(Names(ftp));
+                }
+            }
+        }
+    }
+}
