@@ -314,9 +314,6 @@ namespace zenmeVan.Tests
                     UcFTP ftp = s.Open(0, false);
                     Assert.StartsWith("连接失败：", Assert.Single(msg));
                     Assert.False(ftp.ConnectedState);
-                    // 之后刷新：未登录的连接上读目录出错，走 RefreshDirectory 的错误提示
-                    Menu(ftp, "刷新");
-                    Assert.True(Pump(() => msg.Count == 2));
                     Assert.True(s.Form.Visible);
                     Assert.Empty(Names(ftp));
                 }

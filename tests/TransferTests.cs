@@ -83,13 +83,11 @@ namespace zenmeVan.Tests
                 File.WriteAllBytes(from == Local ? Path.Combine(Dir, "big.bin") : Remote("big.bin"), data);
                 target = from == Local ? Remote("big.bin") : Path.Combine(Dir, "big.bin");
                 File.WriteAllText(target, "old");
+                Answer("覆盖", false, () => { Menu("taskMenu", "暂停传输"); Pump(() => Row("big.bin").suspend); });
                 Transfer(from, "big.bin");
-                c_传输提示 d = Dialog();
-                clsPregressdgvItem row = Row("big.bin");
-                Menu("taskMenu", "暂停传输");
-                Assert.True(Pump(() => row.suspend));
-                Answer(d, "覆盖");
-                Assert.True(Pump(() => row.State == S.GetString(13932) || row.State == "后台执行"));
+                clsPregressdgvItem row = null;
+                Assert.True(Pump(() => (row = Row("big.bin")) != null && (row.State == S.GetString(13932) || row.State == "后台执行")));
+                Assert.True(row.suspend);
                 return row;
             }
 
@@ -107,23 +105,22 @@ namespace zenmeVan.Tests
         private static string[] Rows(UcExplorer pane) =>
             Get<ListView>(pane, "listView", typeof(UcExplorer)).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
 
-        // 程序在传输线程上模态显示“文件已存在”
-        private static c_传输提示 Dialog()
+        // 程序在界面线程上模态显示“文件已存在”：计时器在对话框开着时先做 first，再点 button（forAll：先勾选
+        // “以后的重名文件都这样处理”），然后停下（Enabled 为 false 即已作答）
+        private static System.Windows.Forms.Timer Answer(string button, bool forAll = false, Action first = null)
         {
-            c_传输提示 d = null;
-            Assert.True(Pump(() => (d = Application.OpenForms.OfType<c_传输提示>().FirstOrDefault(f => f.Visible)) != null));
-            return d;
-        }
-
-        // 在对话框自己的线程上点它的按钮（forAll：先勾选“以后的重名文件都这样处理”）
-        private static void Answer(c_传输提示 d, string button, bool forAll = false)
-        {
-            d.Invoke(new MethodInvoker(() =>
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 };
+            t.Tick += (o, e) =>
             {
+                c_传输提示 d = Application.OpenForms.OfType<c_传输提示>().FirstOrDefault(f => f.Visible);
+                if (d == null) return;
+                t.Stop();
+                first?.Invoke();
                 d.Controls.OfType<CheckBox>().First().Checked = forAll;
                 d.Controls.OfType<FlowLayoutPanel>().First().Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
-            }));
-            Assert.True(Pump(() => !d.Visible));
+            };
+            t.Start();
+            return t;
         }
 
         private static void AssertSame(string a, string b) => Assert.Equal(File.ReadAllBytes(a), File.ReadAllBytes(b));
@@ -208,10 +205,11 @@ namespace zenmeVan.Tests
                 GC.Collect();
                 GC.WaitForPendingFinalizers();
                 // 继续队列，重新传输（目标处已有 big.bin：再答“覆盖”），不再被停止/暂停标记拦住
+                System.Windows.Forms.Timer answer = Answer("覆盖");
                 s.Menu("taskMenu", "继续传输");
                 s.Menu("listMenu", "重新传输");
-                Answer(Dialog(), "覆盖");
                 Assert.True(Pump(() => s.List("PendingItems").Contains(row)));
+                Assert.False(answer.Enabled);
                 Assert.Equal(data, File.ReadAllBytes(target));
             }
         }
@@ -228,9 +226,10 @@ namespace zenmeVan.Tests
                 {
                     File.WriteAllBytes(s.Remote("f.bin"), remote);
                     int done = s.List("PendingItems").Count;
+                    System.Windows.Forms.Timer asked = Answer(answer, forAll);
                     s.Transfer(s.Local, "f.bin");
-                    Answer(Dialog(), answer, forAll);
                     Assert.True(Pump(() => s.List("PendingItems").Count == done + 1));
+                    Assert.False(asked.Enabled);
                 }
                 Up(Bytes(10), "跳过");
                 Assert.Equal(Bytes(10), File.ReadAllBytes(s.Remote("f.bin")));
@@ -244,12 +243,16 @@ namespace zenmeVan.Tests
                 // 以后都跳过：下一次不再问
                 Up(Bytes(10), "跳过", true);
                 File.WriteAllBytes(s.Remote("f.bin"), Bytes(20));
-                s.Transfer(s.Local, "f.bin");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 6));
+                using (System.Windows.Forms.Timer notAsked = Answer("覆盖"))
+                {
+                    s.Transfer(s.Local, "f.bin");
+                    Assert.True(Pump(() => s.List("PendingItems").Count == 6));
+                    Assert.True(notAsked.Enabled);
+                }
                 Assert.Equal(Bytes(20), File.ReadAllBytes(s.Remote("f.bin")));
                 // 下载：本地已有 -> 重命名为“f 副本(1).bin”，原文件不动
+                Answer("重命名");
                 s.Transfer(s.Ftp, "f.bin");
-                Answer(Dialog(), "重命名");
                 Assert.True(Pump(() => s.List("PendingItems").Count == 7));
                 Assert.Equal(mine, File.ReadAllBytes(local));
                 Assert.Equal(Bytes(20), File.ReadAllBytes(Path.Combine(s.Dir, "f 副本(1).bin")));

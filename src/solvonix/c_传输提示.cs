@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -48,6 +49,19 @@ namespace zenmeVan.solvonix
             按钮栏.BringToFront();
             全部.BringToFront();
             提示.BringToFront();
+        }
+
+        /// <summary>
+        /// 模态显示。传输线程上调用时转到主窗体的线程上显示（界面只在一个线程上）
+        /// </summary>
+        public new DialogResult ShowDialog()
+        {
+            Form main = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+            if (main != null && main.InvokeRequired)
+            {
+                return (DialogResult)main.Invoke(new Func<DialogResult>(base.ShowDialog));
+            }
+            return base.ShowDialog();
         }
 
         private void c_按钮(string text, int jieguo)

@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
+using System.Windows.Forms;
 
 namespace zenmeVan
 {
@@ -25,6 +27,23 @@ namespace zenmeVan
 
         protected void OnPropertyChanged([CallerMemberName] string propertyName = null)
         {
+            // 绑定的列表和表格只在界面线程上改（UcProgress.AddItem / RemoveItem 经 Invoke）：传输线程上的改动也交给界面线程去通知
+            try
+            {
+                Form main = Application.OpenForms.Count > 0 ? Application.OpenForms[0] : null;
+                if (main != null && main.InvokeRequired)
+                {
+                    main.BeginInvoke(new MethodInvoker(() => PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName))));
+                    return;
+                }
+            }
+            catch (InvalidOperationException)
+            {
+                //窗体正在关闭：就在本线程通知
+            }
+            catch (ArgumentOutOfRangeException)
+            {
+            }
             PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
         }
     }
