@@ -23,6 +23,9 @@ namespace zenmeVan.Tests
 
         public FtpServer()
         {
+            // 每个启动过的 Form1 都占着一个线程池线程（每日统计的循环），测试里启动了很多个：线程池要足够大，
+            // 否则 FluentFTP 的连接等不到线程而超时
+            ThreadPool.SetMinThreads(64, 64);
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
             Port = ((IPEndPoint)listener.LocalEndpoint).Port;
