@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using SELDABEX;
 using Xunit;
+using static zenmeVan.Tests.Ui;
 using zenmeVan.Fenritia;
 using S = ResourceStrings.StringLookup;
 
@@ -16,8 +16,6 @@ namespace zenmeVan.Tests
     // 本地文件浏览：FormTest 里的 UcLocal（与 FTP 窗口左侧同一个控件），经由设计器接好的事件操作
     public class ExplorerTests
     {
-        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
         // 三个文件、两个文件夹（dir1 里有 inner.txt）
         private static string MakeFolder()
         {
@@ -41,15 +39,11 @@ namespace zenmeVan.Tests
             return form;
         }
 
-        private static T Get<T>(UcExplorer uc, string field) => (T)typeof(UcExplorer).GetField(field, Any).GetValue(uc);
+        private static T Get<T>(UcExplorer uc, string field) => Ui.Get<T>(uc, field, typeof(UcExplorer));
 
         private static ListView List(UcExplorer uc) => Get<ListView>(uc, "listView");
 
         private static string[] Rows(UcExplorer uc) => List(uc).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-
-        // 触发控件的事件（如同用户操作），例如 OnMouseUp、OnKeyUp、OnDoubleClick
-        private static void Raise(Control c, string method, EventArgs e) =>
-            c.GetType().GetMethod(method, Any, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
 
         private static void Click(UcExplorer uc, int row, MouseButtons button = MouseButtons.Left)
         {

@@ -4,13 +4,12 @@ using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using FluentFTP;
 using FtpConfigSync;
 using SELDABEX;
 using Xunit;
+using static zenmeVan.Tests.Ui;
 using zenmeVan.ftp;
 using S = ResourceStrings.StringLookup;
 
@@ -19,20 +18,6 @@ namespace zenmeVan.Tests
     // FTP 窗口：主窗口双击服务器那一行 -> FtpForm 里每个服务器一个 FtpExplorer，远程栏 UcFTP 的浏览与文件操作
     public class FtpWindowTests
     {
-        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        private static T Field<T>(object o, string name, Type t = null) => (T)(t ?? typeof(UcExplorer)).GetField(name, Any).GetValue(o);
-
-        // 触发控件的事件（设计器接好的处理程序）
-        private static void Raise(object c, string on, EventArgs e) =>
-            c.GetType().GetMethod(on, Any, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
-
-        private static bool Pump(Func<bool> done, int seconds = 20)
-        {
-            for (int i = 0; i < seconds * 20 && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); }
-            return done();
-        }
-
         // 模式对话框：界面线程上的计时器找到每个新打开的并作答
         private static System.Windows.Forms.Timer Answer<T>(Action<T> act) where T : Form
         {
@@ -46,7 +31,7 @@ namespace zenmeVan.Tests
             return t;
         }
 
-        private static ListView List(UcExplorer p) => Field<ListView>(p, "listView");
+        private static ListView List(UcExplorer p) => Get<ListView>(p, "listView", typeof(UcExplorer));
         private static string[] Names(UcExplorer p) => List(p).Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
         private static ListViewItem Item(UcExplorer p, string name) => List(p).Items.Cast<ListViewItem>().First(i => i.Text == name);
 
@@ -107,7 +92,7 @@ namespace zenmeVan.Tests
             {
                 Raise(Main.Controls.Find("dataGrid", true)[0], "OnCellDoubleClick", new DataGridViewCellEventArgs(0, row));
                 Form = (FtpForm)FtpSettingsManager.CachedResult;
-                UcFTP ftp = Field<UcFTP>(Form.booy.Controls[Form.booy.Controls.Count - 1], "ucFtp", typeof(FtpExplorer));
+                UcFTP ftp = Get<UcFTP>(Form.booy.Controls[Form.booy.Controls.Count - 1], "ucFtp");
                 if (listed) Assert.True(Pump(() => Names(ftp).Contains("a.txt")));
                 return ftp;
             }
@@ -130,7 +115,7 @@ namespace zenmeVan.Tests
                 Assert.Equal("张三1" + S.GetString(122) + "127.0.0.1" + S.GetString(122) + "备注", s.Form.Text);
                 Assert.Equal("/", ftp.CurPath);
                 Assert.Equal(new[] { "a.txt", "big.txt", "delete_me.txt", "dir1", "perm.txt", "rename_me.txt", "todel" }, Names(ftp).OrderBy(n => n));
-                UcLocal local = Field<UcLocal>(s.Form.booy.Controls[0], "ucLocal", typeof(FtpExplorer));
+                UcLocal local = Get<UcLocal>(s.Form.booy.Controls[0], "ucLocal");
                 Assert.Equal(S.GetString(8246), local.CurPath);
                 Assert.True(Pump(() => Names(local).Length > 0));
             }
@@ -212,7 +197,7 @@ namespace zenmeVan.Tests
                 UcFTP ftp = s.Open(0);
                 Into(ftp, "dir1", "d1.txt");
                 Menu(ftp, "新建文件夹");
-                TextBox name = Field<TextBox>(ftp, "NameBox");
+                TextBox name = Get<TextBox>(ftp, "NameBox", typeof(UcExplorer));
                 name.Text = "nf";
                 Raise(name, "OnKeyUp", new KeyEventArgs(Keys.Return));
                 Assert.True(Pump(() => Names(ftp).Contains("nf")));
@@ -250,7 +235,7 @@ namespace zenmeVan.Tests
                 {
                     name = f.Controls.Find("textBox1", true)[0].Text;
                     // 去掉“其他用户 写入”：权限值由各行的勾选算出（其余仍为全部勾选）
-                    Field<CheckBox>(f, "checkBox其他写入", typeof(Form_Perpety)).Checked = false;
+                    Get<CheckBox>(f, "checkBox其他写入").Checked = false;
                     f.UpdateOtherDigit();
                     value = f.Controls.Find("textBox2", true)[0].Text;
                     ((Button)f.Controls.Find("button修改", true)[0]).PerformClick();

@@ -8,6 +8,7 @@ using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
 using SELDABEX;
 using Xunit;
+using static zenmeVan.Tests.Ui;
 using S = ResourceStrings.StringLookup;
 
 namespace zenmeVan.Tests
@@ -20,26 +21,8 @@ namespace zenmeVan.Tests
 
         public void Dispose() => boxes.Dispose();
 
-        private static readonly string DataFile = AppDomain.CurrentDomain.BaseDirectory + S.GetString(16768);
-
         // 两个服务器，账号各项：分组,负责人,备注,IP,端口,用户名,密码,到期时间,其它
         private const string TwoServers = "组1,张三,服务器A,127.0.0.1,2121,user,pass,,\r\n组1,李四,服务器B,192.168.1.20,21,admin,secret,,\r\n";
-
-        // 没有数据文件（程序拼接路径：测试宿主的 BaseDirectory 末尾没有分隔符，数据文件不在 TestData 删的文件夹里）
-        private static void Reset()
-        {
-            if (File.Exists(DataFile)) File.Delete(DataFile);
-            TestData.ResetDataFile();
-        }
-
-        // 如同程序启动：新的 ClsData 读数据文件，窗体 Load 填表
-        private static Form1 Start()
-        {
-            AppGlobals.DB = new ClsData();
-            Form1 form = new Form1();
-            form.Show();
-            return form;
-        }
 
         // 表格的行：备注|IP|端口|用户名|密码|负责人（按列名取）
         private static string[] Rows(Form1 form)
@@ -72,32 +55,10 @@ namespace zenmeVan.Tests
             return path;
         }
 
-        // 数着并关掉程序弹出的消息框（Mono 的 MessageBox 是一个窗体），测试不会卡在模态框上
-        private sealed class MessageBoxes : IDisposable
-        {
-            public int Count;
-            private readonly Timer timer = new Timer { Interval = 200 };
-
-            public MessageBoxes()
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                    {
-                        Count++;
-                        f.Close();
-                    }
-                };
-                timer.Start();
-            }
-
-            public void Dispose() => timer.Dispose();
-        }
-
         [Fact]
         public void Start_ShowsTheServersOfTheDataFile()
         {
-            Reset();
+            TestData.ResetDataFile();
             AppGlobals.DB.SaveFtpHost(TwoServers);
             using (Form1 form = Start())
             {
@@ -108,13 +69,13 @@ namespace zenmeVan.Tests
         [Fact]
         public void DataFile_SavedEncrypted_LoadsBackTheSame_EmptyFileLoadsEmpty()
         {
-            Reset();
+            TestData.ResetDataFile();
             string site = "127.0.0.1:2121:user,UTF-8,被动模式\r\n";
             string task = "{\"c_ip端口\":\"127.0.0.1:2121\"}\r\n";
             AppGlobals.DB.SaveFtpHost(TwoServers);
             AppGlobals.DB.SaveFtpSetting(site);
             AppGlobals.DB.Ftptask(task);
-            string raw = File.ReadAllText(DataFile);
+            string raw = File.ReadAllText(TestData.DataFile);
             Assert.DoesNotContain("张三", raw);
             Assert.DoesNotContain("<", raw);
 
@@ -122,10 +83,10 @@ namespace zenmeVan.Tests
             Assert.Equal(TwoServers, loaded.GetFtpHost());
             Assert.Equal(site, loaded.GetFtpSetting());
             Assert.Equal(task, loaded.GetFtptask());
-            Assert.Equal(raw, File.ReadAllText(DataFile));
+            Assert.Equal(raw, File.ReadAllText(TestData.DataFile));
 
             // 空的数据文件：空表格，没有错误
-            File.WriteAllText(DataFile, "");
+            File.WriteAllText(TestData.DataFile, "");
             using (Form1 form = Start())
             {
                 Assert.Empty(Rows(form));
@@ -136,7 +97,7 @@ namespace zenmeVan.Tests
         [Fact]
         public void ImportText_AddsEachServerOnce_AndSaves()
         {
-            Reset();
+            TestData.ResetDataFile();
             string path = Write("servers.txt", "组2,王五,文本1,10.0.0.1,21,u1,p1,,\r\n组2,王五,文本2,10.0.0.2,21,u2,p2,,\r\n组2,赵六,文本3,10.0.0.3,2121,u3,p3,,\r\n组2,王五,文本1,10.0.0.1,21,u1,p1,,\r\n");
             using (Form1 form = Start())
             {
@@ -150,7 +111,7 @@ namespace zenmeVan.Tests
         [Fact]
         public void ImportEncryptedText_DecryptsWithTheExportKey()
         {
-            Reset();
+            TestData.ResetDataFile();
             string plain = "组3,钱七,加密1,10.0.1.1,21,e1,q1,,\r\n组3,孙八,加密2,10.0.1.2,21,e2,q2,,\r\n组3,钱七,加密1,10.0.1.1,21,e1,q1,,\r\n";
             string path = Write("servers.txt", FtpSettingsManager.EncryptDes(plain, S.GetString(18330), S.GetString(18350)));
             using (Form1 form = Start())
@@ -164,7 +125,7 @@ namespace zenmeVan.Tests
         [Fact]
         public void ImportSpreadsheets_XlsxAndXls_SkipHeader_TrimCells_AddEachServerOnce()
         {
-            Reset();
+            TestData.ResetDataFile();
             const string header = "分组,负责人,备注,IP,端口,用户名,密码,到期时间,其它";
             string xlsx = WriteSheet("servers.xlsx", header, "组4,周九, 表格1 ,10.0.2.1,21,x1,y1", "组4,吴十,表格2,10.0.2.2,21,x2,y2,,", "组4,周九,表格1,10.0.2.1,21,x1,y1,,");
             string xls = WriteSheet("servers.xls", header, "组5,周九,旧表格1,10.0.3.1,21,x1,y1,,");
@@ -181,7 +142,7 @@ namespace zenmeVan.Tests
         [Fact]
         public void ImportWrongFiles_ImportsNothing_ErrorOnlyWhereTheCodeShowsIt()
         {
-            Reset();
+            TestData.ResetDataFile();
             AppGlobals.DB.SaveFtpHost(TwoServers);
             string empty = Write("empty.txt", "");
             string fewFields = Write("few.txt", "组,人,备注,10.0.0.9,21,u\r\n");
@@ -204,7 +165,7 @@ namespace zenmeVan.Tests
         [Fact]
         public void RefreshButton_ShowsTheCurrentList()
         {
-            Reset();
+            TestData.ResetDataFile();
             using (Form1 form = Start())
             {
                 FtpSettingsManager.FtpHostEntries["10.0.0.5:21:r"] = new[] { "", "人", "新", "10.0.0.5", "21", "r", "pw", "", "" };
@@ -217,7 +178,7 @@ namespace zenmeVan.Tests
         [Fact]
         public void Closing_SavesAndEndsTheProgram_RestartShowsTheSameServers()
         {
-            Reset();
+            TestData.ResetDataFile();
             string path = Write("servers.txt", TwoServers);
             Form1 form = Start();
             form.LoadCsvFile(path);

@@ -4,12 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using FtpConfigSync;
 using NPOI.SS.UserModel;
 using SELDABEX;
 using Xunit;
+using static zenmeVan.Tests.Ui;
 using zenmeVan.ftp;
 using zenmeVan.index;
 using zenmeVan.seldabex;
@@ -22,29 +22,16 @@ namespace zenmeVan.Tests
     // 其余的窗口：锁屏和注册横幅、导出、备份、FTP推送任务
     public class OtherScreensTests : IDisposable
     {
-        // 程序的数据文件夹（程序拼接的路径：BaseDirectory + "data"）
-        private static readonly string DataFolder = AppDomain.CurrentDomain.BaseDirectory + "data";
-
         private const string Header = "分组,负责人,备注,IP,端口,用户名,密码,到期时间,其它";
         private const string Servers = "g1,张三,测试一,127.0.0.1,2136,user,pass,2030-01-01,x\r\ng2,李四,测试二,10.0.0.2,21,bob,pw2,,y\r\n";
 
-        // 程序弹出的消息框（Mono 的 MessageBox 是一个窗体）：数着并关掉，测试不会卡在模态框上
-        private int boxes;
-        private readonly Timer boxCloser = new Timer { Interval = 200 };
+        // 程序弹出的消息框：数着并关掉
+        private readonly MessageBoxes boxes = new MessageBoxes();
         // 模态窗口里操作时出的错，窗口关闭后再抛出
         private Exception failure;
 
         public OtherScreensTests()
         {
-            boxCloser.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    boxes++;
-                    f.Close();
-                }
-            };
-            boxCloser.Start();
             // 别的测试关 Form1 时 Form1_Closed 调 Application.Exit：留下的退出消息会让模态窗口立刻返回，先处理掉
             Application.DoEvents();
             TestData.ResetDataFile();
@@ -53,15 +40,8 @@ namespace zenmeVan.Tests
 
         public void Dispose()
         {
-            boxCloser.Dispose();
+            boxes.Dispose();
             FtpSettingsManager.PendingRequest = null;
-        }
-
-        // 处理消息直到条件成立（最多 times × 50 毫秒）
-        private static bool Pump(Func<bool> done, int times = 200)
-        {
-            for (int i = 0; i < times && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); }
-            return done();
         }
 
         // 模态窗口出现后由计时器操作它（drive 负责关闭它）
@@ -98,7 +78,7 @@ namespace zenmeVan.Tests
                     bool shown = false;
                     form.Shown += (o, e) => shown = true;
                     form.Show();
-                    Assert.True(Pump(() => shown));
+                    Assert.True(Pump(() => shown, 10));
                     // 注册横幅：无人登录，显示未注册
                     UcRegState1 banner = form.Controls.OfType<UcRegState1>().Single();
                     Assert.True(banner.Visible);
@@ -111,7 +91,7 @@ namespace zenmeVan.Tests
                     for (int i = 0; i < 5 && !locked(); i++)
                     {
                         form.WindowState = FormWindowState.Minimized;
-                        Pump(locked, 60);
+                        Pump(locked, 3);
                     }
                     Assert.True(locked());
                     Assert.False(form.Visible);
@@ -121,26 +101,26 @@ namespace zenmeVan.Tests
                     // 密码错：提示，仍然锁着
                     password.Text = "wrong";
                     ((Button)lockWindow.AcceptButton).PerformClick();
-                    Assert.Equal(1, boxes);
+                    Assert.Equal(1, boxes.Count);
                     Assert.True(lockWindow.Visible);
                     Assert.False(form.Visible);
-                    Pump(() => false, 20);
+                    Pump(() => false, 1);
                     Assert.Equal(FormWindowState.Minimized, form.WindowState);
 
                     // 密码对：锁屏窗口隐藏，锁屏刷新线程把主窗口恢复为正常
                     password.Text = "pw";
                     ((Button)lockWindow.AcceptButton).PerformClick();
                     Assert.False(lockWindow.Visible);
-                    Assert.True(Pump(() => form.WindowState == FormWindowState.Normal));
+                    Assert.True(Pump(() => form.WindowState == FormWindowState.Normal, 10));
                     // Mono：重新显示还是最小化的窗体时它请窗口管理器再最小化，Resize 又锁上一次；再解锁就回来了
-                    Pump(() => false, 20);
+                    Pump(() => false, 1);
                     if (lockWindow.Visible)
                     {
                         password.Text = "pw";
                         ((Button)lockWindow.AcceptButton).PerformClick();
                     }
-                    Assert.True(Pump(() => form.Visible && !lockWindow.Visible));
-                    Pump(() => false, 20);
+                    Assert.True(Pump(() => form.Visible && !lockWindow.Visible, 10));
+                    Pump(() => false, 1);
                     Assert.True(form.Visible);
                     Assert.Equal(FormWindowState.Normal, form.WindowState);
                 }
@@ -169,7 +149,7 @@ namespace zenmeVan.Tests
                 Assert.True(export.WriteTextFile(dir + "/enc.txt"));
                 Assert.DoesNotContain("127.0.0.1", File.ReadAllText(dir + "/enc.txt"));
                 form.LoadCsvFile(dir + "/enc.txt");
-                Assert.Equal(0, boxes);
+                Assert.Equal(0, boxes.Count);
                 Assert.Equal(new[] { "127.0.0.1:2136:user", "10.0.0.2:21:bob" }, FtpSettingsManager.FtpHostEntries.Keys);
                 Assert.Equal(Servers.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries), FtpSettingsManager.FtpHostEntries.Values.Select(v => string.Join(",", v)));
 
@@ -200,13 +180,13 @@ namespace zenmeVan.Tests
                 AppGlobals.DB.SaveFtpHost("g0,王五,旧的,192.168.0.9,21,old,pw0,,\r\n");
                 AppGlobals.DB.SaveNode("ftpInfo", "d\0pw");
                 FtpSettingsManager.ExportScheduledTasks();
-                string first = Directory.GetFiles(DataFolder, "*.zip").Single();
+                string first = Directory.GetFiles(TestData.DataFolder, "*.zip").Single();
                 int older = int.Parse(Path.GetFileNameWithoutExtension(first)) - 3600;
-                File.Move(first, Path.Combine(DataFolder, older + ".zip"));
+                File.Move(first, Path.Combine(TestData.DataFolder, older + ".zip"));
                 AppGlobals.DB.SaveNode("ftpInfo", "");
                 AppGlobals.DB.SaveFtpHost(Servers);
                 FtpSettingsManager.ExportScheduledTasks();
-                File.WriteAllText(Path.Combine(DataFolder, "说明.txt"), "不是备份");
+                File.WriteAllText(Path.Combine(TestData.DataFolder, "说明.txt"), "不是备份");
 
                 using (c_恢复数据 backups = new c_恢复数据())
                 {

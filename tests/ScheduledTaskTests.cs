@@ -1,13 +1,13 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Web.Script.Serialization;
 using System.Windows.Forms;
 using FtpConfigSync;
 using SELDABEX;
 using TaskScheduling;
 using Xunit;
+using static zenmeVan.Tests.Ui;
 using zenmeVan.Planning_tasks;
 using zenmeVan.solvonix;
 using S = ResourceStrings.StringLookup;
@@ -17,16 +17,8 @@ namespace zenmeVan.Tests
     // 计划任务：任务列表 task_index、编辑窗口 task_ftp、执行 TaskRunner（pyftpdlib 在 127.0.0.1）
     public class ScheduledTaskTests
     {
-        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-        private static readonly string DataFile = AppDomain.CurrentDomain.BaseDirectory + S.GetString(16768);
-
-        private static T Get<T>(object o, string field) => (T)o.GetType().GetField(field, Any).GetValue(o);
-
         // 用户点 _c_textbutton 点到的是它的图片框
         private static void Click(_c_textbutton b) => typeof(_c_textbutton).GetMethod("pictureBox1_Click", Any).Invoke(b, new object[] { b, EventArgs.Empty });
-
-        private static void Raise(DataGridView g, string method, EventArgs e) =>
-            typeof(DataGridView).GetMethod(method, Any, null, new[] { e.GetType() }, null).Invoke(g, new object[] { e });
 
         // 模态窗口出现时在界面线程上处理它（计时器在模态循环里也走）
         private static void WhenOpen<T>(Action<T> act, string typeName = null) where T : Form
@@ -42,19 +34,9 @@ namespace zenmeVan.Tests
             t.Start();
         }
 
-        // 如同程序启动：新的 ClsData 读数据文件，Form1 的 Load 读出任务
-        private static Form1 Start()
-        {
-            AppGlobals.DB = new ClsData();
-            Form1 form = new Form1();
-            form.Show();
-            return form;
-        }
-
         // 数据文件里已保存的任务（每行一个 JSON，如同 SaveFtpSettings 所写）
         private static void Reset(params c_计划任务[] tasks)
         {
-            if (File.Exists(DataFile)) File.Delete(DataFile);
             TestData.ResetDataFile();
             AppGlobals.DB.Ftptask(string.Concat(tasks.Select(t => new JavaScriptSerializer().Serialize(t) + S.GetString(846))));
         }

@@ -1,9 +1,12 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using SELDABEX;
 using Xunit;
 
@@ -54,6 +57,10 @@ namespace zenmeVan.Tests
 
     public static class TestData
     {
+        // 程序的数据文件夹和数据文件（程序直接拼接路径：测试宿主的 BaseDirectory 末尾没有分隔符）
+        public static readonly string DataFolder = AppDomain.CurrentDomain.BaseDirectory + "data";
+        public static readonly string DataFile = AppDomain.CurrentDomain.BaseDirectory + ResourceStrings.StringLookup.GetString(16768);
+
         // 新的空文件夹（临时目录下）
         public static string NewFolder(string name)
         {
@@ -62,12 +69,60 @@ namespace zenmeVan.Tests
             return path;
         }
 
-        // 删掉程序的数据文件，换一个新的 ClsData（如同第一次启动）；路径和程序一样直接拼接
+        // 删掉程序的数据文件，换一个新的 ClsData（如同第一次启动）
         public static void ResetDataFile()
         {
-            string data = AppDomain.CurrentDomain.BaseDirectory + "data";
-            if (Directory.Exists(data)) Directory.Delete(data, true);
+            if (Directory.Exists(DataFolder)) Directory.Delete(DataFolder, true);
             AppGlobals.DB = new ClsData();
         }
+    }
+
+    // 测试里操作界面：取私有字段、触发受保护的事件方法（如同用户操作）、处理消息直到条件成立、如同程序那样启动主窗口
+    public static class Ui
+    {
+        public const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
+
+        public static T Get<T>(object o, string field, Type type = null) => (T)(type ?? o.GetType()).GetField(field, Any).GetValue(o);
+
+        public static void Raise(object c, string method, EventArgs e) =>
+            c.GetType().GetMethod(method, Any, null, new[] { e.GetType() }, null).Invoke(c, new object[] { e });
+
+        // 最多 seconds 秒
+        public static bool Pump(Func<bool> done, int seconds = 20)
+        {
+            for (int i = 0; i < seconds * 20 && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); }
+            return done();
+        }
+
+        // 如同程序启动：新的 ClsData 读数据文件，Form1 的 Load 读出服务器和任务、填表
+        public static Form1 Start()
+        {
+            AppGlobals.DB = new ClsData();
+            Form1 form = new Form1();
+            form.Show();
+            return form;
+        }
+    }
+
+    // 数着并关掉程序弹出的消息框（Mono 的 MessageBox 是一个窗体），测试不会卡在模态框上
+    public sealed class MessageBoxes : IDisposable
+    {
+        public int Count;
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 200 };
+
+        public MessageBoxes()
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    Count++;
+                    f.Close();
+                }
+            };
+            timer.Start();
+        }
+
+        public void Dispose() => timer.Dispose();
     }
 }

@@ -3,11 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using FtpConfigSync;
 using Xunit;
+using static zenmeVan.Tests.Ui;
 using zenmeVan.ftp;
 using zenmeVan.solvonix;
 using S = ResourceStrings.StringLookup;
@@ -17,16 +17,6 @@ namespace zenmeVan.Tests
     // 传输：FTP 窗口里本地栏的“上传”、远程栏的“下载”，下方队列（UcProgress）的右键菜单
     public class TransferTests
     {
-        private const BindingFlags Any = BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance;
-
-        private static T Get<T>(object o, string field, Type type = null) => (T)(type ?? o.GetType()).GetField(field, Any).GetValue(o);
-
-        private static bool Pump(Func<bool> done, int seconds = 20)
-        {
-            for (int i = 0; i < seconds * 20 && !done(); i++) { Application.DoEvents(); Thread.Sleep(50); }
-            return done();
-        }
-
         private static byte[] Bytes(int n) { byte[] b = new byte[n]; new Random(n).NextBytes(b); return b; }
 
         // 如同主窗口双击服务器那一行：FillFtpControls 打开 FtpForm，里面的 FtpExplorer 连接 pyftpdlib
