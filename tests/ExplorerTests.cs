@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
 using SELDABEX;
@@ -14,7 +14,8 @@ using S = ResourceStrings.StringLookup;
 namespace zenmeVan.Tests
 {
     // 本地文件浏览：FormTest 里的 UcLocal（与 FTP 窗口左侧同一个控件），经由设计器接好的事件操作
-    public class ExplorerTests
+    [Collection("程序")]
+    public class ExplorerTests : UiTest
     {
         // 三个文件、两个文件夹（dir1 里有 inner.txt）
         private static string MakeFolder()
@@ -274,14 +275,17 @@ namespace zenmeVan.Tests
             using (Open(dir, out UcLocal uc))
             using (Dialogs dialogs = new Dialogs())
             {
+                // 名称框以菜单上的名字开始，不改直接回车
                 Get<ToolStripMenuItem>(uc, "viewModeZeroMenuItem").PerformClick();
                 Assert.True(Get<Panel>(uc, "OverlayPanel").Visible);
-                Enter(uc, "newdir");
-                Assert.True(Directory.Exists(Path.Combine(dir, "newdir")));
-                Assert.Contains("newdir", Rows(uc));
+                Assert.Equal("新建文件夹", Get<TextBox>(uc, "NameBox").Text);
+                Raise(Get<TextBox>(uc, "NameBox"), "OnKeyUp", new KeyEventArgs(Keys.Enter));
+                Assert.True(Directory.Exists(Path.Combine(dir, "新建文件夹")));
+                Assert.Contains("新建文件夹", Rows(uc));
                 Assert.False(Get<Panel>(uc, "OverlayPanel").Visible);
 
                 Get<ToolStripMenuItem>(uc, "viewModeOneMenuItem").PerformClick();
+                Assert.Equal("新建文本.txt", Get<TextBox>(uc, "NameBox").Text);
                 Enter(uc, "note");
                 Assert.True(File.Exists(Path.Combine(dir, "note.txt")));
                 Assert.Contains("note.txt", Rows(uc));
@@ -313,6 +317,10 @@ namespace zenmeVan.Tests
             }
         }
 
+        // 测试里不 fork（chmod 命令）：直接调 libc
+        [DllImport("libc")]
+        private static extern int chmod(string path, int mode);
+
         [Fact]
         public void OpenFile_DoubleClick_StartsIt()
         {
@@ -320,7 +328,7 @@ namespace zenmeVan.Tests
             string dir = TestData.NewFolder("explorer");
             string marker = Path.Combine(dir, "opened");
             File.WriteAllText(Path.Combine(dir, "run.sh"), "#!/bin/sh\necho ok > \"" + marker + "\"\n");
-            Process.Start("chmod", "+x \"" + Path.Combine(dir, "run.sh") + "\"").WaitForExit();
+            chmod(Path.Combine(dir, "run.sh"), Convert.ToInt32("755", 8));
             using (Open(dir, out UcLocal uc))
             {
                 Select(uc, "run.sh");

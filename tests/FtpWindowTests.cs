@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -16,7 +15,8 @@ using S = ResourceStrings.StringLookup;
 namespace zenmeVan.Tests
 {
     // FTP 窗口：主窗口双击服务器那一行 -> FtpForm 里每个服务器一个 FtpExplorer，远程栏 UcFTP 的浏览与文件操作
-    public class FtpWindowTests
+    [Collection("程序")]
+    public class FtpWindowTests : UiTest
     {
         // 模式对话框：界面线程上的计时器找到每个新打开的并作答
         private static System.Windows.Forms.Timer Answer<T>(Action<T> act) where T : Form
@@ -56,7 +56,7 @@ namespace zenmeVan.Tests
             public readonly Form1 Main = new Form1();
             public FtpForm Form;
 
-            // 每个密码一个 pyftpdlib（同样的目录树），账号填入主窗口的表格（状态同 Form1_Load 之后）
+            // 每个密码一个 FTP 账号（同样的目录树），账号填入主窗口的表格（状态同 Form1_Load 之后）
             public Session(params string[] passwords)
             {
                 TestData.ResetDataFile();
@@ -78,7 +78,7 @@ namespace zenmeVan.Tests
                         Directory.CreateDirectory(Path.GetDirectoryName(path));
                         File.WriteAllText(path, f.Split('=')[1]);
                     }
-                    string[] a = { "组", "张三" + Servers.Count, "备注", "127.0.0.1", s.Port.ToString(), FtpServer.User, pass, "", "" };
+                    string[] a = { "组", "张三" + Servers.Count, "备注", "127.0.0.1", s.Port.ToString(), s.User, pass, "", "" };
                     FtpSettingsManager.FtpHostEntries[a[3] + ":" + a[4] + ":" + a[5]] = a;
                 }
                 Main.tianjiashuju();
@@ -101,7 +101,6 @@ namespace zenmeVan.Tests
             {
                 Form?.Close();
                 Main.Dispose();
-                foreach (FtpServer s in Servers) s.Dispose();
             }
         }
 
@@ -243,8 +242,8 @@ namespace zenmeVan.Tests
                     Menu(ftp, "属性");
                 Assert.Equal("perm.txt", name);
                 Assert.Equal("775", value);
-                ProcessStartInfo stat = new ProcessStartInfo("stat", "-c %a " + s.Root("perm.txt")) { UseShellExecute = false, RedirectStandardOutput = true };
-                Assert.Equal("775", Process.Start(stat).StandardOutput.ReadToEnd().Trim());
+                using (FtpClient c = new FtpClient("127.0.0.1", s.Servers[0].Port, s.Servers[0].User, FtpServer.Password))
+                    Assert.Equal(775, c.GetListing("/", FtpListOption.ForceList).Single(i => i.Name == "perm.txt").Chmod);
             }
         }
 

@@ -14,12 +14,17 @@ using S = ResourceStrings.StringLookup;
 namespace zenmeVan.Tests
 {
     // 主窗口：启动读数据文件、导入服务器、刷新、关闭时保存
-    public class MainWindowTests : IDisposable
+    [Collection("程序")]
+    public class MainWindowTests : UiTest
     {
         // 导入出错时代码的 catch 会弹消息框：每个测试都数着并关掉它
         private readonly MessageBoxes boxes = new MessageBoxes();
 
-        public void Dispose() => boxes.Dispose();
+        public override void Dispose()
+        {
+            boxes.Dispose();
+            base.Dispose();
+        }
 
         // 两个服务器，账号各项：分组,负责人,备注,IP,端口,用户名,密码,到期时间,其它
         private const string TwoServers = "组1,张三,服务器A,127.0.0.1,2121,user,pass,,\r\n组1,李四,服务器B,192.168.1.20,21,admin,secret,,\r\n";

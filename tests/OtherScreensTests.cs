@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -20,7 +19,8 @@ using Timer = System.Windows.Forms.Timer;
 namespace zenmeVan.Tests
 {
     // 其余的窗口：锁屏和注册横幅、导出、备份、FTP推送任务
-    public class OtherScreensTests : IDisposable
+    [Collection("程序")]
+    public class OtherScreensTests : UiTest
     {
         private const string Header = "分组,负责人,备注,IP,端口,用户名,密码,到期时间,其它";
         private const string Servers = "g1,张三,测试一,127.0.0.1,2136,user,pass,2030-01-01,x\r\ng2,李四,测试二,10.0.0.2,21,bob,pw2,,y\r\n";
@@ -38,10 +38,11 @@ namespace zenmeVan.Tests
             FtpSettingsManager.PendingRequest = null;
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             boxes.Dispose();
             FtpSettingsManager.PendingRequest = null;
+            base.Dispose();
         }
 
         // 模态窗口出现后由计时器操作它（drive 负责关闭它）
@@ -69,65 +70,57 @@ namespace zenmeVan.Tests
         [Fact]
         public void Minimise_ShowsLockWindow_UnlockWithItsPasswordRestoresMainWindow()
         {
-            // 最小化要有窗口管理器（Mono 从它设的 _NET_WM_STATE 得知最小化）
-            using (Process wm = Process.Start(new ProcessStartInfo("openbox") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
+            // 最小化要有窗口管理器：Processes 启动的 openbox
             using (Form1 form = new Form1())
             {
-                try
+                bool shown = false;
+                form.Shown += (o, e) => shown = true;
+                form.Show();
+                Assert.True(Pump(() => shown, 10));
+                // 注册横幅：无人登录，显示未注册
+                UcRegState1 banner = form.Controls.OfType<UcRegState1>().Single();
+                Assert.True(banner.Visible);
+                Assert.Equal("用户名：未注册", Find<Label>(banner, "label3").Text);
+
+                // 最小化一次（窗口管理器还没起来时请求会落空：3 秒后再请求）
+                FtpSettingsManager.PendingRequest = "pw";
+                c_锁屏 lockWindow = null;
+                Func<bool> locked = () => (lockWindow = Application.OpenForms.OfType<c_锁屏>().FirstOrDefault(f => f.Visible)) != null;
+                for (int i = 0; i < 5 && !locked(); i++)
                 {
-                    bool shown = false;
-                    form.Shown += (o, e) => shown = true;
-                    form.Show();
-                    Assert.True(Pump(() => shown, 10));
-                    // 注册横幅：无人登录，显示未注册
-                    UcRegState1 banner = form.Controls.OfType<UcRegState1>().Single();
-                    Assert.True(banner.Visible);
-                    Assert.Equal("用户名：未注册", Find<Label>(banner, "label3").Text);
+                    form.WindowState = FormWindowState.Minimized;
+                    Pump(locked, 3);
+                }
+                Assert.True(locked());
+                Assert.False(form.Visible);
+                TextBox password = Find<TextBox>(lockWindow, "passwordBox");
+                Assert.True(password.Visible);
 
-                    // 最小化一次（窗口管理器还没起来时请求会落空：3 秒后再请求）
-                    FtpSettingsManager.PendingRequest = "pw";
-                    c_锁屏 lockWindow = null;
-                    Func<bool> locked = () => (lockWindow = Application.OpenForms.OfType<c_锁屏>().FirstOrDefault(f => f.Visible)) != null;
-                    for (int i = 0; i < 5 && !locked(); i++)
-                    {
-                        form.WindowState = FormWindowState.Minimized;
-                        Pump(locked, 3);
-                    }
-                    Assert.True(locked());
-                    Assert.False(form.Visible);
-                    TextBox password = Find<TextBox>(lockWindow, "passwordBox");
-                    Assert.True(password.Visible);
+                // 密码错：提示，仍然锁着
+                password.Text = "wrong";
+                ((Button)lockWindow.AcceptButton).PerformClick();
+                Assert.Equal(1, boxes.Count);
+                Assert.True(lockWindow.Visible);
+                Assert.False(form.Visible);
+                Pump(() => false, 1);
+                Assert.Equal(FormWindowState.Minimized, form.WindowState);
 
-                    // 密码错：提示，仍然锁着
-                    password.Text = "wrong";
-                    ((Button)lockWindow.AcceptButton).PerformClick();
-                    Assert.Equal(1, boxes.Count);
-                    Assert.True(lockWindow.Visible);
-                    Assert.False(form.Visible);
-                    Pump(() => false, 1);
-                    Assert.Equal(FormWindowState.Minimized, form.WindowState);
-
-                    // 密码对：锁屏窗口隐藏，锁屏刷新线程把主窗口恢复为正常
+                // 密码对：锁屏窗口隐藏，锁屏刷新线程把主窗口恢复为正常
+                password.Text = "pw";
+                ((Button)lockWindow.AcceptButton).PerformClick();
+                Assert.False(lockWindow.Visible);
+                Assert.True(Pump(() => form.WindowState == FormWindowState.Normal, 10));
+                // Mono：重新显示还是最小化的窗体时它请窗口管理器再最小化，Resize 又锁上一次；再解锁就回来了
+                Pump(() => false, 1);
+                if (lockWindow.Visible)
+                {
                     password.Text = "pw";
                     ((Button)lockWindow.AcceptButton).PerformClick();
-                    Assert.False(lockWindow.Visible);
-                    Assert.True(Pump(() => form.WindowState == FormWindowState.Normal, 10));
-                    // Mono：重新显示还是最小化的窗体时它请窗口管理器再最小化，Resize 又锁上一次；再解锁就回来了
-                    Pump(() => false, 1);
-                    if (lockWindow.Visible)
-                    {
-                        password.Text = "pw";
-                        ((Button)lockWindow.AcceptButton).PerformClick();
-                    }
-                    Assert.True(Pump(() => form.Visible && !lockWindow.Visible, 10));
-                    Pump(() => false, 1);
-                    Assert.True(form.Visible);
-                    Assert.Equal(FormWindowState.Normal, form.WindowState);
                 }
-                finally
-                {
-                    wm.Kill();
-                }
+                Assert.True(Pump(() => form.Visible && !lockWindow.Visible, 10));
+                Pump(() => false, 1);
+                Assert.True(form.Visible);
+                Assert.Equal(FormWindowState.Normal, form.WindowState);
             }
         }
 
@@ -186,6 +179,7 @@ namespace zenmeVan.Tests
                 AppGlobals.DB.SaveNode("ftpInfo", "");
                 AppGlobals.DB.SaveFtpHost(Servers);
                 FtpSettingsManager.ExportScheduledTasks();
+                string newer = Path.GetFileNameWithoutExtension(Directory.GetFiles(TestData.DataFolder, "*.zip").Single(f => !f.EndsWith(older + ".zip")));
                 File.WriteAllText(Path.Combine(TestData.DataFolder, "说明.txt"), "不是备份");
 
                 using (c_恢复数据 backups = new c_恢复数据())
@@ -193,7 +187,7 @@ namespace zenmeVan.Tests
                     backups.Show();
                     DataGridView grid = Find<DataGridView>(backups, S.GetString(14314));
                     string[] dates = grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["文件大小"].Value).ToArray();
-                    Assert.Equal(new[] { DateTimeUtil.TimeStampToDateTimea((older + 3600).ToString()).ToString(), DateTimeUtil.TimeStampToDateTimea(older.ToString()).ToString() }, dates);
+                    Assert.Equal(new[] { DateTimeUtil.TimeStampToDateTimea(newer).ToString(), DateTimeUtil.TimeStampToDateTimea(older.ToString()).ToString() }, dates);
                     MethodInfo cellClick = typeof(c_恢复数据).GetMethod("dataGridView_CellClick", BindingFlags.NonPublic | BindingFlags.Instance);
 
                     // 点新的一份的按钮：显示它的服务器

@@ -15,7 +15,8 @@ using S = ResourceStrings.StringLookup;
 namespace zenmeVan.Tests
 {
     // 计划任务：任务列表 task_index、编辑窗口 task_ftp、执行 TaskRunner（pyftpdlib 在 127.0.0.1）
-    public class ScheduledTaskTests
+    [Collection("程序")]
+    public class ScheduledTaskTests : UiTest
     {
         // 用户点 _c_textbutton 点到的是它的图片框
         private static void Click(_c_textbutton b) => typeof(_c_textbutton).GetMethod("pictureBox1_Click", Any).Invoke(b, new object[] { b, EventArgs.Empty });
@@ -42,9 +43,9 @@ namespace zenmeVan.Tests
         }
 
         // 今天起每天执行、现在这一分钟到时间的任务
-        private static c_计划任务 Task(string server, bool up, string local, string remote) => new c_计划任务
+        private static c_计划任务 Task(string server, bool up, string local, string remote, string user = "user") => new c_计划任务
         {
-            c_ip端口 = server, c_用户名 = FtpServer.User, c_密码 = FtpServer.Password, c_备注 = "任务",
+            c_ip端口 = server, c_用户名 = user, c_密码 = FtpServer.Password, c_备注 = "任务",
             c_上传下载 = S.GetString(up ? 13924 : 13912), c_本地路径 = local, c_远程路径 = remote, c_传输处理 = S.GetString(17074),
             c_天周 = "1", c_天 = S.GetString(0), c_执行小时 = DateTime.Now.Hour + "/", c_执行分钟 = DateTime.Now.Minute.ToString(),
             c_起始时间 = DateTime.Now.ToString("yyyy-MM-dd"), c_是否启动 = true
@@ -194,104 +195,98 @@ namespace zenmeVan.Tests
         [Fact]
         public void DueUpload_SendsTheFolderWithoutBlockedSuffix_RecordsSuccess()
         {
-            using (FtpServer server = new FtpServer())
+            FtpServer server = new FtpServer();
+            string local = TestData.NewFolder("up");
+            Directory.CreateDirectory(Path.Combine(local, "sub"));
+            File.WriteAllText(Path.Combine(local, "a.txt"), "alpha");
+            File.WriteAllText(Path.Combine(local, "sub", "b.txt"), "beta");
+            File.WriteAllText(Path.Combine(local, "c.tmp"), "temp");
+            c_计划任务 task = Task("127.0.0.1:" + server.Port, true, local, "/backup", server.User);
+            task.c_屏蔽文件 = ".tmp";
+            Reset(task);
+            using (Start())
             {
-                string local = TestData.NewFolder("up");
-                Directory.CreateDirectory(Path.Combine(local, "sub"));
-                File.WriteAllText(Path.Combine(local, "a.txt"), "alpha");
-                File.WriteAllText(Path.Combine(local, "sub", "b.txt"), "beta");
-                File.WriteAllText(Path.Combine(local, "c.tmp"), "temp");
-                c_计划任务 task = Task("127.0.0.1:" + server.Port, true, local, "/backup");
-                task.c_屏蔽文件 = ".tmp";
-                Reset(task);
-                using (Start())
-                {
-                    RunNow(Only);
-                    Assert.Equal(S.GetString(10716), Only.c_最后一次是否成功);
-                    Assert.Equal(S.GetString(14040), Only.c_执行记录.Values.Single());
-                }
-                Assert.Equal("alpha", File.ReadAllText(Path.Combine(server.Root, "backup", "a.txt")));
-                Assert.Equal("beta", File.ReadAllText(Path.Combine(server.Root, "backup", "sub", "b.txt")));
-                Assert.False(File.Exists(Path.Combine(server.Root, "backup", "c.tmp")));
-                Assert.True(File.Exists(Path.Combine(local, "a.txt")));
-                using (Start()) Assert.Equal(S.GetString(10716), Only.c_最后一次是否成功);
+                RunNow(Only);
+                Assert.Equal(S.GetString(10716), Only.c_最后一次是否成功);
+                Assert.Equal(S.GetString(14040), Only.c_执行记录.Values.Single());
             }
+            Assert.Equal("alpha", File.ReadAllText(Path.Combine(server.Root, "backup", "a.txt")));
+            Assert.Equal("beta", File.ReadAllText(Path.Combine(server.Root, "backup", "sub", "b.txt")));
+            Assert.False(File.Exists(Path.Combine(server.Root, "backup", "c.tmp")));
+            Assert.True(File.Exists(Path.Combine(local, "a.txt")));
+            using (Start()) Assert.Equal(S.GetString(10716), Only.c_最后一次是否成功);
         }
 
         [Fact]
         public void DueDownload_FetchesTheRemoteFolder_RecordsSuccess()
         {
-            using (FtpServer server = new FtpServer())
+            FtpServer server = new FtpServer();
+            Directory.CreateDirectory(Path.Combine(server.Root, "site", "img"));
+            File.WriteAllText(Path.Combine(server.Root, "site", "index.html"), "<html/>");
+            File.WriteAllText(Path.Combine(server.Root, "site", "img", "logo.png"), "png");
+            string local = TestData.NewFolder("down");
+            Reset(Task("127.0.0.1:" + server.Port, false, local, "/site", server.User));
+            using (Start())
             {
-                Directory.CreateDirectory(Path.Combine(server.Root, "site", "img"));
-                File.WriteAllText(Path.Combine(server.Root, "site", "index.html"), "<html/>");
-                File.WriteAllText(Path.Combine(server.Root, "site", "img", "logo.png"), "png");
-                string local = TestData.NewFolder("down");
-                Reset(Task("127.0.0.1:" + server.Port, false, local, "/site"));
-                using (Start())
-                {
-                    RunNow(Only);
-                    Assert.Equal(S.GetString(10716), Only.c_最后一次是否成功);
-                }
-                Assert.Equal("<html/>", File.ReadAllText(Path.Combine(local, "index.html")));
-                Assert.Equal("png", File.ReadAllText(Path.Combine(local, "img", "logo.png")));
-                Assert.True(File.Exists(Path.Combine(server.Root, "site", "index.html")));
+                RunNow(Only);
+                Assert.Equal(S.GetString(10716), Only.c_最后一次是否成功);
             }
+            Assert.Equal("<html/>", File.ReadAllText(Path.Combine(local, "index.html")));
+            Assert.Equal("png", File.ReadAllText(Path.Combine(local, "img", "logo.png")));
+            Assert.True(File.Exists(Path.Combine(server.Root, "site", "index.html")));
         }
 
         [Fact]
         public void NotDue_DoesNothing_Failures_AreRecorded_AndShownInTheTooltip()
         {
-            using (FtpServer server = new FtpServer())
+            FtpServer server = new FtpServer();
+            string local = TestData.NewFolder("up");
+            File.WriteAllText(Path.Combine(local, "a.txt"), "alpha");
+            File.WriteAllText(Path.Combine(server.Root, "r"), "file");
+            Reset(Task("127.0.0.1:" + server.Port, true, local, "/r", server.User));
+            using (Start())
             {
-                string local = TestData.NewFolder("up");
-                File.WriteAllText(Path.Combine(local, "a.txt"), "alpha");
-                File.WriteAllText(Path.Combine(server.Root, "r"), "file");
-                Reset(Task("127.0.0.1:" + server.Port, true, local, "/r"));
-                using (Start())
+                c_计划任务 t = Only;
+                DateTime now = DateTime.Now;
+                // 不到时间：别的分钟、别的小时、明天起、每隔 2 天（昨天起）、按周不含今天
+                t.c_执行分钟 = ((now.Minute + 30) % 60).ToString();
+                new TaskRunner().xfUBgLOduv(t);
+                t.c_执行分钟 = now.Minute.ToString();
+                t.c_执行小时 = ((now.Hour + 12) % 24) + "/";
+                new TaskRunner().xfUBgLOduv(t);
+                t.c_执行小时 = now.Hour + "/";
+                t.c_起始时间 = now.AddDays(1).ToString("yyyy-MM-dd");
+                new TaskRunner().xfUBgLOduv(t);
+                t.c_起始时间 = now.AddDays(-1).ToString("yyyy-MM-dd");
+                t.c_天 = "2";
+                new TaskRunner().xfUBgLOduv(t);
+                t.c_天周 = "2";
+                t.c_周 = ((int)now.AddDays(1).DayOfWeek) + "/";
+                new TaskRunner().xfUBgLOduv(t);
+                Assert.Equal("", t.c_最后一次执行时间);
+                Assert.Empty(t.c_执行记录);
+
+                // 远程目录的位置是一个文件：连上了，传输失败
+                t.c_周 = ((int)now.DayOfWeek) + "/";
+                RunNow(t);
+                Assert.Equal(S.GetString(20548), t.c_最后一次是否成功);
+                // 同一分钟不再执行
+                new TaskRunner().xfUBgLOduv(t);
+                Assert.Single(t.c_执行记录);
+
+                // 密码错：连接失败，记录并显示在行的提示里
+                t.c_密码 = "wrong";
+                t.c_最后一次执行时间 = "";
+                RunNow(t);
+                Assert.Equal(S.GetString(21236), t.c_最后一次是否成功);
+                Assert.StartsWith(S.GetString(21368), t.c_执行记录[t.c_最后一次执行时间]);
+                using (task_index list = OpenList())
                 {
-                    c_计划任务 t = Only;
-                    DateTime now = DateTime.Now;
-                    // 不到时间：别的分钟、别的小时、明天起、每隔 2 天（昨天起）、按周不含今天
-                    t.c_执行分钟 = ((now.Minute + 30) % 60).ToString();
-                    new TaskRunner().xfUBgLOduv(t);
-                    t.c_执行分钟 = now.Minute.ToString();
-                    t.c_执行小时 = ((now.Hour + 12) % 24) + "/";
-                    new TaskRunner().xfUBgLOduv(t);
-                    t.c_执行小时 = now.Hour + "/";
-                    t.c_起始时间 = now.AddDays(1).ToString("yyyy-MM-dd");
-                    new TaskRunner().xfUBgLOduv(t);
-                    t.c_起始时间 = now.AddDays(-1).ToString("yyyy-MM-dd");
-                    t.c_天 = "2";
-                    new TaskRunner().xfUBgLOduv(t);
-                    t.c_天周 = "2";
-                    t.c_周 = ((int)now.AddDays(1).DayOfWeek) + "/";
-                    new TaskRunner().xfUBgLOduv(t);
-                    Assert.Equal("", t.c_最后一次执行时间);
-                    Assert.Empty(t.c_执行记录);
-
-                    // 远程目录的位置是一个文件：连上了，传输失败
-                    t.c_周 = ((int)now.DayOfWeek) + "/";
-                    RunNow(t);
-                    Assert.Equal(S.GetString(20548), t.c_最后一次是否成功);
-                    // 同一分钟不再执行
-                    new TaskRunner().xfUBgLOduv(t);
-                    Assert.Single(t.c_执行记录);
-
-                    // 密码错：连接失败，记录并显示在行的提示里
-                    t.c_密码 = "wrong";
-                    t.c_最后一次执行时间 = "";
-                    RunNow(t);
-                    Assert.Equal(S.GetString(21236), t.c_最后一次是否成功);
-                    Assert.StartsWith(S.GetString(21368), t.c_执行记录[t.c_最后一次执行时间]);
-                    using (task_index list = OpenList())
-                    {
-                        Raise(Grid(list), "OnCellMouseMove", new DataGridViewCellMouseEventArgs(1, 0, 5, 5, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0)));
-                        Assert.Contains(S.GetString(26358) + S.GetString(21368), Grid(list).Rows[0].Cells[1].ToolTipText);
-                    }
+                    Raise(Grid(list), "OnCellMouseMove", new DataGridViewCellMouseEventArgs(1, 0, 5, 5, new MouseEventArgs(MouseButtons.None, 0, 0, 0, 0)));
+                    Assert.Contains(S.GetString(26358) + S.GetString(21368), Grid(list).Rows[0].Cells[1].ToolTipText);
                 }
-                Assert.Equal("file", File.ReadAllText(Path.Combine(server.Root, "r")));
             }
+            Assert.Equal("file", File.ReadAllText(Path.Combine(server.Root, "r")));
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -15,34 +16,51 @@ using Xunit;
 
 namespace zenmeVan.Tests
 {
-    // 测试用的 FTP 服务器：127.0.0.1 上的 pyftpdlib（Debian 的 python3-pyftpdlib），根目录是新建的临时文件夹
-    public sealed class FtpServer : IDisposable
+    // 整个测试运行只启动一次的外部进程：pyftpdlib（127.0.0.1，每个测试用自己的用户和目录）和窗口管理器 openbox
+    // （最小化要有它：Mono 从它设的 _NET_WM_STATE 得知最小化）。集合的夹具在第一个测试之前、程序还没有窗口和线程时启动它们：
+    // Mono 在很多线程运行时 fork（Process.Start）会永远卡住
+    public sealed class Processes : IDisposable
     {
-        public const string User = "user";
-        public const string Password = "pass";
-        public readonly int Port;
-        public readonly string Root = TestData.NewFolder("ftproot");
-        private readonly Process process;
+        // 用户第一次登录时加上，目录是根目录下与用户同名的文件夹；标准输入关闭（测试进程结束）时退出
+        private const string Script = @"import os, sys, threading
+from pyftpdlib.authorizers import DummyAuthorizer
+from pyftpdlib.handlers import FTPHandler
+from pyftpdlib.servers import FTPServer
+class Users(DummyAuthorizer):
+    def validate_authentication(self, user, password, handler):
+        if not self.has_user(user):
+            self.add_user(user, 'pass', os.path.join(sys.argv[2], user), perm='elradfmwMT')
+        DummyAuthorizer.validate_authentication(self, user, password, handler)
+FTPHandler.authorizer = Users()
+server = FTPServer(('127.0.0.1', int(sys.argv[1])), FTPHandler)
+threading.Thread(target=lambda: (sys.stdin.read(), os._exit(0)), daemon=True).start()
+server.serve_forever()
+";
+        public static readonly string FtpRoot = TestData.NewFolder("ftproot");
+        public static int FtpPort;
+        private static Process ftp, windowManager;
 
-        public FtpServer()
+        public Processes()
         {
             // 每个启动过的 Form1 都占着一个线程池线程（每日统计的循环），测试里启动了很多个：线程池要足够大，
             // 否则 FluentFTP 的连接等不到线程而超时
             ThreadPool.SetMinThreads(64, 64);
             TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
-            Port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            FtpPort = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            process = Process.Start(new ProcessStartInfo("/usr/bin/python3",
-                $"-m pyftpdlib -i 127.0.0.1 -p {Port} -u {User} -P {Password} -d \"{Root}\" -w")
-            { UseShellExecute = false, RedirectStandardError = true, RedirectStandardOutput = true });
-            process.ErrorDataReceived += (s, e) => { };
-            process.OutputDataReceived += (s, e) => { };
-            process.BeginErrorReadLine();
-            process.BeginOutputReadLine();
+            string script = Path.Combine(TestData.NewFolder("ftpserver"), "server.py");
+            File.WriteAllText(script, Script);
+            ftp = Process.Start(new ProcessStartInfo("/usr/bin/python3", $"\"{script}\" {FtpPort} \"{FtpRoot}\"")
+            { UseShellExecute = false, RedirectStandardInput = true, RedirectStandardError = true, RedirectStandardOutput = true });
+            ftp.ErrorDataReceived += (s, e) => { };
+            ftp.OutputDataReceived += (s, e) => { };
+            ftp.BeginErrorReadLine();
+            ftp.BeginOutputReadLine();
+            windowManager = Process.Start(new ProcessStartInfo("openbox") { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
             for (int i = 0; i < 100; i++)
             {
-                try { using (new TcpClient("127.0.0.1", Port)) return; }
+                try { using (new TcpClient("127.0.0.1", FtpPort)) return; }
                 catch (SocketException) { Thread.Sleep(100); }
             }
             throw new Exception("pyftpdlib did not start");
@@ -50,8 +68,62 @@ namespace zenmeVan.Tests
 
         public void Dispose()
         {
-            if (!process.HasExited) process.Kill();
-            process.Dispose();
+            foreach (Process p in new[] { ftp, windowManager })
+            {
+                if (!p.HasExited) p.Kill();
+                p.Dispose();
+            }
+        }
+    }
+
+    [CollectionDefinition("程序")]
+    public class ProgramCollection : ICollectionFixture<Processes> { }
+
+    // 一个测试自己的 FTP 账号：共用的 pyftpdlib 上的新用户，根目录是它自己的新文件夹
+    public sealed class FtpServer
+    {
+        public const string Password = "pass";
+        private static int count;
+        public readonly string User = "user" + Interlocked.Increment(ref count);
+        public readonly string Root;
+        public int Port => Processes.FtpPort;
+
+        public FtpServer()
+        {
+            Root = Path.Combine(Processes.FtpRoot, User);
+            Directory.CreateDirectory(Root);
+        }
+    }
+
+    // 每个测试类的基类（类上写 [Collection("程序")]）：界面线程上的计时器关掉 30 秒没有应答的模态窗口，测试随之失败，
+    // 不会永远等下去
+    public abstract class UiTest : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer guard = new System.Windows.Forms.Timer { Interval = 1000 };
+        private readonly Dictionary<Form, DateTime> opened = new Dictionary<Form, DateTime>();
+        private readonly List<string> unanswered = new List<string>();
+
+        protected UiTest()
+        {
+            guard.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (!opened.ContainsKey(f)) opened[f] = DateTime.Now;
+                    else if (DateTime.Now - opened[f] > TimeSpan.FromSeconds(30) && opened.Remove(f))
+                    {
+                        unanswered.Add(f.GetType().Name + " " + f.Text);
+                        f.BeginInvoke((Action)f.Close);
+                    }
+                }
+            };
+            guard.Start();
+        }
+
+        public virtual void Dispose()
+        {
+            guard.Dispose();
+            Assert.True(unanswered.Count == 0, "没有应答的模态窗口：" + string.Join("; ", unanswered));
         }
     }
 

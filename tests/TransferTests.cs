@@ -15,7 +15,8 @@ using S = ResourceStrings.StringLookup;
 namespace zenmeVan.Tests
 {
     // 传输：FTP 窗口里本地栏的“上传”、远程栏的“下载”，下方队列（UcProgress）的右键菜单
-    public class TransferTests
+    [Collection("程序")]
+    public class TransferTests : UiTest
     {
         private static byte[] Bytes(int n) { byte[] b = new byte[n]; new Random(n).NextBytes(b); return b; }
 
@@ -37,7 +38,7 @@ namespace zenmeVan.Tests
                 DataGridView grid = new DataGridView();
                 foreach (string c in new[] { S.GetString(16552), S.GetString(12736), S.GetString(12752), S.GetString(12772), "密码", S.GetString(16580) })
                     grid.Columns.Add(c, c);
-                grid.Rows.Add("本机", "127.0.0.1", Server.Port.ToString(), FtpServer.User, FtpServer.Password, "张三");
+                grid.Rows.Add("本机", "127.0.0.1", Server.Port.ToString(), Server.User, FtpServer.Password, "张三");
                 FtpSettingsManager.FillFtpControls(Form, grid.Rows[0]);
                 FtpExplorer ex = (FtpExplorer)Form.booy.Controls[0];
                 Local = Get<UcLocal>(ex, "ucLocal");
@@ -88,7 +89,6 @@ namespace zenmeVan.Tests
                 Pump(() => !Get<bool>(Ftp, "IsInitialized") && !Get<bool>(Ftp, "IsDeleteRunning"));
                 Pump(() => false, 2);
                 Form.Close();
-                Server.Dispose();
             }
         }
 

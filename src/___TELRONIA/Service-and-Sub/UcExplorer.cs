@@ -169,15 +169,15 @@ namespace zenmeVan
             showSelected(FocusedItem);
             if (ClickDelay == 0)
             {
-                NameBox.Text = "显示简短图标";
+                NameBox.Text = LocalizedText.LocalizedStrings.GetString(9106);
             }
             if (ClickDelay == 1)
             {
-                NameBox.Text = "详细列表";
+                NameBox.Text = LocalizedText.LocalizedStrings.GetString(9120);
             }
             if (ClickDelay == 2)
             {
-                NameBox.Text = "file.bmp";
+                NameBox.Text = LocalizedText.LocalizedStrings.GetString(9140);
             }
             NameBox.Focus();
             NameBox.SelectionStart = 0;
