@@ -38,7 +38,7 @@ server.serve_forever()
 ";
         public static readonly string FtpRoot = TestData.NewFolder("ftproot");
         public static int FtpPort;
-        private static Process ftp, windowManager;
+        private readonly Process ftp, windowManager;
 
         public Processes()
         {
