@@ -90,6 +90,12 @@ namespace zenmeVan.Tests
             Assert.Equal(task, loaded.GetFtptask());
             Assert.Equal(raw, File.ReadAllText(TestData.DataFile));
 
+            // 按名改节点、取整个 XML、AES 用给定的向量加解密
+            Assert.True(loaded.SetNode("FTP配置", "Setting", "x"));
+            Assert.Equal("x", loaded.GetFtpSetting());
+            Assert.StartsWith("<Setting><控制台账号>", loaded.Toxml());
+            Assert.Equal("张三", ClsSecurity.AESDecrypt(ClsSecurity.AESEncrypt("张三", "key", "0123456789abcdef"), "key", "0123456789abcdef"));
+
             // 空的数据文件：空表格，没有错误
             File.WriteAllText(TestData.DataFile, "");
             using (Form1 form = Start())

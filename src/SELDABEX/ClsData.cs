@@ -78,6 +78,10 @@ namespace SELDABEX
                 {
                     txt = ClsSecurity.DeCode(txt, Pwd, pwdIv);
                 }
+                else if (txt.Length > 10)
+                {
+                    converted = true;
+                }
                 if (txt.Length > 10 && txt.Contains(hostOpenTag))
                 {
                     bDirectoryExit = false;
@@ -91,7 +95,7 @@ namespace SELDABEX
                     txt = string.Concat(ResourceStrings.StringLookup.GetString(0x1A4), RootName, ResourceStrings.StringLookup.GetString(0x1AA), txt, ResourceStrings.StringLookup.GetString(0x1B0), RootName, ResourceStrings.StringLookup.GetString(0x1AA));
                 }
                 xml.LoadXml(txt);
-                lastSavedXml = xml.OuterXml;
+                lastSavedXml = converted ? "" : xml.OuterXml;
             }
             catch (Exception ex)
             {
@@ -238,7 +242,7 @@ namespace SELDABEX
 
         public bool SetNode(string NodeName, string parentName, string Value)
         {
-            IEnumerator enumerator = xml.ChildNodes.GetEnumerator();
+            IEnumerator enumerator = xml.GetElementsByTagName(NodeName).GetEnumerator();
             bool result = false;
             try
             {
@@ -305,7 +309,7 @@ namespace SELDABEX
 
         public string Toxml()
         {
-            return xml.ToString();
+            return xml.OuterXml;
         }
 
         public void Save()

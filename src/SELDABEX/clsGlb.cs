@@ -135,9 +135,9 @@ namespace SELDABEX
                 if (released)
                 {
                     Process.Start(text);
+                    ExitApp();
+                    return true;
                 }
-                ExitApp();
-                return true;
             }
             bool flag2 = File.Exists(text);
             if (flag2)
@@ -327,7 +327,8 @@ namespace SELDABEX
         public static bool GetDotNetVersion(string version)
         {
             string maxVersion = LookupString(0);
-            RegistryKey registryKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, "").OpenSubKey(LookupString(2166));
+            RegistryKey baseKey = RegistryKey.OpenRemoteBaseKey(RegistryHive.LocalMachine, "");
+            RegistryKey registryKey = baseKey.OpenSubKey(LookupString(2166));
             try
             {
                 string[] subKeyNames = registryKey.GetSubKeyNames();
@@ -358,8 +359,10 @@ namespace SELDABEX
                                 {
                                     maxVersion = text3;
                                 }
+                                registryKey3.Dispose();
                             }
                         }
+                        registryKey2.Dispose();
                     }
                 }
             }
@@ -369,6 +372,7 @@ namespace SELDABEX
                 {
                     registryKey.Dispose();
                 }
+                baseKey.Dispose();
             }
             return string.Compare(maxVersion, version) > 0;
         }
@@ -385,6 +389,7 @@ namespace SELDABEX
                 process.StartInfo.RedirectStandardError = true;
                 process.StartInfo.CreateNoWindow = true;
                 process.Start();
+                process.BeginErrorReadLine();
                 process.StandardInput.WriteLine(nr + LookupString(2298));
                 process.StandardInput.AutoFlush = true;
                 string output = process.StandardOutput.ReadToEnd();

@@ -134,7 +134,7 @@ namespace SELDABEX
             byte[] ivBytes = Encoding.UTF8.GetBytes(iv);
             rijndaelCipher.BlockSize = 128;
             rijndaelCipher.KeySize = 128;
-            rijndaelCipher.IV = new byte[16];
+            rijndaelCipher.IV = ivBytes;
             rijndaelCipher.Padding = PaddingMode.PKCS7;
             rijndaelCipher.Mode = CipherMode.CBC;
             rijndaelCipher.Key = keyBytes;
@@ -266,9 +266,9 @@ namespace SELDABEX
         public static Encoding GetByteEncoding(byte[] data)
         {
             Encoding _result = Encoding.Default;
-            if (Is_UTF8(data) || (data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF)) { _result = Encoding.UTF8; }
-            else if (data[0] == 0xFE && data[1] == 0xFF && data[2] == 0x00) { _result = Encoding.BigEndianUnicode; }
-            else if (data[0] == 0xFF && data[1] == 0xFE && data[2] == 0x41) { _result = Encoding.Unicode; }
+            if (Is_UTF8(data) || (data.Length > 2 && data[0] == 0xEF && data[1] == 0xBB && data[2] == 0xBF)) { _result = Encoding.UTF8; }
+            else if (data.Length > 2 && data[0] == 0xFE && data[1] == 0xFF && data[2] == 0x00) { _result = Encoding.BigEndianUnicode; }
+            else if (data.Length > 2 && data[0] == 0xFF && data[1] == 0xFE && data[2] == 0x41) { _result = Encoding.Unicode; }
             return _result;
         }
         /// <summary>
@@ -309,7 +309,7 @@ namespace SELDABEX
             }
             if (count > 1)
             {
-                throw new Exception(GetResourceString(580));
+                return false;
             }
             return true;
         }
@@ -326,7 +326,7 @@ namespace SELDABEX
             string result;
             if (encoding == null)
             {
-                encoding = Encoding.Default;
+                encoding = Encoding.UTF8;
             }
 
             string ctr = string.Empty;
@@ -364,7 +364,7 @@ namespace SELDABEX
             string res;
             if (encoding == null)
             {
-                encoding = Encoding.Default;
+                encoding = Encoding.UTF8;
             }
             str = DecodeBase64(encoding, str);
             str = XorEncrypt(str, key);
