@@ -288,6 +288,19 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
+        public void ServerListWithoutHandlers_HoverAndClickAnItem()
+        {
+            using (solvonix._c_Controllist list = new solvonix._c_Controllist { Totalint = 22 })
+            {
+                list.Add("张三 127.0.0.1 测试一", "id1");
+                solvonix._c_Formlabel item = (solvonix._c_Formlabel)list.panel1.Controls[0];
+                Raise(item.label1, "OnMouseEnter", EventArgs.Empty);
+                Raise(item.label1, "OnClick", EventArgs.Empty);
+                Assert.True(item.ucBtn1.Visible);
+            }
+        }
+
+        [Fact]
         public void WrongPasswordShowsErrorAndWindowStays()
         {
             using (Session s = new Session("wrong"))

@@ -175,11 +175,11 @@ namespace zenmeVan.solvonix
 					}
 				}
 			}
-			choice(id, text);
+			choice?.Invoke(id, text);
 		}
 		public void aclosea(string id)
 		{
-			aclose(id);
+			aclose?.Invoke(id);
 		}
 		public void aftera(string id, string text, Image ima)
 		{
@@ -202,7 +202,7 @@ namespace zenmeVan.solvonix
 					}
 				}
 			}
-			after(id, text, ima);
+			after?.Invoke(id, text, ima);
 		}
 		private bool CompareTwoImg(Image bmp1, Image bmp2)
 		{
