@@ -164,6 +164,20 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
+        public void Export_DoubleClickOnTitleBarMaximises()
+        {
+            using (c_export export = new c_export { HeaderList = Header, SourceText = Servers })
+            {
+                export.Show();
+                // 双击标题栏：第二次按下（Clicks 2），随后的 DoubleClick
+                Panel title = Get<Panel>(export, "titleBarPanel", typeof(FWinc));
+                Raise(title, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0));
+                Raise(title, "OnDoubleClick", EventArgs.Empty);
+                Assert.Equal(Screen.PrimaryScreen.WorkingArea.Width, export.Width);
+            }
+        }
+
+        [Fact]
         public void Backups_ListedNewestFirst_OneOpensWithItsServers_ALockedOneOnlyWithItsPassword()
         {
             using (Form1 form = new Form1())

@@ -448,7 +448,6 @@ namespace zenmeVan
             this.titleBarPanel.Name = "Tcq38dU32f";
             this.titleBarPanel.Size = new System.Drawing.Size(547, 27);
             this.titleBarPanel.TabIndex = 4;
-            this.titleBarPanel.DoubleClick += new System.EventHandler(this.TitleBar_DoubleClick);
             this.titleBarPanel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Form1_MouseDown);
             //
             // titleLabel
