@@ -81,6 +81,8 @@ namespace zenmeVan.Tests
                 UcRegState1 banner = form.Controls.OfType<UcRegState1>().Single();
                 Assert.True(banner.Visible);
                 Assert.Equal("用户名：未注册", Find<Label>(banner, "label3").Text);
+                // 两行的底色是横幅面板的颜色
+                Assert.Equal(Find<Panel>(banner, "panel1").BackColor.ToArgb(), Find<Label>(banner, "label3").BackColor.ToArgb());
 
                 // 最小化一次（窗口管理器还没起来时请求会落空：3 秒后再请求）
                 FtpSettingsManager.PendingRequest = "pw";

@@ -96,7 +96,7 @@ namespace zenmeVan.seldabex
 
         public static Color colorHx16toRGB(string strHxColor)
         {
-            int A, R, G, B;
+            int R, G, B;
             Color cColor = Color.Black;
             try
             {
@@ -106,11 +106,10 @@ namespace zenmeVan.seldabex
                 }
                 else
                 {
-                    A = int.Parse(strHxColor.Substring(1, 2), System.Globalization.NumberStyles.AllowHexSpecifier);
-                    R = int.Parse(strHxColor.Substring(3, 2), System.Globalization.NumberStyles.AllowHexSpecifier);
-                    G = int.Parse(strHxColor.Substring(5, 2), System.Globalization.NumberStyles.AllowHexSpecifier);
-                    B = int.Parse(strHxColor.Substring(7, 2), System.Globalization.NumberStyles.AllowHexSpecifier);
-                    cColor = Color.FromArgb(A, R, G, B);
+                    R = int.Parse(strHxColor.Substring(1, 2), System.Globalization.NumberStyles.AllowHexSpecifier);
+                    G = int.Parse(strHxColor.Substring(3, 2), System.Globalization.NumberStyles.AllowHexSpecifier);
+                    B = int.Parse(strHxColor.Substring(5, 2), System.Globalization.NumberStyles.AllowHexSpecifier);
+                    cColor = Color.FromArgb(R, G, B);
                 }
             }
             catch
