@@ -226,7 +226,7 @@ namespace zenmeVan.solvonix
             GraphicsPath graphicsPath = new global::System.Drawing.Drawing2D.GraphicsPath();
             graphicsPath.AddArc(rectangle, 180f, 90f);
             rectangle.X = bounds.Right - num;
-            graphicsPath.AddArc(rectangle, 260f, 90f);
+            graphicsPath.AddArc(rectangle, 270f, 90f);
             rectangle.Y = bounds.Bottom - num;
             graphicsPath.AddArc(rectangle, 0f, 90f);
             rectangle.X = bounds.Left;

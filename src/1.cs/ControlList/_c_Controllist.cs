@@ -202,6 +202,7 @@ namespace zenmeVan.solvonix
 					}
 				}
 			}
+			image.Dispose();
 			after?.Invoke(id, text, ima);
 		}
 		private bool CompareTwoImg(Image bmp1, Image bmp2)

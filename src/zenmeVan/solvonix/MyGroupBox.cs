@@ -40,8 +40,9 @@ namespace zenmeVan.solvonix
             Graphics g = e.Graphics;
             SizeF size = g.MeasureString(this.Text, this.Font);
             Pen pen = new Pen(this.m_BorderColor);
+            SolidBrush brush = new SolidBrush(this.ForeColor);
 
-            g.DrawString(this.Text, this.Font, new SolidBrush(this.ForeColor), 10, 1);
+            g.DrawString(this.Text, this.Font, brush, 10, 1);
 
             g.DrawLine(pen, 1, size.Height / 2, 8, size.Height / 2);
             g.DrawLine(pen, 8 + size.Width, size.Height / 2, this.Width - 2, size.Height / 2);
@@ -50,6 +51,8 @@ namespace zenmeVan.solvonix
             g.DrawLine(pen, 1, size.Height / 2, 1, this.Height - 2);
 
             g.DrawLine(pen, 1, this.Height - 2, this.Width - 2, this.Height - 2);
+            pen.Dispose();
+            brush.Dispose();
         }
 
         protected override void Dispose(bool disposing)
