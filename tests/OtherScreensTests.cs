@@ -81,6 +81,8 @@ namespace zenmeVan.Tests
                 UcRegState1 banner = form.Controls.OfType<UcRegState1>().Single();
                 Assert.True(banner.Visible);
                 Assert.Equal("用户名：未注册", Find<Label>(banner, "label3").Text);
+                // 两行的底色是横幅面板的颜色
+                Assert.Equal(Find<Panel>(banner, "panel1").BackColor.ToArgb(), Find<Label>(banner, "label3").BackColor.ToArgb());
 
                 // 最小化一次（窗口管理器还没起来时请求会落空：3 秒后再请求）
                 FtpSettingsManager.PendingRequest = "pw";
@@ -160,6 +162,20 @@ namespace zenmeVan.Tests
                         Assert.Equal(new[] { Header }.Concat(Servers.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries)), rows);
                     }
                 }
+            }
+        }
+
+        [Fact]
+        public void Export_DoubleClickOnTitleBarMaximises()
+        {
+            using (c_export export = new c_export { HeaderList = Header, SourceText = Servers })
+            {
+                export.Show();
+                // 双击标题栏：第二次按下（Clicks 2），随后的 DoubleClick
+                Panel title = Get<Panel>(export, "titleBarPanel", typeof(FWinc));
+                Raise(title, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 2, 10, 10, 0));
+                Raise(title, "OnDoubleClick", EventArgs.Empty);
+                Assert.Equal(Screen.PrimaryScreen.WorkingArea.Width, export.Width);
             }
         }
 
