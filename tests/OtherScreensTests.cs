@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -268,6 +269,50 @@ namespace zenmeVan.Tests
             string[] after = null;
             ShowTaskManage(f => after = TaskRows(f));
             Assert.Equal(before, after);
+        }
+
+        // 编辑区里没有的：远程 FTP、计数、时间；文件表（序号|类型|本地|远程）
+        private static string TaskRecord(clsTask t) => string.Join("|", t.Host, t.User, t.Pwd, t.SuccessCount, t.LoseCount, t.creatTime, t.endTime);
+
+        private static DataTable FileTable(Form f) => Get<DataTable>(f, "taskTable");
+
+        [Fact]
+        public void PushTasks_ServerCountsTimesAndFileList_ComeBackAfterRestart()
+        {
+            string[] files = { "1|" + S.GetString(9676) + "|/home/u/站点|/www", "2|" + S.GetString(9732) + "|/home/u/日志|/www/logs" };
+            string before = null, after = null;
+            string[] afterFiles = null;
+            ShowTaskManage(f =>
+            {
+                Find<TextBox>(f, "nameTextBox").Text = "推送";
+                foreach (string row in files)
+                    FileTable(f).Rows.Add(row.Split('|'));
+                Find<Button>(f, "btnSave").PerformClick();
+                clsTask task = (clsTask)Find<DataGridView>(f, "taskGrid").Rows[0].DataBoundItem;
+                task.Host = "127.0.0.1:2121";
+                task.User = "user";
+                task.Pwd = "pass";
+                task.SuccessCount = 3;
+                task.LoseCount = 1;
+                task.endTime = new DateTime(2025, 10, 21, 8, 30, 0);
+                Find<Button>(f, "btnSave").PerformClick();
+                before = TaskRecord(task);
+            });
+
+            // 重启后点这一行：任务和它的文件表都回来
+            AppGlobals.DB = new ClsData();
+            ShowTaskManage(f =>
+            {
+                DataGridView grid = Find<DataGridView>(f, "taskGrid");
+                grid.ClearSelection();
+                grid.Rows[0].Selected = true;
+                typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(1, 0, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
+                after = TaskRecord((clsTask)grid.Rows[0].DataBoundItem);
+                afterFiles = FileTable(f).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray)).ToArray();
+            });
+            Assert.Equal(before, after);
+            Assert.Equal(files, afterFiles);
         }
     }
 }

@@ -32,23 +32,23 @@ namespace zenmeVan.ftp
         /// <summary>
         /// 失败次数
         /// </summary>
-        public long LoseCount = 0;
+        public long LoseCount { get; set; }
         /// <summary>
         /// 成功次数
         /// </summary>
-        public long SuccessCount;
+        public long SuccessCount { get; set; }
         /// <summary>
         /// 远程ftp地址
         /// </summary>
-        public string Host;
+        public string Host { get; set; }
         /// <summary>
         /// 远程ftp用户名
         /// </summary>
-        public string User;
+        public string User { get; set; }
         /// <summary>
         /// 远程ftp密码
         /// </summary>
-        public string Pwd;
+        public string Pwd { get; set; }
         string _state;
         /// <summary>
         /// 任务状态
@@ -57,7 +57,7 @@ namespace zenmeVan.ftp
         /// <summary>
         /// 启动时间
         /// </summary>
-        public DateTime StartTime;
+        public DateTime StartTime { get; set; }
 
         /// <summary>
         /// 下次运行时间
@@ -70,15 +70,15 @@ namespace zenmeVan.ftp
         /// <summary>
         /// 创建时间
         /// </summary>
-        public DateTime creatTime;
+        public DateTime creatTime { get; set; }
         /// <summary>
         /// 最后一次编辑时间
         /// </summary>
-        public DateTime modifyTime;
+        public DateTime modifyTime { get; set; }
         /// <summary>
         /// 最后一次背景时间
         /// </summary>
-        public DateTime endTime;
+        public DateTime endTime { get; set; }
         /// <summary>
         /// 执行日期
         /// </summary>
@@ -280,13 +280,13 @@ namespace zenmeVan.ftp
         public static void FileStringToTb(DataTable _Ftb, string txt)
         {
             if (txt == null) return;
-            string[] filelist = txt.Split(fliestr.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+            string[] filelist = txt.Split(new string[] { fliestr }, StringSplitOptions.RemoveEmptyEntries);
             int id = 1;
             foreach (string fs in filelist)
             {
-                string[] fss = fs.Split(PATHSTR.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+                string[] fss = fs.Split(new string[] { PATHSTR }, StringSplitOptions.None);
                 DataRow dr = _Ftb.NewRow();
-                dr[0] = id.ToString();
+                dr[0] = (id++).ToString();
                 try
                 {
                     dr[1] = fss[0];
