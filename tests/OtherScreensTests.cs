@@ -161,6 +161,10 @@ namespace zenmeVan.Tests
                         Assert.Equal(new[] { Header }.Concat(Servers.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries)), rows);
                     }
                 }
+
+                // xlsx 的保存框里选了 CSV：表头一行，其后每行一个服务器的文本
+                Assert.True(export.exportExcel(dir + "/hosts.csv", ".xlsx"));
+                Assert.Equal(Header + "\r\n" + Servers, File.ReadAllText(dir + "/hosts.csv", Encoding.GetEncoding("gb2312")));
             }
         }
 

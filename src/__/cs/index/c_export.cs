@@ -116,6 +116,13 @@ namespace zenmeVan.index
 		{
 			try
 			{
+				// 选了逗号分隔符（CSV）格式：表头一行，其后是记录的文本
+				if (Path.GetExtension(lj).ToLower() == ".csv")
+				{
+					File.WriteAllText(lj, HeaderList + "\r\n" + SourceText, Encoding.GetEncoding("gb2312"));
+					return true;
+				}
+
 				// 按换行拆分出每条记录
 				string[] lines = SourceText.Split(new string[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 
