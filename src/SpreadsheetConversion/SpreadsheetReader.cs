@@ -20,6 +20,7 @@ namespace SpreadsheetConversion {
               List<string[]> result = new List<string[]>();
               while (true){try{
                   List<string> Temps = new List<string>();
+                  result.Clear();//重试时清空上一次读到的行
                   using (FileStream file = File.OpenRead((string)filePath))
                   {                     
                      TempPath = StringTable.UptRAN5DOM(6400);
@@ -27,6 +28,7 @@ namespace SpreadsheetConversion {
                          try{
                            workbook=new XSSFWorkbook(file);
                           }catch (Exception){
+                            file.Position = 0;
                             workbook = new HSSFWorkbook(file);
                           }
                      }else{
@@ -114,7 +116,7 @@ namespace SpreadsheetConversion {
                              continue;
                         }
                    }
-                   return result;
+                   throw;
                 }
               }
         } 
