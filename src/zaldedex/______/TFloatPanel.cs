@@ -34,9 +34,9 @@ namespace TaskScheduling
                         TaskRunner runner = new TaskRunner();
                         RunTask(runner, line_jiao);
                     }
-                    Pause(1000 * 60);
                 }
                 catch { }
+                Pause(1000 * 60);
             }
         }
 
