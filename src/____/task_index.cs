@@ -367,7 +367,7 @@ namespace zenmeVan.Planning_tasks
 
             xx = this.dataGridViewTasks.Rows[e.RowIndex].DataBoundItem as c_计划任务b;
 
-            c_经过表格行key = xx.c_ip端口 + xx.c_用户名;
+            c_经过表格行key = xx.c_ip端口 + xx.c_用户名 + FtpConfigSync.FtpSettingsManager.ScheduledTasks.Values.ElementAt(e.RowIndex).c_负责人;
 
             if (this.dataGridViewTasks.Columns[e.ColumnIndex].HeaderText == GetResourceString(10776))
             {

@@ -53,7 +53,7 @@ namespace zenmeVan.ftp
             {
                 i++;
                 datafields=field.Split(new char[]{','});
-                if(datafields.Length>3){
+                if(datafields.Length>5){
 
                     dr = dtb.NewRow();  
                     dr[0] = i;  
