@@ -239,8 +239,11 @@ namespace zenmeVan
             {
                 order--;
                 it.order = order;
-                Items.Remove(it);
-                Items.Insert(0, it);
+                lock (Items)
+                {
+                    Items.Remove(it);
+                    Items.Insert(0, it);
+                }
             }
 
             List<clsPregressdgvItem> running = Items.ToList().FindAll(x => x.IsRun);

@@ -48,16 +48,12 @@ namespace zenmeVan
                 kE.Item.localpath = Memo.Replace(LocalizedText.LocalizedStrings.GetString(13780), "");
                 kE.Item.Remotepath = ItText;
             }
-            BindingList<clsPregressdgvItem> ByNoH0 = Items;
-            lock (ByNoH0)
+            try
             {
-                try
-                {
-                    Grid.Invoke(new MethodInvoker(kE.AddItem2));
-                }
-                catch
-                {
-                }
+                Grid.Invoke(new MethodInvoker(kE.AddItem2));
+            }
+            catch
+            {
             }
             P = kE.Item;
             return P;
@@ -263,11 +259,7 @@ namespace zenmeVan
         }
         public void Tb_Clear()
         {
-            var Szf6Y = Items;
-            lock (Szf6Y)
-            {
-                Grid.Invoke(new MethodInvoker(InitializeGrid));
-            }
+            Grid.Invoke(new MethodInvoker(InitializeGrid));
         }
     }
 }

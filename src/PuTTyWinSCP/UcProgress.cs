@@ -128,10 +128,7 @@ namespace zenmeVan
 
 		private void RefreshGridAsync(object sender, EventArgs e)
 		{
-			lock (this.Items)
-			{
-				this.Grid.Invoke(new MethodInvoker(this.ReloadItems));
-			}
+			this.Grid.Invoke(new MethodInvoker(this.ReloadItems));
 		}
 
 		private void OnDeleteErrorsClick(object sender, EventArgs e)

@@ -243,7 +243,10 @@ namespace zenmeVan
 
             internal void AddItem2()
             {
-                Owner.Items.Add(Item);
+                lock (Owner.Items)
+                {
+                    Owner.Items.Add(Item);
+                }
                 Owner.UpdateStatusLabels();
             }
         }

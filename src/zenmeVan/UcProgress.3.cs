@@ -17,7 +17,10 @@ namespace zenmeVan
     {
         private void InitializeGrid()
         {
-            ClearItems(this.Items);
+            lock (this.Items)
+            {
+                ClearItems(this.Items);
+            }
             this.UpdateStatusLabels();
         }
 
@@ -40,7 +43,10 @@ namespace zenmeVan
                 item.State = (string)GetResourceText(13704);
                 item.IsForceTerminal = false;
                 item.suspend = false;
-                this.Items.Add(item);
+                lock (this.Items)
+                {
+                    this.Items.Add(item);
+                }
             }
             this.FailedItems.Clear();
             this.UpdateStatusLabels();

@@ -85,7 +85,10 @@ namespace zenmeVan
 					{
 						return;
 					}
-					this.Host.Items.Remove(this.Item);
+					lock (this.Host.Items)
+					{
+						this.Host.Items.Remove(this.Item);
+					}
 					if (this.IsEnabled)
 					{
 						if (this.Item.State != LocalizedText.LocalizedStrings.GetString(1688))

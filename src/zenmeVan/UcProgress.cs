@@ -21,15 +21,12 @@ namespace zenmeVan
             updater.Item = R;
             updater.Host = this;
             updater.IsEnabled = SF;
-            lock (this.Items)
+            try
             {
-                try
-                {
-                    Grid.Invoke(new MethodInvoker(updater.ApplyItemState));
-                }
-                catch
-                {
-                }
+                Grid.Invoke(new MethodInvoker(updater.ApplyItemState));
+            }
+            catch
+            {
             }
         }
         private void ThrottledRefresh()
