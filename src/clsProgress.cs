@@ -246,14 +246,14 @@ namespace zenmeVan
                 }
             }
 
-            List<clsPregressdgvItem> running = Items.ToList().FindAll(x => x.IsRun);
+            List<clsPregressdgvItem> running = Items.ToList().FindAll(x => x.IsRun && !lst.Contains(x));
             for (int m = 0; m < lst.Count; m++)
             {
                 if (m >= running.Count)
                 {
                     return;
                 }
-                running[m].TaskThread.Suspend();
+                running[m].suspend = true;
                 running[m].IsRun = false;
             }
         }

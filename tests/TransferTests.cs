@@ -178,6 +178,24 @@ namespace zenmeVan.Tests
             }
         }
 
+        [Fact]
+        public void Prioritise_KeepsTheChosenRunningTransferGoing()
+        {
+            using (Session s = new Session())
+            {
+                byte[] data = Bytes(8000000);
+                clsPregressdgvItem row = s.Held(s.Ftp, data, out string target);
+                // 选中的下载“暂停”再“开始”（算作正在运行），然后把它“优先传输”
+                Get<DataGridView>(s.Queue, "Grid").Rows[0].Selected = true;
+                s.Menu("taskMenu", "暂停");
+                s.Menu("taskMenu", "开始");
+                s.Menu("taskMenu", "优先传输");
+                s.Menu("taskMenu", "继续传输");
+                Assert.True(Pump(() => s.List("PendingItems").Contains(row)));
+                Assert.Equal(data, File.ReadAllBytes(target));
+            }
+        }
+
         [Theory]
         [InlineData(true)]
         [InlineData(false)]

@@ -78,6 +78,7 @@ namespace zenmeVan
 				{
 					try
 					{
+						lv.suspend = false;
 						lv.TaskThread.Resume();
 						lv.State = ResourceStrings.StringLookup.GetString(13974);
 						lv.IsRun = true;
