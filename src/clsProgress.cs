@@ -34,7 +34,7 @@ namespace zenmeVan
 
             s = _ftp.GetFileSize(fn);
             sour = (Stream)_ftp.OpenRead(fn, FtpDataType.Binary);
-            fdest = new System.IO.FileStream(path, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite);
+            fdest = new System.IO.FileStream(path, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
 
             iBufferSize = 128;
             if (s > 1024 * 1024 * 10)
@@ -64,7 +64,7 @@ namespace zenmeVan
                     if (CheckStateExit(it, true))
                     {
                         msg = LocalizedText.LocalizedStrings.GetString(14194) + title + LocalizedText.LocalizedStrings.GetString(14212);
-                        if (ss > 0)
+                        if (ssize2 > 0)
                         {
                             sour.Close();
                             fdest.Close();
@@ -80,7 +80,7 @@ namespace zenmeVan
 
                     if (ss % 11 == 10)
                     {
-                        long tmesec = ssize2 / Math.Max(1L, stopwatch.ElapsedMilliseconds);
+                        long tmesec = ssize2 * 1000L / Math.Max(1L, stopwatch.ElapsedMilliseconds);
                         if (tmesec > 1024)
                         {
                             tmesec /= 1024;
@@ -93,8 +93,9 @@ namespace zenmeVan
 
                         if (last != nm)
                         {
-                            long rate = ssize2 / GetItemSize(it);
-                            SetSpeed(it, rate.ToString(LocalizedText.LocalizedStrings.GetString(14104)));
+                            double rate = (double)ssize2 / Math.Max(1L, GetItemSize(it));
+                            SetSpeed(it, nm);
+                            SetProgress(it, rate.ToString(LocalizedText.LocalizedStrings.GetString(14104)));
                         }
                         last = nm;
                         ss = 0;
@@ -109,8 +110,9 @@ namespace zenmeVan
                 sour.Close();
                 fdest.Close();
             }
-            catch
+            catch (Exception ex)
             {
+                msg = ex.Message;
                 if (sour != null) sour.Close();
                 if (fdest != null) fdest.Close();
             }
