@@ -153,6 +153,8 @@ namespace zenmeVan.Tests
                 AssertSame(s.Remote("tree/a.txt"), Path.Combine(s.Dir, "tree/a.txt"));
                 AssertSame(s.Remote("tree/sub/b.bin"), Path.Combine(s.Dir, "tree/sub/b.bin"));
                 Assert.Equal("100.00%", s.Row("one.bin", "PendingItems").Progress);
+                // 不带“到：”备注加入的下载行（单线程下载的那一行）也进队列
+                Assert.Contains(s.Queue.AddItem(enumUpDownDel.Down, "/one.bin", 300000), s.List("Items"));
             }
         }
 
