@@ -141,7 +141,7 @@ namespace zenmeVan
             a.StatusText = St;
             a.Row = s;
             a.NameText = speed;
-            a.ProgressText = remarks;
+            a.ProgressText = Progress;
             Grid.Invoke(new MethodInvoker(a.RefreshRowCells));
         }
 

@@ -183,7 +183,7 @@ namespace zenmeVan
 			{
 				text = text + string.Format(ResourceStrings.StringLookup.GetString(14000), count);
 			}
-			if (text != "")
+			if (count > 0)
 			{
 				text = text + ResourceStrings.StringLookup.GetString(604);
 			}

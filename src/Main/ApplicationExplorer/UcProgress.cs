@@ -127,6 +127,7 @@ namespace zenmeVan
                     if (Item.IsForceTerminal)
                     {
                         Progress.AddMessage(LocalizedText.LocalizedStrings.GetString(9732), LocalizedText.LocalizedStrings.GetString(35548));
+                        break;
                     }
                 }
 
