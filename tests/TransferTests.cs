@@ -153,6 +153,8 @@ namespace zenmeVan.Tests
                 AssertSame(s.Remote("tree/a.txt"), Path.Combine(s.Dir, "tree/a.txt"));
                 AssertSame(s.Remote("tree/sub/b.bin"), Path.Combine(s.Dir, "tree/sub/b.bin"));
                 Assert.Equal("100.00%", s.Row("one.bin", "PendingItems").Progress);
+                // 不带“到：”备注加入的下载行（单线程下载的那一行）也进队列
+                Assert.Contains(s.Queue.AddItem(enumUpDownDel.Down, "/one.bin", 300000), s.List("Items"));
             }
         }
 
@@ -175,6 +177,24 @@ namespace zenmeVan.Tests
                 Assert.True(Pump(() => s.List("PendingItems").Count == 2));
                 Assert.Equal(data, File.ReadAllBytes(target));
                 AssertSame(Path.Combine(s.Dir, "small.bin"), s.Remote("small.bin"));
+            }
+        }
+
+        [Fact]
+        public void Prioritise_KeepsTheChosenRunningTransferGoing()
+        {
+            using (Session s = new Session())
+            {
+                byte[] data = Bytes(8000000);
+                clsPregressdgvItem row = s.Held(s.Ftp, data, out string target);
+                // 选中的下载“暂停”再“开始”（算作正在运行），然后把它“优先传输”
+                Get<DataGridView>(s.Queue, "Grid").Rows[0].Selected = true;
+                s.Menu("taskMenu", "暂停");
+                s.Menu("taskMenu", "开始");
+                s.Menu("taskMenu", "优先传输");
+                s.Menu("taskMenu", "继续传输");
+                Assert.True(Pump(() => s.List("PendingItems").Contains(row)));
+                Assert.Equal(data, File.ReadAllBytes(target));
             }
         }
 

@@ -40,24 +40,20 @@ namespace zenmeVan
             if (iP)
             {
                 kE.Item.localpath = ItText;
-                kE.Item.Remotepath = Memo.Replace(LocalizedText.LocalizedStrings.GetString(13780), "");
+                kE.Item.Remotepath = (Memo ?? "").Replace(LocalizedText.LocalizedStrings.GetString(13780), "");
             }
             bool ht = udd == enumUpDownDel.Down;
             if (ht)
             {
-                kE.Item.localpath = Memo.Replace(LocalizedText.LocalizedStrings.GetString(13780), "");
+                kE.Item.localpath = (Memo ?? "").Replace(LocalizedText.LocalizedStrings.GetString(13780), "");
                 kE.Item.Remotepath = ItText;
             }
-            BindingList<clsPregressdgvItem> ByNoH0 = Items;
-            lock (ByNoH0)
+            try
             {
-                try
-                {
-                    Grid.Invoke(new MethodInvoker(kE.AddItem2));
-                }
-                catch
-                {
-                }
+                Grid.Invoke(new MethodInvoker(kE.AddItem2));
+            }
+            catch
+            {
             }
             P = kE.Item;
             return P;
@@ -145,7 +141,7 @@ namespace zenmeVan
             a.StatusText = St;
             a.Row = s;
             a.NameText = speed;
-            a.ProgressText = remarks;
+            a.ProgressText = Progress;
             Grid.Invoke(new MethodInvoker(a.RefreshRowCells));
         }
 
@@ -263,11 +259,7 @@ namespace zenmeVan
         }
         public void Tb_Clear()
         {
-            var Szf6Y = Items;
-            lock (Szf6Y)
-            {
-                Grid.Invoke(new MethodInvoker(InitializeGrid));
-            }
+            Grid.Invoke(new MethodInvoker(InitializeGrid));
         }
     }
 }

@@ -78,6 +78,7 @@ namespace zenmeVan
 				{
 					try
 					{
+						lv.suspend = false;
 						lv.TaskThread.Resume();
 						lv.State = ResourceStrings.StringLookup.GetString(13974);
 						lv.IsRun = true;
@@ -128,10 +129,7 @@ namespace zenmeVan
 
 		private void RefreshGridAsync(object sender, EventArgs e)
 		{
-			lock (this.Items)
-			{
-				this.Grid.Invoke(new MethodInvoker(this.ReloadItems));
-			}
+			this.Grid.Invoke(new MethodInvoker(this.ReloadItems));
 		}
 
 		private void OnDeleteErrorsClick(object sender, EventArgs e)
@@ -185,7 +183,7 @@ namespace zenmeVan
 			{
 				text = text + string.Format(ResourceStrings.StringLookup.GetString(14000), count);
 			}
-			if (text != "")
+			if (count > 0)
 			{
 				text = text + ResourceStrings.StringLookup.GetString(604);
 			}
