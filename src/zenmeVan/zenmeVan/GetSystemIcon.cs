@@ -28,9 +28,9 @@ namespace zenmeVan
 			public IntPtr IconHandle;
 			public int IconIndex;
 			public uint Attributes;
-			[MarshalAs(UnmanagedType.LPStr)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 260)]
 			public string DisplayName;
-			[MarshalAs(UnmanagedType.LPStr)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst = 80)]
 			public string TypeName;
 
 			public ShellFileInfo(bool initialize)
