@@ -86,8 +86,12 @@ namespace zenmeVan
                 if (item.IsDisc == true)
                 {
                     DriveInfo f = new DriveInfo(item.FullName);
-                    _Size += f.TotalSize - f.AvailableFreeSpace;
-                    _clusterSize += f.TotalSize;
+                    //未就绪的磁盘（如空光驱）不计
+                    if (f.IsReady == true)
+                    {
+                        _Size += f.TotalSize - f.AvailableFreeSpace;
+                        _clusterSize += f.TotalSize;
+                    }
                 }
                 else
                 {
@@ -152,6 +156,9 @@ namespace zenmeVan
 
                             count++;
                             FileInfo file = new FileInfo(sFile);
+                            //列出后已被删除的文件不计
+                            if (file.Exists == false)
+                                continue;
 
                             _Size += (file.Length);
                             long s = file.Length / xsize + 1;
@@ -251,8 +258,10 @@ namespace zenmeVan
 
                         _clusterSize += yy;
                     }
-
-                    List<FtpListItem> fileList = GetFtpFile(item.FullName, ftp1);
+                    else
+                    {
+                        List<FtpListItem> fileList = GetFtpFile(item.FullName, ftp1);
+                    }
 
                 }
             }
@@ -501,10 +510,14 @@ namespace zenmeVan
             int numberOfFreeClusters;
             int totalNumberOfClusters;
 
-            GetDiskFreeSpace(rootPathName, out sectorsPerCluster,
+            if (GetDiskFreeSpace(rootPathName, out sectorsPerCluster,
                 out bytesPerSector, out numberOfFreeClusters,
-                out totalNumberOfClusters);
-
+                out totalNumberOfClusters) == false)
+            {
+                //查询失败（如网络路径）时按 4096 字节的簇
+                sectorsPerCluster = 8;
+                bytesPerSector = 512;
+            }
 
             diskInfo.SectorsPerCluster = sectorsPerCluster;
             diskInfo.BytesPerSector = bytesPerSector;
