@@ -174,6 +174,9 @@ namespace zenmeVan.Tests
                 Assert.Equal(new[] { "c.log" }, Rows(uc));
                 filter.Text = "dir";
                 Assert.Equal(new[] { "dir1", "dir2" }, Rows(uc).OrderBy(r => r));
+                // 以“.”开头（扩展名）：留下名字含它的文件，文件夹和返回上一级也留下
+                filter.Text = "*.txt";
+                Assert.Equal(new[] { "..", "a.txt", "dir1", "dir2" }, Rows(uc).OrderBy(r => r, StringComparer.Ordinal));
                 filter.Text = "";
                 Assert.Equal(6, Rows(uc).Length);
             }
