@@ -25,7 +25,7 @@ namespace zenmeVan
         private List<ListViewItem> ListItem_Cur = new List<ListViewItem>();
         private List<ListViewItem> allItems = new List<ListViewItem>();
         private bool _isRoot;
-        private int sortColumn;
+        private int sortColumn; //倒序时为 ~列号（第 0 列也能区分）
 
         //历史记录
         private List<string> pathHistory = new List<string>();
@@ -193,7 +193,7 @@ namespace zenmeVan
             }
             var sorter = new ColumnSorter();
             sorter.Explorer = this;
-            sorter.Column = Math.Abs(sortColumn);
+            sorter.Column = sortColumn < 0 ? ~sortColumn : sortColumn;
             if (sortColumn < 0)
             {
                 ListItem_Cur.Sort(sorter.CompareDescending);

@@ -92,7 +92,7 @@ namespace zenmeVan
             if (_csItemListComparer.Column == sortColumn)
             {
                 ListItem_Cur.Sort(_csItemListComparer.CompareDescending);
-                sortColumn = -sortColumn;
+                sortColumn = ~sortColumn;
             }
             else
             {

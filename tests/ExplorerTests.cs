@@ -200,6 +200,15 @@ namespace zenmeVan.Tests
                 // 刷新后仍按大小倒序
                 uc.RefreshCurPath(dir);
                 Assert.Equal(reversed, Rows(uc).Skip(1).Take(3));
+
+                // 名称列（第 0 列）也是正序、倒序、正序轮换
+                string[] byName = { "..", "dir1", "dir2", "a.txt", "b.bin", "c.log" };
+                Raise(List(uc), "OnColumnClick", new ColumnClickEventArgs(0));
+                Assert.Equal(byName, Rows(uc));
+                Raise(List(uc), "OnColumnClick", new ColumnClickEventArgs(0));
+                Assert.Equal(new[] { "..", "c.log", "b.bin", "a.txt", "dir2", "dir1" }, Rows(uc));
+                Raise(List(uc), "OnColumnClick", new ColumnClickEventArgs(0));
+                Assert.Equal(byName, Rows(uc));
             }
         }
 
