@@ -213,6 +213,21 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
+        public void FrameSelect_PressOnRow_TheListHoldsTheMouseUntilRelease()
+        {
+            string dir = MakeFolder();
+            using (Open(dir, out UcLocal uc))
+            {
+                // 在未选中的一项上按下开始框选：列表接住鼠标，松开键由列表的 MouseUp 结束框选
+                var r = List(uc).Items[Row(uc, "a.txt")].Bounds;
+                Raise(List(uc), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, r.X + 5, r.Y + r.Height / 2, 0));
+                Assert.True(List(uc).Capture);
+                Click(uc, Row(uc, "a.txt"));
+                Assert.False(List(uc).Capture || uc.Capture);
+            }
+        }
+
+        [Fact]
         public void View_MenuSwitchesDetailsLargeSmall()
         {
             using (Open(null, out UcLocal uc))

@@ -45,7 +45,7 @@ namespace zenmeVan
 					frameNotDrawn = false;
 				}
 				SelectionRectangle = Rectangle.Empty;
-				SetControlCapture(this, false);
+				SetControlCapture(listView, false);
 			}
 			IsDragPending = false;
 			Flag_ML = false;
@@ -226,7 +226,7 @@ namespace zenmeVan
 		{
 			try
 			{
-				Capture = true;
+				listView.Capture = true;
 				Rectangle rectangle = GetItemBounds(listView.TopItem);
 				SelectionRectangle = new Rectangle(a.X, a.Y + rectangle.Top, 0, 0);
 				SelectionOrigin = a;
