@@ -20,7 +20,8 @@ namespace zenmeVan
                         System.Threading.Thread.Sleep(500);
                         b = _imageListDefault.Images["drive.bmp"];
                     }
-                    _defaultDiscIcon = (Icon)Icon.FromHandle(((Bitmap)b).GetHicon()).Clone();
+                    if (b != null)
+                        _defaultDiscIcon = (Icon)Icon.FromHandle(((Bitmap)b).GetHicon()).Clone();
                 }
                 return _defaultDiscIcon;
             }
@@ -37,7 +38,8 @@ namespace zenmeVan
                         System.Threading.Thread.Sleep(500);
                         b = _imageListDefault.Images["file.bmp"];
                     }
-                    _defaultFileIcon = Icon.FromHandle(((Bitmap)b).GetHicon());
+                    if (b != null)
+                        _defaultFileIcon = Icon.FromHandle(((Bitmap)b).GetHicon());
                 }
                 return _defaultFileIcon;
             }

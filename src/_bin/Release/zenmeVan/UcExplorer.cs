@@ -230,7 +230,7 @@ namespace zenmeVan
 		{
 			get
 			{
-				if (_defaultFileIcon == null)
+				if (_defaultFolderIcon == null)
 				{
 					Image BmpIcon_File = _imageListDefault.Images["文件夹"];
 					if (BmpIcon_File == null)
@@ -238,7 +238,10 @@ namespace zenmeVan
 						Thread.Sleep(500);
 						BmpIcon_File = _imageListDefault.Images["文件夹"];
 					}
-					_defaultFolderIcon = Icon.FromHandle(((Bitmap)BmpIcon_File).GetHicon());
+					if (BmpIcon_File != null)
+					{
+						_defaultFolderIcon = Icon.FromHandle(((Bitmap)BmpIcon_File).GetHicon());
+					}
 				}
 				return _defaultFolderIcon;
 			}
