@@ -163,6 +163,9 @@ public class DirFileInfo
 		dirFileInfo.Name = this.Name;
 		dirFileInfo.Power = this.Power;
 		dirFileInfo.ParentPath = this.ParentPath;
+		dirFileInfo.ItemType = this.ItemType;
+		dirFileInfo.Attributes = this.Attributes;
+		dirFileInfo.Extension = this.Extension;
 		return dirFileInfo;
 	}
 
