@@ -184,7 +184,7 @@ namespace zenmeVan
 
             // 只取第一个选择项
             var fileName = GetItemFullName(selectItems[0]);
-            Process.Start(ResourceStrings.StringLookup.GetString(8698), fileName);
+            Process.Start(ResourceStrings.StringLookup.GetString(8698), "\"" + fileName + "\"");
         }
         #endregion
 
