@@ -29,6 +29,9 @@ namespace NativeMethods
 		public static extern bool ReleaseCapture();
 
 		[DllImport("user32.dll")]
+		public static extern bool DestroyIcon(IntPtr p0);
+
+		[DllImport("user32.dll")]
 		public static extern bool SendMessage(IntPtr p0, int p1, int p2, int p3);
 
 		[DllImport("shfolder.dll", CharSet = CharSet.Auto)]

@@ -54,33 +54,45 @@ namespace zenmeVan
             Icon re = null;
             if (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8880))
             {
-                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8892)]).GetHicon()).Clone();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8892)]).GetHicon();
+                re = (Icon)Icon.FromHandle(hIcon).Clone();
+                NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if ((ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8912))
                || (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8924))
                 )
             {
-                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8430)]).GetHicon()).Clone();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8430)]).GetHicon();
+                re = (Icon)Icon.FromHandle(hIcon).Clone();
+                NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8936))
             {
-                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8948)]).GetHicon()).Clone();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8948)]).GetHicon();
+                re = (Icon)Icon.FromHandle(hIcon).Clone();
+                NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8968))
             {
-                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8980)]).GetHicon()).Clone();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8980)]).GetHicon();
+                re = (Icon)Icon.FromHandle(hIcon).Clone();
+                NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if ((ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(9000))
                || (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(9012))
                 )
             {
-                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(9026)]).GetHicon()).Clone();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(9026)]).GetHicon();
+                re = (Icon)Icon.FromHandle(hIcon).Clone();
+                NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if ((ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(9046))
                || (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(6418))
                 )
             {
-                re = System.Drawing.Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(9026)]).GetHicon());
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(9026)]).GetHicon();
+                re = (Icon)Icon.FromHandle(hIcon).Clone();
+                NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if (re == null)
                 re = defaulFileIcon;
