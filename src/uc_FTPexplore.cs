@@ -59,7 +59,7 @@ namespace zenmeVan
             if (dfiOldFile.IsFile)
             {
                 //处理后缀
-                string sNewExtension = sNewNamePart;
+                string sNewExtension = "";
                 try
                 {
                     sNewExtension = sNewNamePart.Substring(sNewNamePart.LastIndexOf((string)GetLocalizedText(8692)));
@@ -213,9 +213,9 @@ namespace zenmeVan
         {
             Rectangle rect = new Rectangle();
             Point pos = new Point();
-            Font headerFont = new Font("微软雅黑", 9, FontStyle.Regular);
-            SolidBrush backBrush = new SolidBrush(Color.FromArgb(255, 255, 240));
-            SolidBrush textBrush = new SolidBrush(Color.FromArgb(56, 56, 56));
+            using Font headerFont = new Font("微软雅黑", 9, FontStyle.Regular);
+            using SolidBrush backBrush = new SolidBrush(Color.FromArgb(255, 255, 240));
+            using SolidBrush textBrush = new SolidBrush(Color.FromArgb(56, 56, 56));
             bool noColumns = listView.Columns.Count == 0;
             if (noColumns)
             {

@@ -36,7 +36,7 @@ namespace zenmeVan
                 int result;
                 if (flag)
                 {
-                    Graphics graphics = this.listView.CreateGraphics();
+                    using Graphics graphics = this.listView.CreateGraphics();
                     sizeF = graphics.MeasureString("国宏高速", this.listView.Font);
                     this.itemHeight = (int)Math.Floor((double)sizeF.Height);
                 }
