@@ -174,6 +174,9 @@ namespace zenmeVan.Tests
                 Assert.Equal(new[] { "c.log" }, Rows(uc));
                 filter.Text = "dir";
                 Assert.Equal(new[] { "dir1", "dir2" }, Rows(uc).OrderBy(r => r));
+                // 以“.”开头（扩展名）：留下名字含它的文件，文件夹和返回上一级也留下
+                filter.Text = "*.txt";
+                Assert.Equal(new[] { "..", "a.txt", "dir1", "dir2" }, Rows(uc).OrderBy(r => r, StringComparer.Ordinal));
                 filter.Text = "";
                 Assert.Equal(6, Rows(uc).Length);
             }
@@ -197,6 +200,30 @@ namespace zenmeVan.Tests
                 // 刷新后仍按大小倒序
                 uc.RefreshCurPath(dir);
                 Assert.Equal(reversed, Rows(uc).Skip(1).Take(3));
+
+                // 名称列（第 0 列）也是正序、倒序、正序轮换
+                string[] byName = { "..", "dir1", "dir2", "a.txt", "b.bin", "c.log" };
+                Raise(List(uc), "OnColumnClick", new ColumnClickEventArgs(0));
+                Assert.Equal(byName, Rows(uc));
+                Raise(List(uc), "OnColumnClick", new ColumnClickEventArgs(0));
+                Assert.Equal(new[] { "..", "c.log", "b.bin", "a.txt", "dir2", "dir1" }, Rows(uc));
+                Raise(List(uc), "OnColumnClick", new ColumnClickEventArgs(0));
+                Assert.Equal(byName, Rows(uc));
+            }
+        }
+
+        [Fact]
+        public void FrameSelect_PressOnRow_TheListHoldsTheMouseUntilRelease()
+        {
+            string dir = MakeFolder();
+            using (Open(dir, out UcLocal uc))
+            {
+                // 在未选中的一项上按下开始框选：列表接住鼠标，松开键由列表的 MouseUp 结束框选
+                var r = List(uc).Items[Row(uc, "a.txt")].Bounds;
+                Raise(List(uc), "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, r.X + 5, r.Y + r.Height / 2, 0));
+                Assert.True(List(uc).Capture);
+                Click(uc, Row(uc, "a.txt"));
+                Assert.False(List(uc).Capture || uc.Capture);
             }
         }
 

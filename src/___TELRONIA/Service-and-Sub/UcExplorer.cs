@@ -20,7 +20,8 @@ namespace zenmeVan
                         System.Threading.Thread.Sleep(500);
                         b = _imageListDefault.Images["drive.bmp"];
                     }
-                    _defaultDiscIcon = (Icon)Icon.FromHandle(((Bitmap)b).GetHicon()).Clone();
+                    if (b != null)
+                        _defaultDiscIcon = (Icon)Icon.FromHandle(((Bitmap)b).GetHicon()).Clone();
                 }
                 return _defaultDiscIcon;
             }
@@ -37,7 +38,8 @@ namespace zenmeVan
                         System.Threading.Thread.Sleep(500);
                         b = _imageListDefault.Images["file.bmp"];
                     }
-                    _defaultFileIcon = Icon.FromHandle(((Bitmap)b).GetHicon());
+                    if (b != null)
+                        _defaultFileIcon = Icon.FromHandle(((Bitmap)b).GetHicon());
                 }
                 return _defaultFileIcon;
             }
@@ -52,33 +54,45 @@ namespace zenmeVan
             Icon re = null;
             if (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8880))
             {
-                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8892)]).GetHicon()).Clone();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8892)]).GetHicon();
+                re = (Icon)Icon.FromHandle(hIcon).Clone();
+                NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if ((ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8912))
                || (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8924))
                 )
             {
-                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8430)]).GetHicon()).Clone();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8430)]).GetHicon();
+                re = (Icon)Icon.FromHandle(hIcon).Clone();
+                NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8936))
             {
-                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8948)]).GetHicon()).Clone();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8948)]).GetHicon();
+                re = (Icon)Icon.FromHandle(hIcon).Clone();
+                NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8968))
             {
-                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8980)]).GetHicon()).Clone();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8980)]).GetHicon();
+                re = (Icon)Icon.FromHandle(hIcon).Clone();
+                NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if ((ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(9000))
                || (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(9012))
                 )
             {
-                re = (Icon)Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(9026)]).GetHicon()).Clone();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(9026)]).GetHicon();
+                re = (Icon)Icon.FromHandle(hIcon).Clone();
+                NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if ((ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(9046))
                || (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(6418))
                 )
             {
-                re = System.Drawing.Icon.FromHandle(((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(9026)]).GetHicon());
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(9026)]).GetHicon();
+                re = (Icon)Icon.FromHandle(hIcon).Clone();
+                NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if (re == null)
                 re = defaulFileIcon;
