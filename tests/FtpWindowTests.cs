@@ -139,6 +139,25 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
+        public void FolderGoneFromServerShowsErrorAndPaneIsNotLeftRefreshing()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                Directory.Delete(s.Root("dir1"), true);
+                string msg = null;
+                using (Answer<MsgWin>(w => { msg = w.Content; w.DialogResult = DialogResult.OK; }))
+                {
+                    Item(ftp, "dir1").Selected = true;
+                    Raise(List(ftp), "OnDoubleClick", EventArgs.Empty);
+                    Assert.True(Pump(() => msg != null));
+                }
+                Assert.StartsWith("目录不存在:/dir1", msg);
+                Assert.True(Pump(() => !ftp.c_是否在刷新目录));
+            }
+        }
+
+        [Fact]
         public void RefreshShowsServerChanges()
         {
             using (Session s = new Session(FtpServer.Password))
@@ -189,7 +208,7 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
-        public void MakesFolderInTheCurrentRemoteFolder()
+        public void MakesFolderAndEmptyTextFileInTheCurrentRemoteFolder()
         {
             using (Session s = new Session(FtpServer.Password))
             {
@@ -202,6 +221,12 @@ namespace zenmeVan.Tests
                 Assert.True(Pump(() => Names(ftp).Contains("nf")));
                 Assert.True(Directory.Exists(Path.Combine(s.Root("dir1"), "nf")));
                 Assert.False(Directory.Exists(s.Root("nf")));
+                // 新建文本文档：空文件
+                Menu(ftp, "新建文本文档");
+                name.Text = "nt";
+                Raise(name, "OnKeyUp", new KeyEventArgs(Keys.Return));
+                Assert.True(Pump(() => Names(ftp).Contains("nt.txt")));
+                Assert.Equal(0, new FileInfo(Path.Combine(s.Root("dir1"), "nt.txt")).Length);
             }
         }
 

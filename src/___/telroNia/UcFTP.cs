@@ -92,7 +92,10 @@ namespace zenmeVan
                     Owner.CleanupThread = null;
                     if (!ex.Message.Contains("226null")) SELDABEX.DialogHelper.ShowOk("错误", ex.Message, Owner.FindForm());
                 }
-                Owner.c_是否在刷新目录 = false;
+                finally
+                {
+                    Owner.c_是否在刷新目录 = false;
+                }
             }
         }
 
@@ -116,7 +119,7 @@ namespace zenmeVan
 
             internal void UploadFile2()
             {
-                FtpClient client = (FtpClient)FtpClientCopyAndConnect(Panel._ftpClient);
+                using FtpClient client = (FtpClient)FtpClientCopyAndConnect(Panel._ftpClient);
                 if (client == null) return;
 
                 if (remotePath != "")
@@ -134,7 +137,7 @@ namespace zenmeVan
                         .Replace(ResourceStrings.StringLookup.GetString(2156), "/")
                         .Replace(ResourceStrings.StringLookup.GetString(2148), "/");
                     Stream st = client.OpenWrite(file, FtpDataType.Binary);
-                    byte[] data = new byte[1];
+                    byte[] data = new byte[0];
                     st.Write(data, 0, data.Length);
                     st.Close();
                     Panel.RefreshCurPath(Panel.CurPath);
