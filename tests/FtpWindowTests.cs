@@ -158,6 +158,18 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
+        public void ListsSizeOfFileWithoutExtension()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                File.WriteAllText(s.Root("README"), new string('r', 20));
+                UcFTP ftp = s.Open(0);
+                Assert.True(Pump(() => Names(ftp).Contains("README")));
+                Assert.Equal("20", Item(ftp, "README").SubItems[2].Text);
+            }
+        }
+
+        [Fact]
         public void RefreshShowsServerChanges()
         {
             using (Session s = new Session(FtpServer.Password))

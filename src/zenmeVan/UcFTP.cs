@@ -93,9 +93,9 @@ namespace zenmeVan
             if (di.Type == FtpFileSystemObjectType.File)
             {
                 string itemName = (string)GetListItemName2(di);
+                Df.longSize = di.Size;
                 if (itemName.Contains(ResourceStrings.StringLookup.GetString(8692)))
                 {
-                    Df.longSize = di.Size;
                     SetExtension(Df, itemName.Substring(itemName.LastIndexOf((string)GetLocalizedText2(8692))));
                 }
                 else
