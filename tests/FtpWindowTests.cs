@@ -260,6 +260,23 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
+        public void QueuedDeleteRemovesEmptyFile()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                File.WriteAllText(s.Root("empty.txt"), "");
+                ftp.ucPregress.AddItem(enumUpDownDel.Del, "/empty.txt", 0, "等待");
+                System.Threading.Thread worker = new System.Threading.Thread(ftp.c_删除) { IsBackground = true };
+                worker.Start();
+                bool gone = Pump(() => !File.Exists(s.Root("empty.txt")));
+                ftp.c_删除执行 = true;
+                Assert.True(worker.Join(5000));
+                Assert.True(gone);
+            }
+        }
+
+        [Fact]
         public void ShowsPropertiesAndChangesPermissions()
         {
             using (Session s = new Session(FtpServer.Password))

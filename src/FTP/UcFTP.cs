@@ -44,7 +44,7 @@ namespace zenmeVan
                     FtpClient ftp = c_获取新的ftp连接();
                     ftp.stop = false;
 
-                    if (Rts.Size > 0)
+                    if (ftp.FileExists(remoteItemFullname(Rts)))
                     {
                         try
                         {
