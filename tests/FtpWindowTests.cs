@@ -302,6 +302,62 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
+        public void PermissionChangeThatFailsIsShownAndDialogStays()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                UcFTP ftp = s.Open(0);
+                Item(ftp, "perm.txt").Selected = true;
+                // 服务器上的文件已不在：修改失败时弹出提示，属性窗口还开着（由这里关掉）
+                bool stayed = false;
+                using (System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 200 })
+                using (Answer<Form_Perpety>(f =>
+                {
+                    File.Delete(s.Root("perm.txt"));
+                    ((Button)f.Controls.Find("button修改", true)[0]).PerformClick();
+                    close.Tick += (o, e) => { if (boxes.Count == 1 && close.Enabled) { close.Stop(); stayed = f.Visible; f.Close(); } };
+                    close.Start();
+                }))
+                    Menu(ftp, "属性");
+                Assert.True(stayed);
+            }
+        }
+
+        [Fact]
+        public void PermissionChangeGoesOnWhenDialogIsClosedFirst()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                Item(ftp, "perm.txt").Selected = true;
+                // 修改线程结束时窗口已关闭：后台线程上不能有未处理的异常（那会结束程序）
+                List<object> errors = new List<object>();
+                UnhandledExceptionEventHandler unhandled = (o, e) => errors.Add(e.ExceptionObject);
+                AppDomain.CurrentDomain.UnhandledException += unhandled;
+                try
+                {
+                    using (Answer<Form_Perpety>(f =>
+                    {
+                        Get<CheckBox>(f, "checkBox其他写入").Checked = false;
+                        f.UpdateOtherDigit();
+                        ((Button)f.Controls.Find("button修改", true)[0]).PerformClick();
+                        f.Close();
+                    }))
+                        Menu(ftp, "属性");
+                    using (FtpClient c = new FtpClient("127.0.0.1", s.Servers[0].Port, s.Servers[0].User, FtpServer.Password))
+                        Assert.True(Pump(() => c.GetListing("/", FtpListOption.ForceList).Single(i => i.Name == "perm.txt").Chmod == 775));
+                    Pump(() => false, 1);
+                }
+                finally
+                {
+                    AppDomain.CurrentDomain.UnhandledException -= unhandled;
+                }
+                Assert.Empty(errors);
+            }
+        }
+
+        [Fact]
         public void SiteSettingsChangeModeReconnectAndAreSaved()
         {
             using (Session s = new Session(FtpServer.Password))

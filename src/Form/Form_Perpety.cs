@@ -336,15 +336,16 @@ namespace zenmeVan
             ini = true;
             Thread thread = new Thread(new ParameterizedThreadStart(BangdingThread));
             thread.IsBackground = true;
-            thread.Start();
+            thread.Start(textBox控件其他用户.Text);
         }
 
         /// <summary>
         /// 循环线程用
         /// </summary>
-        /// <param name="obj"></param>
+        /// <param name="obj">权限值（界面线程上读出的文本框内容）</param>
         private void BangdingThread(object obj)
         {
+            string 错误 = "";
             try
             {
                 //遍历设置权限参数
@@ -353,6 +354,7 @@ namespace zenmeVan
                 ftp.Connect();
                 if (ftp.IsConnected == false)
                 {
+                    ini = false;
                     return;
                 }
 
@@ -360,19 +362,29 @@ namespace zenmeVan
                 foreach (var item in filesinfo) {
                     try
                     {
-                        ftp.SetFilePermissions(item.FullName, Convert.ToInt32(textBox控件其他用户.Text));
-                    } catch { }
+                        ftp.SetFilePermissions(item.FullName, Convert.ToInt32((string)obj));
+                    } catch (Exception ex) { 错误 += item.FullName + "：" + ex.Message + "\r\n"; }
                 }
             }
-            catch
+            catch (Exception ex)
             {
-
+                错误 += ex.Message;
             }
 
             //执行完毕清除运行标志
             ini = false;
 
-            this.Invoke((MethodInvoker)CloseAfterModify);
+            //有失败时提示并留在窗体上；窗体已关闭时不再显示
+            try
+            {
+                if (错误 != "")
+                    this.Invoke((MethodInvoker)delegate { MessageBox.Show(this, "修改权限失败：\r\n" + 错误); });
+                else
+                    this.Invoke((MethodInvoker)CloseAfterModify);
+            }
+            catch
+            {
+            }
         }
 
         /// <summary>
