@@ -379,6 +379,16 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
+        public void TransferSettingsSavedToFileLoadBack()
+        {
+            string file = Path.Combine(TestData.NewFolder("settings"), "ftp.txt");
+            new FtpSettings { connect_RetrySeconds = 3, connect_Encode = "UTF-8", Speed_Up = 100 }.Save(file);
+            FtpSettings loaded = new FtpSettings();
+            loaded.Load(file);
+            Assert.Equal(new object[] { 3, "UTF-8", 100 }, new object[] { loaded.connect_RetrySeconds, loaded.connect_Encode, loaded.Speed_Up });
+        }
+
+        [Fact]
         public void OpensSecondServerSwitchesAndClosesOne()
         {
             using (Session s = new Session(FtpServer.Password, FtpServer.Password))

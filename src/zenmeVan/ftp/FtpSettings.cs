@@ -10,7 +10,7 @@ namespace zenmeVan.ftp
     public class FtpSettings
     {
         static string split1 = "\r\n";
-        static string split2 = "::";
+        static string split2 = "=";
 
         public int connect_RetryNum = 10;//重试次数
         public string connect_Encode = "GB2312";//编码
