@@ -146,7 +146,8 @@ namespace zenmeVan
 							ResourceStrings.StringLookup.GetString(6816),
 							text
 						});
-						while (File.Exists(pregress.item.localpath.Replace(text3, text5)))
+						string text4 = pregress.item.localpath.Substring(0, pregress.item.localpath.Length - text3.Length);
+						while (File.Exists(text4 + text5))
 						{
 							num++;
 							text5 = string.Concat(new string[]
@@ -158,7 +159,7 @@ namespace zenmeVan
 								text
 							});
 						}
-						pregress.item.localpath = pregress.item.localpath.Replace(text3, text5);
+						pregress.item.localpath = text4 + text5;
 					}
 					this.Owner.c_existsModeb = FtpLocalExists.Overwrite;
 				}
@@ -173,6 +174,7 @@ namespace zenmeVan
 				FtpClient ftpClient = pregress.client;
 				ftpClient.OnLogEvent = (Action<FtpTraceLevel, string>)Delegate.Combine(ftpClient.OnLogEvent, new Action<FtpTraceLevel, string>(pregress.AppendTrace));
 				this.Counter = 10;
+				FtpLocalExists existsMode = this.Owner.c_existsModeb;
 				while (true)
 				{
 					try
@@ -182,7 +184,7 @@ namespace zenmeVan
 						{
 							return;
 						}
-						FtpStatus ftpStatus = pregress.client.DownloadFile(pregress.item.localpath, pregress.item.Remotepath, this.Owner.c_existsModeb, FtpVerify.None, progress);
+						FtpStatus ftpStatus = pregress.client.DownloadFile(pregress.item.localpath, pregress.item.Remotepath, existsMode, FtpVerify.None, progress);
 						bool flag17 = ftpStatus == FtpStatus.Failed;
 						if (flag17)
 						{
@@ -197,13 +199,13 @@ namespace zenmeVan
 								int num2 = this.Counter;
 								this.Counter = num2 - 1;
 								Thread.Sleep(2000);
-								this.Owner.c_existsModeb = FtpLocalExists.Append;
+								existsMode = FtpLocalExists.Append;
 								continue;
 							}
 							else
 							{
 								SetItemState(pregress.item, ResourceStrings.StringLookup.GetString(14048));
-								this.Owner.AddInfo(ResourceStrings.StringLookup.GetString(9732), string.Format(ResourceStrings.StringLookup.GetString(35078), pregress.item.localpath, pregress.item.Remotepath, pregress.logPending), InfoType.Warning);
+								this.Owner.AddInfo(ResourceStrings.StringLookup.GetString(9732), string.Format(ResourceStrings.StringLookup.GetString(35078), pregress.item.localpath, pregress.item.Remotepath, pregress.logText), InfoType.Warning);
 								this.Owner.ucPregress.RemoveItem(pregress.item, false);
 							}
 						}

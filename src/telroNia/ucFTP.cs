@@ -24,7 +24,7 @@ namespace zenmeVan
                 state.Client = Owner.c_获取新的ftp连接();
                 state.Client.stop = false;
                 string localFlieName = cPItem.Remotepath.Split('/')[cPItem.Remotepath.Split('/').Length - 1];
-                string remoteDir = cPItem.Remotepath.Replace(LocalizedText.LocalizedStrings.GetString(90) + localFlieName, "");
+                string remoteDir = cPItem.Remotepath.Substring(0, cPItem.Remotepath.Length - localFlieName.Length - 1);
 
                 //取远程目录列表（带缓存）
                 FtpListItem[] listing = null;
@@ -131,7 +131,7 @@ namespace zenmeVan
                             序号 = 序号 + 1;
                             item名 = file名 + "_第" + 序号 + "个.副本" + file扩展名;
                         }
-                        cPItem.Remotepath = cPItem.Remotepath.Replace(localFlieName, item名);
+                        cPItem.Remotepath = remoteDir + "/" + item名;
                     }
                     Owner.c_existsMode = FtpRemoteExists.Overwrite;
                 }
@@ -147,6 +147,7 @@ namespace zenmeVan
                 state.TraceLog = "";
                 state.Client.OnLogEvent += new Action<FtpTraceLevel, string>(state.WriteTrace);
                 ItemCount = 10;
+                FtpRemoteExists existsMode = Owner.c_existsMode;
 
                 try
                 {
@@ -156,7 +157,7 @@ namespace zenmeVan
                         {
                             return;
                         }
-                        FtpStatus 传输结果 = state.Client.UploadFile(cPItem.localpath, cPItem.Remotepath, Owner.c_existsMode, true, FtpVerify.None, progress);
+                        FtpStatus 传输结果 = state.Client.UploadFile(cPItem.localpath, cPItem.Remotepath, existsMode, true, FtpVerify.None, progress);
                         if (传输结果 != FtpStatus.Failed)
                         {
                             cPItem.State = LocalizedText.LocalizedStrings.GetString(14040);
@@ -174,7 +175,7 @@ namespace zenmeVan
                         {
                             ItemCount = ItemCount - 1;
                             Thread.Sleep(2000);
-                            Owner.c_existsMode = FtpRemoteExists.Append;
+                            existsMode = FtpRemoteExists.Append;
                             continue;
                         }
                         //失败，则尝试次数为0时的处理
