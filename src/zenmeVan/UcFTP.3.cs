@@ -175,7 +175,7 @@ namespace zenmeVan
             {
                 foreach (var it in entries)
                 {
-                    FtpClient iFtpClient = Owner.c_获取新的ftp连接();
+                    using FtpClient iFtpClient = Owner.c_获取新的ftp连接();
 
                     iFtpClient.stop = false;
 

@@ -14,9 +14,10 @@ namespace zenmeVan
                 if (!Owner.c_是否在打开状态) return;
                 if (Owner.c_删除执行) return;
 
+                using FluentFTP.FtpClient 新连接 = UploadFileftpClient == null ? Owner.c_获取新的ftp连接() : null;
                 if (UploadFileftpClient == null)
                 {
-                    UploadFileftpClient = Owner.c_获取新的ftp连接();
+                    UploadFileftpClient = 新连接;
                     UploadFileftpClient.stop = false;
                 }
 
