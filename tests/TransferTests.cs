@@ -139,6 +139,23 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
+        public void Upload_FolderThatCannotBeRead_IsSkipped_RestStillUploads()
+        {
+            using (Session s = new Session())
+            {
+                // 列出之后 gone 被别的程序删掉：读不了它（文件夹排在文件前面，先处理），其余照常上传
+                Directory.CreateDirectory(Path.Combine(s.Dir, "gone"));
+                File.WriteAllText(Path.Combine(s.Dir, "one.txt"), "hello");
+                s.Local.RefreshCurPath(s.Dir);
+                Assert.True(Pump(() => Rows(s.Local).Contains("gone") && Rows(s.Local).Contains("one.txt")));
+                Directory.Delete(Path.Combine(s.Dir, "gone"));
+                s.Transfer(s.Local, "gone", "one.txt");
+                Assert.True(Pump(() => s.List("PendingItems").Count == 1));
+                AssertSame(Path.Combine(s.Dir, "one.txt"), s.Remote("one.txt"));
+            }
+        }
+
+        [Fact]
         public void Download_FileAndFolderTree_EndInDoneList()
         {
             using (Session s = new Session())

@@ -114,11 +114,13 @@ namespace zenmeVan
             internal void UploadLocalDirectory(string pattern, string current_path, string ftp)
             {
                 DirectoryInfo dir = null;
+                DirectoryInfo[] dirs = new DirectoryInfo[0];
                 string marker = "";
 
                 try
                 {
                     dir = new DirectoryInfo(pattern);
+                    dirs = dir.GetDirectories();
                     FileInfo[] files = dir.GetFiles();
                     for (int i = 0; i < files.Length; i++)
                     {
@@ -133,10 +135,9 @@ namespace zenmeVan
                 }
                 catch (Exception exs)
                 {
-                    Console.WriteLine(exs.ToString());
+                    Owner.AddInfo(ResourceStrings.StringLookup.GetString(9676), pattern + ResourceStrings.StringLookup.GetString(35308) + exs.Message, InfoType.Warning);
                 }
 
-                DirectoryInfo[] dirs = dir.GetDirectories();
                 for (int i = 0; i < dirs.Length; i++)
                 {
                     marker = ResourceStrings.StringLookup.GetString(17074);
