@@ -44,6 +44,8 @@ namespace zenmeVan.ftp
           uint cbSizeFileInfo,
           uint uFlags
         );
+        [DllImport("User32.dll")]
+        public static extern bool DestroyIcon(IntPtr hIcon);
         public enum SHGFI : int
         {
             SHGFI_ICON = 0x000000100,
@@ -118,7 +120,8 @@ namespace zenmeVan.ftp
             if (!p_Return.Equals(IntPtr.Zero))
             {
 
-                var Return = (Icon)IconFromHandle(shFileInfo.hIcon);
+                var Return = (Icon)((Icon)IconFromHandle(shFileInfo.hIcon)).Clone();
+                DestroyIcon(shFileInfo.hIcon);
                 return Return;
             }
             else
@@ -135,7 +138,8 @@ namespace zenmeVan.ftp
 
             if (!p_Return.Equals(IntPtr.Zero))
             {
-                var Return = (Icon)IconFromHandle(shFileInfo.hIcon);
+                var Return = (Icon)((Icon)IconFromHandle(shFileInfo.hIcon)).Clone();
+                DestroyIcon(shFileInfo.hIcon);
                 return Return;
             }
             else
