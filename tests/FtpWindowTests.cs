@@ -139,6 +139,37 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
+        public void FolderGoneFromServerShowsErrorAndPaneIsNotLeftRefreshing()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                Directory.Delete(s.Root("dir1"), true);
+                string msg = null;
+                using (Answer<MsgWin>(w => { msg = w.Content; w.DialogResult = DialogResult.OK; }))
+                {
+                    Item(ftp, "dir1").Selected = true;
+                    Raise(List(ftp), "OnDoubleClick", EventArgs.Empty);
+                    Assert.True(Pump(() => msg != null));
+                }
+                Assert.StartsWith("目录不存在:/dir1", msg);
+                Assert.True(Pump(() => !ftp.c_是否在刷新目录));
+            }
+        }
+
+        [Fact]
+        public void ListsSizeOfFileWithoutExtension()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                File.WriteAllText(s.Root("README"), new string('r', 20));
+                UcFTP ftp = s.Open(0);
+                Assert.True(Pump(() => Names(ftp).Contains("README")));
+                Assert.Equal("20", Item(ftp, "README").SubItems[2].Text);
+            }
+        }
+
+        [Fact]
         public void RefreshShowsServerChanges()
         {
             using (Session s = new Session(FtpServer.Password))
@@ -189,7 +220,7 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
-        public void MakesFolderInTheCurrentRemoteFolder()
+        public void MakesFolderAndEmptyTextFileInTheCurrentRemoteFolder()
         {
             using (Session s = new Session(FtpServer.Password))
             {
@@ -202,6 +233,12 @@ namespace zenmeVan.Tests
                 Assert.True(Pump(() => Names(ftp).Contains("nf")));
                 Assert.True(Directory.Exists(Path.Combine(s.Root("dir1"), "nf")));
                 Assert.False(Directory.Exists(s.Root("nf")));
+                // 新建文本文档：空文件
+                Menu(ftp, "新建文本文档");
+                name.Text = "nt";
+                Raise(name, "OnKeyUp", new KeyEventArgs(Keys.Return));
+                Assert.True(Pump(() => Names(ftp).Contains("nt.txt")));
+                Assert.Equal(0, new FileInfo(Path.Combine(s.Root("dir1"), "nt.txt")).Length);
             }
         }
 
@@ -219,6 +256,23 @@ namespace zenmeVan.Tests
                 Assert.True(Pump(() => !Names(ftp).Contains("todel") && !Names(ftp).Contains("delete_me.txt")));
                 Assert.False(Directory.Exists(s.Root("todel")));
                 Assert.False(File.Exists(s.Root("delete_me.txt")));
+            }
+        }
+
+        [Fact]
+        public void QueuedDeleteRemovesEmptyFile()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                File.WriteAllText(s.Root("empty.txt"), "");
+                ftp.ucPregress.AddItem(enumUpDownDel.Del, "/empty.txt", 0, "等待");
+                System.Threading.Thread worker = new System.Threading.Thread(ftp.c_删除) { IsBackground = true };
+                worker.Start();
+                bool gone = Pump(() => !File.Exists(s.Root("empty.txt")));
+                ftp.c_删除执行 = true;
+                Assert.True(worker.Join(5000));
+                Assert.True(gone);
             }
         }
 
@@ -248,6 +302,62 @@ namespace zenmeVan.Tests
         }
 
         [Fact]
+        public void PermissionChangeThatFailsIsShownAndDialogStays()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            using (MessageBoxes boxes = new MessageBoxes())
+            {
+                UcFTP ftp = s.Open(0);
+                Item(ftp, "perm.txt").Selected = true;
+                // 服务器上的文件已不在：修改失败时弹出提示，属性窗口还开着（由这里关掉）
+                bool stayed = false;
+                using (System.Windows.Forms.Timer close = new System.Windows.Forms.Timer { Interval = 200 })
+                using (Answer<Form_Perpety>(f =>
+                {
+                    File.Delete(s.Root("perm.txt"));
+                    ((Button)f.Controls.Find("button修改", true)[0]).PerformClick();
+                    close.Tick += (o, e) => { if (boxes.Count == 1 && close.Enabled) { close.Stop(); stayed = f.Visible; f.Close(); } };
+                    close.Start();
+                }))
+                    Menu(ftp, "属性");
+                Assert.True(stayed);
+            }
+        }
+
+        [Fact]
+        public void PermissionChangeGoesOnWhenDialogIsClosedFirst()
+        {
+            using (Session s = new Session(FtpServer.Password))
+            {
+                UcFTP ftp = s.Open(0);
+                Item(ftp, "perm.txt").Selected = true;
+                // 修改线程结束时窗口已关闭：后台线程上不能有未处理的异常（那会结束程序）
+                List<object> errors = new List<object>();
+                UnhandledExceptionEventHandler unhandled = (o, e) => errors.Add(e.ExceptionObject);
+                AppDomain.CurrentDomain.UnhandledException += unhandled;
+                try
+                {
+                    using (Answer<Form_Perpety>(f =>
+                    {
+                        Get<CheckBox>(f, "checkBox其他写入").Checked = false;
+                        f.UpdateOtherDigit();
+                        ((Button)f.Controls.Find("button修改", true)[0]).PerformClick();
+                        f.Close();
+                    }))
+                        Menu(ftp, "属性");
+                    using (FtpClient c = new FtpClient("127.0.0.1", s.Servers[0].Port, s.Servers[0].User, FtpServer.Password))
+                        Assert.True(Pump(() => c.GetListing("/", FtpListOption.ForceList).Single(i => i.Name == "perm.txt").Chmod == 775));
+                    Pump(() => false, 1);
+                }
+                finally
+                {
+                    AppDomain.CurrentDomain.UnhandledException -= unhandled;
+                }
+                Assert.Empty(errors);
+            }
+        }
+
+        [Fact]
         public void SiteSettingsChangeModeReconnectAndAreSaved()
         {
             using (Session s = new Session(FtpServer.Password))
@@ -266,6 +376,16 @@ namespace zenmeVan.Tests
                 Assert.Contains(ftp.key + "," + S.GetString(12824) + "," + S.GetString(12902), new ClsData().GetFtpSetting());
                 Assert.True(Pump(() => ftp.ConnectedState && Names(ftp).Contains("after.txt")));
             }
+        }
+
+        [Fact]
+        public void TransferSettingsSavedToFileLoadBack()
+        {
+            string file = Path.Combine(TestData.NewFolder("settings"), "ftp.txt");
+            new FtpSettings { connect_RetrySeconds = 3, connect_Encode = "UTF-8", Speed_Up = 100 }.Save(file);
+            FtpSettings loaded = new FtpSettings();
+            loaded.Load(file);
+            Assert.Equal(new object[] { 3, "UTF-8", 100 }, new object[] { loaded.connect_RetrySeconds, loaded.connect_Encode, loaded.Speed_Up });
         }
 
         [Fact]

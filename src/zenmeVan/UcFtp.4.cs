@@ -14,9 +14,10 @@ namespace zenmeVan
                 if (!Owner.c_是否在打开状态) return;
                 if (Owner.c_删除执行) return;
 
+                using FluentFTP.FtpClient 新连接 = UploadFileftpClient == null ? Owner.c_获取新的ftp连接() : null;
                 if (UploadFileftpClient == null)
                 {
-                    UploadFileftpClient = Owner.c_获取新的ftp连接();
+                    UploadFileftpClient = 新连接;
                     UploadFileftpClient.stop = false;
                 }
 
@@ -113,11 +114,13 @@ namespace zenmeVan
             internal void UploadLocalDirectory(string pattern, string current_path, string ftp)
             {
                 DirectoryInfo dir = null;
+                DirectoryInfo[] dirs = new DirectoryInfo[0];
                 string marker = "";
 
                 try
                 {
                     dir = new DirectoryInfo(pattern);
+                    dirs = dir.GetDirectories();
                     FileInfo[] files = dir.GetFiles();
                     for (int i = 0; i < files.Length; i++)
                     {
@@ -132,10 +135,9 @@ namespace zenmeVan
                 }
                 catch (Exception exs)
                 {
-                    Console.WriteLine(exs.ToString());
+                    Owner.AddInfo(ResourceStrings.StringLookup.GetString(9676), pattern + ResourceStrings.StringLookup.GetString(35308) + exs.Message, InfoType.Warning);
                 }
 
-                DirectoryInfo[] dirs = dir.GetDirectories();
                 for (int i = 0; i < dirs.Length; i++)
                 {
                     marker = ResourceStrings.StringLookup.GetString(17074);
