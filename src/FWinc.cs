@@ -224,11 +224,9 @@ namespace zenmeVan
 
         private void needMax()
         {
-            bool visible = this.maximizePictureBox.Visible;
-            if (visible)
+            if (this.maximizePictureBox.Visible)
             {
-                bool flag = this.Width == Screen.PrimaryScreen.WorkingArea.Width;
-                if (flag)
+                if (this.Width == Screen.PrimaryScreen.WorkingArea.Width)
                 {
                     this.Width = m_RestoreBounds[0];
                     this.Height = m_RestoreBounds[1];
@@ -249,17 +247,16 @@ namespace zenmeVan
             }
         }
 
-        private void Form1_MouseDown(object sender, MouseEventArgs e)
+        private void TitleBar_MouseDown(object sender, MouseEventArgs e)
         {
-            bool flag = e.Clicks > 1;
-            if (flag)
+            if (e.Clicks > 1)
             {
                 this.needMax();
             }
             else
             {
                 FWinc.ReleaseCapture();
-                FWinc.SendMessage(this.Handle, WM_SYSCOMMAND, 61456 + HTCAPTION, 0);
+                FWinc.SendMessage(this.Handle, WM_SYSCOMMAND, SC_MOVE + HTCAPTION, 0);
             }
         }
 
@@ -270,8 +267,7 @@ namespace zenmeVan
 
         private void MaxSize(object sender, EventArgs e)
         {
-            bool flag = this.Width == Screen.PrimaryScreen.WorkingArea.Width;
-            if (flag)
+            if (this.Width == Screen.PrimaryScreen.WorkingArea.Width)
             {
                 this.Width = m_RestoreBounds[0];
                 this.Height = m_RestoreBounds[1];
@@ -318,8 +314,7 @@ namespace zenmeVan
 
         protected override void Dispose(bool disposing)
         {
-            bool flag = disposing && this.components != null;
-            if (flag)
+            if (disposing && this.components != null)
             {
                 this.components.Dispose();
             }
@@ -404,7 +399,7 @@ namespace zenmeVan
             this.leftBorderPanel.BackColor = System.Drawing.Color.Black;
             this.leftBorderPanel.Dock = System.Windows.Forms.DockStyle.Left;
             this.leftBorderPanel.Location = new System.Drawing.Point(0, 0);
-            this.leftBorderPanel.Name = "H2H3bPYsia";
+            this.leftBorderPanel.Name = "leftBorderPanel";
             this.leftBorderPanel.Size = new System.Drawing.Size(2, 450);
             this.leftBorderPanel.TabIndex = 0;
             //
@@ -413,7 +408,7 @@ namespace zenmeVan
             this.topBorderPanel.BackColor = System.Drawing.Color.Black;
             this.topBorderPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.topBorderPanel.Location = new System.Drawing.Point(2, 0);
-            this.topBorderPanel.Name = "sJn3uovZWq";
+            this.topBorderPanel.Name = "topBorderPanel";
             this.topBorderPanel.Size = new System.Drawing.Size(549, 2);
             this.topBorderPanel.TabIndex = 1;
             //
@@ -422,7 +417,7 @@ namespace zenmeVan
             this.rightBorderPanel.BackColor = System.Drawing.Color.Black;
             this.rightBorderPanel.Dock = System.Windows.Forms.DockStyle.Right;
             this.rightBorderPanel.Location = new System.Drawing.Point(549, 2);
-            this.rightBorderPanel.Name = "yiE3l0MicR";
+            this.rightBorderPanel.Name = "rightBorderPanel";
             this.rightBorderPanel.Size = new System.Drawing.Size(2, 448);
             this.rightBorderPanel.TabIndex = 2;
             //
@@ -431,7 +426,7 @@ namespace zenmeVan
             this.bottomBorderPanel.BackColor = System.Drawing.Color.Black;
             this.bottomBorderPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.bottomBorderPanel.Location = new System.Drawing.Point(2, 448);
-            this.bottomBorderPanel.Name = "Gxj39YXx3K";
+            this.bottomBorderPanel.Name = "bottomBorderPanel";
             this.bottomBorderPanel.Size = new System.Drawing.Size(547, 2);
             this.bottomBorderPanel.TabIndex = 3;
             //
@@ -445,16 +440,16 @@ namespace zenmeVan
             this.titleBarPanel.Controls.Add(this.logoPictureBox);
             this.titleBarPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.titleBarPanel.Location = new System.Drawing.Point(2, 2);
-            this.titleBarPanel.Name = "Tcq38dU32f";
+            this.titleBarPanel.Name = "titleBarPanel";
             this.titleBarPanel.Size = new System.Drawing.Size(547, 27);
             this.titleBarPanel.TabIndex = 4;
-            this.titleBarPanel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.Form1_MouseDown);
+            this.titleBarPanel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.TitleBar_MouseDown);
             //
             // titleLabel
             //
             this.titleLabel.AutoSize = true;
             this.titleLabel.Location = new System.Drawing.Point(11, 5);
-            this.titleLabel.Name = "sFqkjRp9N6";
+            this.titleLabel.Name = "titleLabel";
             this.titleLabel.Size = new System.Drawing.Size(0, 12);
             this.titleLabel.TabIndex = 28;
             //
@@ -463,7 +458,7 @@ namespace zenmeVan
             this.middleBorderPanel.BackColor = System.Drawing.Color.Black;
             this.middleBorderPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.middleBorderPanel.Location = new System.Drawing.Point(2, 29);
-            this.middleBorderPanel.Name = "yf93z19BOp";
+            this.middleBorderPanel.Name = "middleBorderPanel";
             this.middleBorderPanel.Size = new System.Drawing.Size(547, 2);
             this.middleBorderPanel.TabIndex = 5;
             //
@@ -473,7 +468,7 @@ namespace zenmeVan
             this.closePictureBox.Image = ((System.Drawing.Image)(resources.GetObject("B7KkfZIZKG.Image")));
             this.closePictureBox.Location = new System.Drawing.Point(525, -1);
             this.closePictureBox.Margin = new System.Windows.Forms.Padding(2);
-            this.closePictureBox.Name = "B7KkfZIZKG";
+            this.closePictureBox.Name = "closePictureBox";
             this.closePictureBox.Size = new System.Drawing.Size(23, 26);
             this.closePictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.closePictureBox.TabIndex = 26;
@@ -488,7 +483,7 @@ namespace zenmeVan
             this.minimizePictureBox.Image = ((System.Drawing.Image)(resources.GetObject("vL8kg3w3Dh.Image")));
             this.minimizePictureBox.Location = new System.Drawing.Point(475, -1);
             this.minimizePictureBox.Margin = new System.Windows.Forms.Padding(2);
-            this.minimizePictureBox.Name = "vL8kg3w3Dh";
+            this.minimizePictureBox.Name = "minimizePictureBox";
             this.minimizePictureBox.Size = new System.Drawing.Size(23, 26);
             this.minimizePictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.minimizePictureBox.TabIndex = 24;
@@ -504,7 +499,7 @@ namespace zenmeVan
             this.maximizePictureBox.Image = ((System.Drawing.Image)(resources.GetObject("L4DksjK5tl.Image")));
             this.maximizePictureBox.Location = new System.Drawing.Point(500, -1);
             this.maximizePictureBox.Margin = new System.Windows.Forms.Padding(2);
-            this.maximizePictureBox.Name = "L4DksjK5tl";
+            this.maximizePictureBox.Name = "maximizePictureBox";
             this.maximizePictureBox.Size = new System.Drawing.Size(23, 26);
             this.maximizePictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.maximizePictureBox.TabIndex = 25;
@@ -517,7 +512,7 @@ namespace zenmeVan
             // logoPictureBox
             //
             this.logoPictureBox.Location = new System.Drawing.Point(55, -1);
-            this.logoPictureBox.Name = "kl5kXcbfoC";
+            this.logoPictureBox.Name = "logoPictureBox";
             this.logoPictureBox.Size = new System.Drawing.Size(100, 26);
             this.logoPictureBox.TabIndex = 27;
             this.logoPictureBox.TabStop = false;
@@ -563,11 +558,4 @@ namespace zenmeVan
       
     }
 
-}
-namespace SELDABEX
-{
-    /// <summary>
-    /// FWin 即 FWinc（旧名）
-    /// </summary>
-    public class FWin : zenmeVan.FWinc { }
 }

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 
 namespace zenmeVan.ftp
 {
-    public partial class Form_TaskManage : FWin
+    public partial class Form_TaskManage : FWinc
     {
         private clsTask currentTask = null;
         private BindingList<clsTask> tasks = new BindingList<clsTask>();

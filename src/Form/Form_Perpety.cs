@@ -8,7 +8,7 @@ using FluentFTP;
 
 namespace zenmeVan
 {
-    public class Form_Perpety:SELDABEX.FWin
+    public class Form_Perpety:zenmeVan.FWinc
     {
 
         /// <summary>

@@ -6,7 +6,7 @@ namespace SELDABEX
     /// <summary>
     /// 消息窗口：标题、内容、按钮
     /// </summary>
-    public class MsgWin : FWin
+    public class MsgWin : zenmeVan.FWinc
     {
         private Label 内容 = new Label();
         private FlowLayoutPanel 按钮栏 = new FlowLayoutPanel();

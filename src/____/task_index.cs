@@ -16,7 +16,7 @@ namespace zenmeVan.Planning_tasks
     /// <summary>
     /// 计划任务
     /// </summary>
-    public partial class task_index : SELDABEX.FWin
+    public partial class task_index : zenmeVan.FWinc
     {
         /// <summary>
         /// 任务列表

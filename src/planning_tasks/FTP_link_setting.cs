@@ -7,7 +7,7 @@ using FtpConfigSync;
 
 namespace zenmeVan.Planning_tasks
 {
-    public class ftp_Link_settings : SELDABEX.FWin
+    public class ftp_Link_settings : zenmeVan.FWinc
     {
         //FTP服务器访问凭据
         public string _Server = "";

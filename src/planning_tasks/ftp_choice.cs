@@ -9,7 +9,7 @@ namespace zenmeVan.Planning_tasks
     /// <summary>
     /// 从已保存的FTP账号中选择一个(双击选中)
     /// </summary>
-    public class ftp_choice : SELDABEX.FWin
+    public class ftp_choice : zenmeVan.FWinc
     {
         //选中的FTP服务器访问凭据
         public string _Server = "";

@@ -8,7 +8,7 @@ namespace zenmeVan.solvonix
     /// 传输时文件已存在的提示
     /// jieguoa：1 覆盖 3 跳过 5 续传 7 重命名（本次）；2 4 6 8 同样处理以后所有重名文件
     /// </summary>
-    public class c_传输提示 : SELDABEX.FWin
+    public class c_传输提示 : zenmeVan.FWinc
     {
         public int jieguoa = 3;
         private Label 提示 = new Label();

@@ -9,7 +9,7 @@ using System.Windows.Forms;
  
 namespace zenmeVan.solvonix
 {
-    public class c_恢复数据 : FWin
+    public class c_恢复数据 : FWinc
     {
         public string path;
         public c_恢复数据()

@@ -9,7 +9,7 @@ namespace zenmeVan.solvonix
     /// <summary>
     /// 打开加了锁屏密码的备份前输入密码
     /// </summary>
-    public class c_恢复数据锁屏密码 : FWin
+    public class c_恢复数据锁屏密码 : FWinc
     {
         /// <summary>
         /// 备份中的锁屏密码

@@ -9,7 +9,7 @@ namespace zenmeVan.solvonix
     /// <summary>
     /// 显示一份备份中的服务器数据
     /// </summary>
-    public class c_显示数据 : FWin
+    public class c_显示数据 : FWinc
     {
         /// <summary>
         /// 要显示的内容

@@ -9,7 +9,7 @@ using System.Windows.Forms;
 
 namespace zenmeVan.ftp
 {
-    public partial class Form_TaskManage : FWin
+    public partial class Form_TaskManage : FWinc
     {
         internal static Color GetGreenColor() => Color.Green;
 

@@ -4,7 +4,7 @@ using SELDABEX;
 
 namespace zenmeVan.ftp
 {
-    public class Setting1 : FWin
+    public class Setting1 : FWinc
     {
         private GroupBox groupBox1;
 

@@ -15,7 +15,7 @@ using NPOI.XSSF.UserModel;
 
 namespace zenmeVan.index
 {
-	public class c_export : SELDABEX.FWin
+	public class c_export : zenmeVan.FWinc
 	{
 		public string SourceText = "";
 
