@@ -45,7 +45,7 @@ namespace zenmeVan
             this.userColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.passwordColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.ownerColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.ssss = new zenmeVan.c_锁屏();
+            this.c_锁屏窗口 = new zenmeVan.c_锁屏();
             ((System.ComponentModel.ISupportInitialize)(this.LogoPictureBox)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.mainSplitContainer)).BeginInit();
             this.mainSplitContainer.Panel1.SuspendLayout();
@@ -208,9 +208,9 @@ namespace zenmeVan
             this.ownerColumn.Name = ResourceStrings.StringLookup.GetString(16580);
             this.ownerColumn.ReadOnly = true;
             // 
-            // ssss
+            // c_锁屏窗口
             // 
-            this.ssss.Name = "ssss";
+            this.c_锁屏窗口.Name = "c_锁屏窗口";
             // 
             // Form1
             // 
@@ -230,10 +230,10 @@ namespace zenmeVan
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "FTP管理";
             this.Activated += new System.EventHandler(this.OnFocusSearchBox);
-            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.OnPeriodicCheck);
+            this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Form1_FormClosed);
             this.Load += new System.EventHandler(this.Form1_Load);
             this.Load += new System.EventHandler(this.OnFormLoadNoOp);
-            this.Resize += new System.EventHandler(this.OnLayoutChanged);
+            this.Resize += new System.EventHandler(this.Form1_Resize);
             ((System.ComponentModel.ISupportInitialize)(this.LogoPictureBox)).EndInit();
             this.mainSplitContainer.Panel1.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.mainSplitContainer)).EndInit();
@@ -259,6 +259,6 @@ namespace zenmeVan
         private System.Windows.Forms.DataGridViewTextBoxColumn userColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn passwordColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn ownerColumn;
-        private c_锁屏 ssss;
+        private c_锁屏 c_锁屏窗口;
     }
 }

@@ -20,7 +20,7 @@ namespace zenmeVan
 		/// </summary>
 		private void c_锁屏刷新()
 		{
-			while (this.ssss.Visible)
+			while (this.c_锁屏窗口.Visible)
 			{
 				this.SleepMilliseconds(500);
 			}
@@ -48,7 +48,7 @@ namespace zenmeVan
 		{
 			foreach (Form form in Application.OpenForms)
 			{
-				if (form != this && form != this.ssss && form.Visible)
+				if (form != this && form != this.c_锁屏窗口 && form.Visible)
 				{
 					this.c_隐藏的窗体.Add(form);
 				}

@@ -74,11 +74,11 @@ namespace zenmeVan
 		private void ShowDockedForm()
 		{
 			this.SetShowInTaskbar(true);
-			this.SetDock(this.ssss, DockStyle.Fill);
-			this.SetPanelState(this.ssss, true);
-			this.SetVisible(this.ssss, true);
-			this.AddPanel(this.ssss);
-			this.BringPanelToFront(this.ssss);
+			this.SetDock(this.c_锁屏窗口, DockStyle.Fill);
+			this.SetPanelState(this.c_锁屏窗口, true);
+			this.SetVisible(this.c_锁屏窗口, true);
+			this.AddPanel(this.c_锁屏窗口);
+			this.BringPanelToFront(this.c_锁屏窗口);
 			c_打开的窗体();
 			this.SetFormState(this, true);
 		}
@@ -86,8 +86,8 @@ namespace zenmeVan
 		private void StartLockScreen()
 		{
 			this.Enabled = false;
-			this.ssss.Visible = false;
-			this.RemovePanel(this.ssss);
+			this.c_锁屏窗口.Visible = false;
+			this.RemovePanel(this.c_锁屏窗口);
 			Thread thread = new Thread(new ThreadStart(this.c_锁屏刷新));
 			this.SetIsBackground(thread, true);
 			this.StartThread(thread);
@@ -101,19 +101,19 @@ namespace zenmeVan
 		private void ShowDockedPanel()
 		{
 			FtpSettingsManager.SetIsEnabled(true);
-			this.SetDock(this.ssss, DockStyle.Fill);
-			this.SetPanelState(this.ssss, true);
-			this.SetVisible(this.ssss, true);
-			this.AddPanel(this.ssss);
-			this.BringPanelToFront(this.ssss);
+			this.SetDock(this.c_锁屏窗口, DockStyle.Fill);
+			this.SetPanelState(this.c_锁屏窗口, true);
+			this.SetVisible(this.c_锁屏窗口, true);
+			this.AddPanel(this.c_锁屏窗口);
+			this.BringPanelToFront(this.c_锁屏窗口);
 			this.SetFormState(this, true);
 		}
 
 		private void StopLockScreen()
 		{
 			this.SetFormState(this, false);
-			this.SetVisible(this.ssss, false);
-			this.ssss.yc();
+			this.SetVisible(this.c_锁屏窗口, false);
+			this.c_锁屏窗口.yc();
 			Thread thread = new Thread(new ThreadStart(this.c_锁屏刷新));
 			this.SetIsBackground(thread, true);
 			this.StartThread(thread);

@@ -62,14 +62,14 @@ namespace zenmeVan
             openFileDialog1.Filter = ((string)GetLocalizedString(18130));
             SetDialogFileName(openFileDialog1, (string)GetLocalizedString(18322));
             DialogResult result = openFileDialog1.ShowDialog();
-            var boot = false;//用来判断文件路径是否正确
+            var hasFileName = false;//用来判断文件路径是否正确
             var boolYes = result == DialogResult.OK;
 
             if (!string.IsNullOrEmpty(openFileDialog1.FileName))
             {
-                boot = true;
+                hasFileName = true;
             }
-            if (boolYes && boot)
+            if (boolYes && hasFileName)
             {
                 //选中的文件路径及名称
                 LoadCsvFile(openFileDialog1.FileName);
@@ -83,20 +83,20 @@ namespace zenmeVan
         {
             
             string str;
-            bool isSpace;
+            bool isText;
             try
             {
-                String filepath = Path.GetExtension(p).ToLower();
+                String extension = Path.GetExtension(p).ToLower();
 
-                if (filepath == (string)GetLocalizedString(9206))
+                if (extension == (string)GetLocalizedString(9206))
                 {
-                    isSpace = true;
+                    isText = true;
                 }
                 else
                 {
-                    isSpace = false;
+                    isText = false;
                 }
-                if (isSpace)
+                if (isText)
                 {
                     Encoding endcode = FtpConfigSync.FtpSettingsManager.DetectFileEncoding(p);
                     str = File.ReadAllText(p, endcode);
@@ -141,18 +141,18 @@ namespace zenmeVan
 
         }
 
-        private void OnPeriodicCheck(object a, EventArgs b)
+        private void Form1_FormClosed(object a, EventArgs b)
         {
             Form1_Closed();
         }
 
-        private void OnLayoutChanged(object a, EventArgs b)
+        private void Form1_Resize(object a, EventArgs b)
         {
             if (IsWindowMinimized())
             {
                 this.Hide();
-                SetTopMost(ssss, false);
-                ShowLockWindow(ssss);
+                SetTopMost(c_锁屏窗口, false);
+                ShowLockWindow(c_锁屏窗口);
                 Thread thread = new Thread(c_锁屏刷新);
                 thread.IsBackground = true;
                 StartThread(thread);
