@@ -17,8 +17,7 @@ namespace zenmeVan
 
             internal void RestoreFtpWindow()
             {
-                FtpForm wFtpForm = new FtpForm();
-                wFtpForm = (FtpForm)FtpSettingsManager.CachedResult;
+                FtpForm wFtpForm = (FtpForm)FtpSettingsManager.CachedResult;
                 if (wFtpForm.IsDisposed)
                 {
                     FtpForm created = new FtpForm();
@@ -39,8 +38,7 @@ namespace zenmeVan
             internal void PositionFormOverRow()
             {
                 DataGridViewRow row = Owner.dataGrid.Rows[RowIndex];
-                FtpForm wFtpForm = new FtpForm();
-                wFtpForm = (FtpForm)FtpSettingsManager.CachedResult;
+                FtpForm wFtpForm = (FtpForm)FtpSettingsManager.CachedResult;
                 if (wFtpForm.IsDisposed)
                 {
                     FtpForm created = new FtpForm();

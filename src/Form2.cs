@@ -10,7 +10,7 @@ namespace zenmeVan
 	{
 		public Form2()
 		{
-			this.OnLoadInitComponent();
+			this.InitializeComponent();
 			this.Visible = false;
 		}
 
@@ -45,24 +45,23 @@ namespace zenmeVan
 
 		public static Color colorHx16toRGB(string strHxColor)
 		{
-			Color empty;
+			Color color;
 			try
 			{
-				bool flag = strHxColor.Length == 0;
-				if (flag)
+				if (strHxColor.Length == 0)
 				{
-					empty = Color.FromArgb(0, 0, 0);
+					color = Color.FromArgb(0, 0, 0);
 				}
 				else
 				{
-					empty = Color.FromArgb(int.Parse(strHxColor.Substring(1, 2), NumberStyles.AllowHexSpecifier), int.Parse(strHxColor.Substring(3, 2), NumberStyles.AllowHexSpecifier), int.Parse(strHxColor.Substring(5, 2), NumberStyles.AllowHexSpecifier), int.Parse(strHxColor.Substring(7, 2), NumberStyles.AllowHexSpecifier));
+					color = Color.FromArgb(int.Parse(strHxColor.Substring(1, 2), NumberStyles.AllowHexSpecifier), int.Parse(strHxColor.Substring(3, 2), NumberStyles.AllowHexSpecifier), int.Parse(strHxColor.Substring(5, 2), NumberStyles.AllowHexSpecifier), int.Parse(strHxColor.Substring(7, 2), NumberStyles.AllowHexSpecifier));
 				}
 			}
 			catch
 			{
-				empty = Color.FromArgb(0, 0, 0);
+				color = Color.FromArgb(0, 0, 0);
 			}
-			return empty;
+			return color;
 		}
 
 		public static string colorRGBtoHx16(int R, int G, int B)
@@ -76,15 +75,14 @@ namespace zenmeVan
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
 			base.Dispose(disposing);
 		}
 
-		private void OnLoadInitComponent()
+		private void InitializeComponent()
 		{
 			this.SuspendLayout();
 			this.AutoScaleDimensions = new SizeF(6f, 12f);

@@ -234,8 +234,7 @@ namespace zenmeVan.solvonix
 			foreach (object obj in panel1.Controls)
 			{
 				_c_Formlabel _c_Formlabel_local = (_c_Formlabel)obj;
-				bool flag = _c_Formlabel_local.id == id;
-				if (flag)
+				if (_c_Formlabel_local.id == id)
 				{
 					this.panel1.Controls.Remove(_c_Formlabel_local);
 				}
@@ -246,11 +245,9 @@ namespace zenmeVan.solvonix
 		}
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing;
-			if (flag)
+			if (disposing)
 			{
-				bool flag2 = components != null;
-				if (flag2)
+				if (components != null)
 				{
 					components.Dispose();
 				}

@@ -29,16 +29,16 @@ namespace zenmeVan.solvonix
         public string text = "";
         public Color textColor
         {
-            get { return BackupDBColor; }
-            set { BackupDBColor = value; }
+            get { return _textColor; }
+            set { _textColor = value; }
         }
         public Color textColorclick
         {
-            get { return currentInfoControlColor; }
-            set { currentInfoControlColor = value; }
+            get { return _textColorclick; }
+            set { _textColorclick = value; }
         }
-        private Color BackupDBColor = Color.FromArgb(255, 255, 255);//记录原色
-        private Color currentInfoControlColor = Color.FromArgb(0, 0, 0);//单击后
+        private Color _textColor = Color.FromArgb(255, 255, 255);//记录原色
+        private Color _textColorclick = Color.FromArgb(0, 0, 0);//单击后
         private System.ComponentModel.IContainer components = null;
         public _c_Formlabel()
         {
@@ -68,7 +68,7 @@ namespace zenmeVan.solvonix
 
         private void label1_Click(object sender, EventArgs e)
         {
-            this.label1.ForeColor = this.currentInfoControlColor;
+            this.label1.ForeColor = this._textColorclick;
             System.Drawing.Image defaultIMG = (System.Drawing.Image)Properties.Resources.ResourceManager.GetObject("dialog_no_xx24", Properties.Resources.Culture);
             this.BackgroundImage = defaultIMG;
             this.ucBtn1.Visible = true;

@@ -59,8 +59,7 @@ namespace zenmeVan.solvonix
         /// <param name="disposing">如果应释放托管资源，为 true；否则为 false。</param>
         protected override void Dispose(bool disposing)
         {
-            bool flag = disposing;
-            if (flag)
+            if (disposing)
             {
            
                 if (components != null)
@@ -69,11 +68,7 @@ namespace zenmeVan.solvonix
                 }
                
             }
-            else
-            {
-                flag = false;
-            }
-            base.Dispose(flag);
+            base.Dispose(disposing);
 
         }
 

@@ -44,9 +44,6 @@ namespace zenmeVan.solvonix
             "0"
         };
 
-        //旧名字：字体与边框间距
-        public string[] A_jianju { get => this.BorderPadding; set => this.BorderPadding = value; }
-
         [Description("是否是圆角")]
         [Browsable(true)]
         [Category("09wl")]
@@ -213,21 +210,19 @@ namespace zenmeVan.solvonix
 
         public void SetWindowRegion()
         {
-            GraphicsPath graphicsPath = new global::System.Drawing.Drawing2D.GraphicsPath();
             Rectangle rectangle = new global::System.Drawing.Rectangle(0, 0, base.Width, base.Height);
-            graphicsPath = this.CreateRoundedPath(rectangle, 10);
+            GraphicsPath graphicsPath = this.CreateRoundedPath(rectangle, 10);
             base.Region = new global::System.Drawing.Region(graphicsPath);
         }
 
         private GraphicsPath CreateRoundedPath(Rectangle bounds, int radius)
         {
-            int num = radius;
-            Rectangle rectangle = new global::System.Drawing.Rectangle(bounds.Location, new Size(num, num));
+            Rectangle rectangle = new global::System.Drawing.Rectangle(bounds.Location, new Size(radius, radius));
             GraphicsPath graphicsPath = new global::System.Drawing.Drawing2D.GraphicsPath();
             graphicsPath.AddArc(rectangle, 180f, 90f);
-            rectangle.X = bounds.Right - num;
+            rectangle.X = bounds.Right - radius;
             graphicsPath.AddArc(rectangle, 270f, 90f);
-            rectangle.Y = bounds.Bottom - num;
+            rectangle.Y = bounds.Bottom - radius;
             graphicsPath.AddArc(rectangle, 0f, 90f);
             rectangle.X = bounds.Left;
             graphicsPath.AddArc(rectangle, 90f, 90f);
@@ -237,8 +232,7 @@ namespace zenmeVan.solvonix
 
         protected override void Dispose(bool disposing)
         {
-            bool flag = disposing && this.components != null;
-            if (flag)
+            if (disposing && this.components != null)
             {
                 this.components.Dispose();
             }
