@@ -15,20 +15,20 @@ namespace WinFormsStartup
 			Application.Run(new zenmeVan.Form1());
 		}
 
-		private static void OnUnhandledException(object that, object e)
+		private static void OnUnhandledException(object sender, UnhandledExceptionEventArgs e)
 		{
-			LogToConsole(((UnhandledExceptionEventArgs)e).ExceptionObject.ToString());  //记录异常
-			ShowErrorMessage(((UnhandledExceptionEventArgs)e).ExceptionObject.ToString());
+			LogToConsole(e.ExceptionObject.ToString());  //记录异常
+			ShowErrorMessage(e.ExceptionObject.ToString());
 		}
 
-		internal static void LogToConsole(object txt)
+		internal static void LogToConsole(string txt)
 		{
-			Console.WriteLine((string)txt);
+			Console.WriteLine(txt);
 		}
 
-		internal static void ShowErrorMessage(object txt)
+		internal static void ShowErrorMessage(string txt)
 		{
-			zenmeVan.Form1.c_错误((string)txt);
+			zenmeVan.Form1.c_错误(txt);
 		}
 
 	}
