@@ -55,7 +55,7 @@ namespace zenmeVan.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapAlpha {
+        internal static System.Drawing.Bitmap _1_1 {
             get {
                 object obj = ResourceManager.GetObject("_1_1", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -146,28 +146,28 @@ namespace zenmeVan.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapAlphaX {
+        internal static System.Drawing.Bitmap ax {
             get {
                 object obj = ResourceManager.GetObject("ax", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapBravo {
+        internal static System.Drawing.Bitmap b {
             get {
                 object obj = ResourceManager.GetObject("b", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapBravoX {
+        internal static System.Drawing.Bitmap bx {
             get {
                 object obj = ResourceManager.GetObject("bx", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapCharlie {
+        internal static System.Drawing.Bitmap c {
             get {
                 object obj = ResourceManager.GetObject("c", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -188,35 +188,35 @@ namespace zenmeVan.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapCharlieX {
+        internal static System.Drawing.Bitmap cx {
             get {
                 object obj = ResourceManager.GetObject("cx", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapDelta {
+        internal static System.Drawing.Bitmap d {
             get {
                 object obj = ResourceManager.GetObject("d", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapDeltaX {
+        internal static System.Drawing.Bitmap dx {
             get {
                 object obj = ResourceManager.GetObject("dx", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapEcho {
+        internal static System.Drawing.Bitmap e {
             get {
                 object obj = ResourceManager.GetObject("e", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapEchoX {
+        internal static System.Drawing.Bitmap ex {
             get {
                 object obj = ResourceManager.GetObject("ex", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -230,7 +230,7 @@ namespace zenmeVan.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapFoxtrot {
+        internal static System.Drawing.Bitmap _15 {
             get {
                 object obj = ResourceManager.GetObject("_15", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -244,7 +244,7 @@ namespace zenmeVan.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapFoxtrotX {
+        internal static System.Drawing.Bitmap fx {
             get {
                 object obj = ResourceManager.GetObject("fx", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -279,77 +279,77 @@ namespace zenmeVan.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapLimeB {
+        internal static System.Drawing.Bitmap lb {
             get {
                 object obj = ResourceManager.GetObject("lb", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapLimeBX {
+        internal static System.Drawing.Bitmap lbx {
             get {
                 object obj = ResourceManager.GetObject("lbx", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapLimeBX1 {
+        internal static System.Drawing.Bitmap lbx1 {
             get {
                 object obj = ResourceManager.GetObject("lbx1", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapLimeC {
+        internal static System.Drawing.Bitmap lc {
             get {
                 object obj = ResourceManager.GetObject("lc", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapLimeCX {
+        internal static System.Drawing.Bitmap lcx {
             get {
                 object obj = ResourceManager.GetObject("lcx", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapLimeD {
+        internal static System.Drawing.Bitmap ld {
             get {
                 object obj = ResourceManager.GetObject("ld", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapLimeDX {
+        internal static System.Drawing.Bitmap ldx {
             get {
                 object obj = ResourceManager.GetObject("ldx", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapLimeE {
+        internal static System.Drawing.Bitmap le {
             get {
                 object obj = ResourceManager.GetObject("le", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapLimeEX {
+        internal static System.Drawing.Bitmap lex {
             get {
                 object obj = ResourceManager.GetObject("lex", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapQuadL {
+        internal static System.Drawing.Bitmap llll {
             get {
                 object obj = ResourceManager.GetObject("llll", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapQuadLX {
+        internal static System.Drawing.Bitmap llllx {
             get {
                 object obj = ResourceManager.GetObject("llllx", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -433,7 +433,7 @@ namespace zenmeVan.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapRepeat {
+        internal static System.Drawing.Bitmap rrrrr {
             get {
                 object obj = ResourceManager.GetObject("rrrrr", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -475,14 +475,14 @@ namespace zenmeVan.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapTmd20 {
+        internal static System.Drawing.Bitmap tmd20 {
             get {
                 object obj = ResourceManager.GetObject("tmd20", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapTmd40 {
+        internal static System.Drawing.Bitmap tmd40 {
             get {
                 object obj = ResourceManager.GetObject("tmd40", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
@@ -510,7 +510,7 @@ namespace zenmeVan.Properties {
             }
         }
         
-        internal static System.Drawing.Bitmap BitmapWinA {
+        internal static System.Drawing.Bitmap wina {
             get {
                 object obj = ResourceManager.GetObject("wina", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));

@@ -85,7 +85,7 @@ namespace zenmeVan.Planning_tasks
             this.pictureBoxHeader.BackColor = System.Drawing.Color.White;
             this.pictureBoxHeader.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.pictureBoxHeader.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pictureBoxHeader.Image = zenmeVan.Properties.Resources.BitmapTmd20;
+            this.pictureBoxHeader.Image = zenmeVan.Properties.Resources.tmd20;
             this.pictureBoxHeader.Location = new System.Drawing.Point(0, 0);
             this.pictureBoxHeader.Name = GetResourceString(8070);
             this.pictureBoxHeader.Size = new System.Drawing.Size(840, 33);
