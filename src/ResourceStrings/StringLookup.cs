@@ -3,7 +3,7 @@ using System.Collections.Generic;
 namespace ResourceStrings
 {
     /// <summary>
-    /// 程序字符串表：编号为原字符串表中的偏移量（相邻字符串满足 下一编号 = 编号 + 4 + 2 * 长度）
+    /// 程序字符串表：编号为字符串在表中的偏移量（相邻字符串满足 下一编号 = 编号 + 4 + 2 * 长度）
     /// </summary>
     public static class StringLookup
     {
@@ -538,13 +538,5 @@ namespace LocalizedText
     public static class LocalizedStrings
     {
         public static string GetString(int id) => ResourceStrings.StringLookup.GetString(id);
-    }
-}
-
-namespace EJevG4YXNQUhH6uS3S
-{
-    public static class StringTable
-    {
-        public static string UptRAN5DOM(int id) => ResourceStrings.StringLookup.GetString(id);
     }
 }

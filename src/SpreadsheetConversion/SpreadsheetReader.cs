@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System;
-using EJevG4YXNQUhH6uS3S;
+using ResourceStrings;
 using NPOI.XSSF.UserModel;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
@@ -23,8 +23,8 @@ namespace SpreadsheetConversion {
                   result.Clear();//重试时清空上一次读到的行
                   using (FileStream file = File.OpenRead((string)filePath))
                   {                     
-                     TempPath = StringTable.UptRAN5DOM(6400);
-                     if (file.Name.ToLower().Contains(StringTable.UptRAN5DOM(6418))){
+                     TempPath = StringLookup.GetString(6400);
+                     if (file.Name.ToLower().Contains(StringLookup.GetString(6418))){
                          try{
                            workbook=new XSSFWorkbook(file);
                           }catch (Exception){
@@ -92,7 +92,7 @@ namespace SpreadsheetConversion {
                           }
                        }
                   }
-                  if (((string)filePath).Contains(StringTable.UptRAN5DOM(6432))&&Temp!="") {
+                  if (((string)filePath).Contains(StringLookup.GetString(6432))&&Temp!="") {
                       try{File.Delete((string)filePath);
                       }catch { } //如果已建立temp文件并且修复成功，删除临时文件
                   }
@@ -102,10 +102,10 @@ namespace SpreadsheetConversion {
                    if (TempPath == ""){//读取不正常创建临时文件
                        try{
                           string sFile = Path.GetFileName((string)filePath);
-                          string strName =((string)filePath).Replace(sFile, StringTable.UptRAN5DOM(6432)+ sFile);
+                          string strName =((string)filePath).Replace(sFile, StringLookup.GetString(6432)+ sFile);
                           File.Copy((string)filePath,strName,true);
                           filePath = strName;
-                          Temp = StringTable.UptRAN5DOM(6450);//如果修改成功 temp不为空，删除临时文件
+                          Temp = StringLookup.GetString(6450);//如果修改成功 temp不为空，删除临时文件
                           continue;
                         }catch{
                         }
@@ -129,7 +129,7 @@ namespace SpreadsheetConversion {
                      bool flag = (str != "");
                      if (flag)
                      {
-                         str += StringTable.UptRAN5DOM(846);
+                         str += StringLookup.GetString(846);
                      }
                      if (array.Length > 0)
                      {
@@ -137,7 +137,7 @@ namespace SpreadsheetConversion {
                      }
                      for (int i = 1; i < array.Length; i++)
                      {
-                           str = str + StringTable.UptRAN5DOM(6460) + array[i].ToString();
+                           str = str + StringLookup.GetString(6460) + array[i].ToString();
                      }
                 }
                 return str;

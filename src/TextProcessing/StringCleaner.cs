@@ -1,27 +1,24 @@
 using System;
-using EJevG4YXNQUhH6uS3S;
+using ResourceStrings;
 namespace TextProcessing{
     class StringCleaner{
-        public static string Normalize(object value,object pattern,object prefix)
+        public static string Normalize(string value,string pattern,string prefix)
         {
-                var str = ((string)value)
-                    .Replace((string)pattern, "")
-                    .Replace(StringTable.UptRAN5DOM(96), StringTable.UptRAN5DOM(90));
-                bool flag3 = str == "";
-                if (!flag3)
+                var str = value
+                    .Replace(pattern, "")
+                    .Replace(StringLookup.GetString(96), StringLookup.GetString(90));
+                if (str != "")
                 {
-                    bool flag4 = str.Substring(0, 1) != StringTable.UptRAN5DOM(90);
-                    if (flag4)
+                    if (str.Substring(0, 1) != StringLookup.GetString(90))
                     {
-                        str = StringTable.UptRAN5DOM(90) + str;
+                        str = StringLookup.GetString(90) + str;
                     }
                 }
-                bool flag2 = (string)prefix == "" || (string)prefix == StringTable.UptRAN5DOM(90);
-                if (flag2)
+                if (prefix == "" || prefix == StringLookup.GetString(90))
                 {
                     return str;
                 }
-                return (string)prefix + str;
+                return prefix + str;
         }
     }
 }
