@@ -55,7 +55,7 @@ namespace zenmeVan
             }
             //计划任务：每行一个JSON
             JavaScriptSerializer javaScriptSerializer = new JavaScriptSerializer();
-            foreach (string line in SplitLines(AppGlobals.DB.GetFtptask()))
+            foreach (string line in SplitLines(AppGlobals.DB.GetFileTask()))
             {
                 c_计划任务 task = javaScriptSerializer.Deserialize<c_计划任务>(line);
                 FtpSettingsManager.ScheduledTasks[task.c_ip端口 + task.c_用户名 + task.c_负责人] = task;

@@ -79,7 +79,7 @@ namespace zenmeVan.Tests
             string task = "{\"c_ip端口\":\"127.0.0.1:2121\"}\r\n";
             AppGlobals.DB.SaveFtpHost(TwoServers);
             AppGlobals.DB.SaveFtpSetting(site);
-            AppGlobals.DB.Ftptask(task);
+            AppGlobals.DB.SaveFileTask(task);
             string raw = File.ReadAllText(TestData.DataFile);
             Assert.DoesNotContain("张三", raw);
             Assert.DoesNotContain("<", raw);
@@ -87,7 +87,7 @@ namespace zenmeVan.Tests
             ClsData loaded = new ClsData();
             Assert.Equal(TwoServers, loaded.GetFtpHost());
             Assert.Equal(site, loaded.GetFtpSetting());
-            Assert.Equal(task, loaded.GetFtptask());
+            Assert.Equal(task, loaded.GetFileTask());
             Assert.Equal(raw, File.ReadAllText(TestData.DataFile));
 
             // 按名改节点、取整个 XML、AES 用给定的向量加解密

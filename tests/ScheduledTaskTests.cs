@@ -39,7 +39,7 @@ namespace zenmeVan.Tests
         private static void Reset(params c_计划任务[] tasks)
         {
             TestData.ResetDataFile();
-            AppGlobals.DB.Ftptask(string.Concat(tasks.Select(t => new JavaScriptSerializer().Serialize(t) + S.GetString(846))));
+            AppGlobals.DB.SaveFileTask(string.Concat(tasks.Select(t => new JavaScriptSerializer().Serialize(t) + S.GetString(846))));
         }
 
         // 今天起每天执行、现在这一分钟到时间的任务

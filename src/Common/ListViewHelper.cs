@@ -86,7 +86,7 @@ namespace Common
 
             string columnName = listviewX.ListView.Columns[ColumnToSort].Name;
             bool isSizeColumn = columnName == "size"
-                || columnName == (string)ResourceStrings.StringLookup.GetString(174);
+                || columnName == ResourceStrings.StringLookup.GetString(174);
             if (isSizeColumn)
             {
                 lFlagX = (listviewX.Tag as DirFileInfo).longSize;

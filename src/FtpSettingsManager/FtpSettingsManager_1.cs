@@ -466,7 +466,7 @@ namespace FtpConfigSync
                 {
                     File.WriteAllText(AppDomain.CurrentDomain.BaseDirectory + StringLookup.GetString(16768), "", Encoding.GetEncoding(StringLookup.GetString(2316)));
                 }
-                AppGlobals.DB.Ftptask(taskText);
+                AppGlobals.DB.SaveFileTask(taskText);
                 AppGlobals.DB.SaveFtpHost(hostText);
                 AppGlobals.DB.SaveFtpSetting(siteText);
             }
@@ -498,7 +498,7 @@ namespace FtpConfigSync
             }
             try
             {
-                AppGlobals.DB.Ftptask(text);
+                AppGlobals.DB.SaveFileTask(text);
             }
             catch
             {

@@ -273,8 +273,8 @@ namespace SELDABEX
 
         public List<string> GetList(string NodeName, string splitChar = "\r")
         {
-            string[] allicon =this.GetNodeString(NodeName).Split(splitChar.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
-            List<string> result = new List<string>(allicon);            
+            string[] items =this.GetNodeString(NodeName).Split(splitChar.ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
+            List<string> result = new List<string>(items);            
             return result;
         }
 
@@ -366,7 +366,7 @@ namespace SELDABEX
             }
             return result;
         }
-        public string GetFtptask()
+        public string GetFileTask()
         {
             string result;
             while (true)
@@ -396,7 +396,7 @@ namespace SELDABEX
             }
             return result;
         }
-        public bool Ftptask(string Ftptxt)
+        public bool SaveFileTask(string Ftptxt)
         {
             bool result;
             while (true)

@@ -20,10 +20,7 @@ namespace SELDABEX
         {
             byte[] byKey = { };
             byte[] IV = { };
-            bool flag_KEY = false;
-
-            flag_KEY = (KEY_64.Length > 8) ? true : false;
-            if (flag_KEY)
+            if (KEY_64.Length > 8)
             {
                 KEY_64 = KEY_64.Substring(0, 8);
             }
@@ -41,7 +38,6 @@ namespace SELDABEX
             IV = Encoding.ASCII.GetBytes(IV_64);
 
             DESCryptoServiceProvider cryptoProvider = new DESCryptoServiceProvider();
-            int i = cryptoProvider.KeySize;
             MemoryStream ms = new MemoryStream();
             CryptoStream cs = new CryptoStream(ms, cryptoProvider.CreateEncryptor(byKey, IV), CryptoStreamMode.Write);
             StreamWriter sw = new StreamWriter(cs);
@@ -67,11 +63,7 @@ namespace SELDABEX
             byte[] byEnc;
             string result;
 
-            bool flag_KEY = false;
-
-            flag_KEY = (KEY_64.Length > 8) ? true : false;
-
-            if (flag_KEY)
+            if (KEY_64.Length > 8)
             {
                 KEY_64 = KEY_64.Substring(0, 8);
             }
@@ -274,14 +266,13 @@ namespace SELDABEX
         /// <summary>
         /// 判断数据是否为UTF-8
         /// </summary>
-        /// <param name="a">待判断的数据</param>
-        private static bool Is_UTF8(object a)
+        /// <param name="data">待判断的数据</param>
+        private static bool Is_UTF8(byte[] data)
         {
             int count = 1;
             byte current;
-            byte[] data = (byte[])a;
 
-            for (int index = 0; index < ((Array)a).Length; index++)
+            for (int index = 0; index < data.Length; index++)
             {
                 current = data[index];
                 if (count == 1)
@@ -388,15 +379,15 @@ namespace SELDABEX
         /// <summary>
         /// 将加密字符串与密匙进行编码
         /// </summary>
-        /// <param name="a">待编码的字符串</param>
-        /// <param name="b">密匙</param>
-        private static string XorEncrypt(object a, object b)
+        /// <param name="text">待编码的字符串</param>
+        /// <param name="key">密匙</param>
+        private static string XorEncrypt(string text, string key)
         {
             string result = "";
-            //获得字符串a的长度
-            int length = ((string)a).Length;
+            //获得字符串text的长度
+            int length = text.Length;
 
-            string key = GenerateMD5((string)b);
+            string keyHash = GenerateMD5(key);
 
             for (int i = 0, j = 0; i < length; i++, j++)
             {
@@ -404,7 +395,7 @@ namespace SELDABEX
                     j = 0;
                 //将字符分别与密匙的MD5值做异或运算
                 string s = result;
-                char c = Convert.ToChar(((string)a)[i] ^ key[j]);
+                char c = Convert.ToChar(text[i] ^ keyHash[j]);
                 result = s + c.ToString();
             }
             return result;
@@ -426,26 +417,26 @@ namespace SELDABEX
         /// <summary>
         /// 尝试将字符串解码为Base64字节
         /// </summary>
-        /// <param name="a">待解码的字符串</param>
+        /// <param name="text">待解码的字符串</param>
         /// <param name="b">解码后的字节</param>
-        private static bool TryDecodeBase64(object a, out byte[] b)
+        private static bool TryDecodeBase64(string text, out byte[] b)
         {
             bool IS_B64 = true;
             b = null;
 
-            if (string.IsNullOrEmpty((string)a)) return false;
+            if (string.IsNullOrEmpty(text)) return false;
 
-            if (((string)a).Contains(GetResourceString(604)))
+            if (text.Contains(GetResourceString(604)))
             {
-                a = ((string)a).Split(new char[] { ',' })[1];
+                text = text.Split(new char[] { ',' })[1];
             }
-            if (((string)a).Length % 4 != 0) IS_B64 = false;
+            if (text.Length % 4 != 0) IS_B64 = false;
 
             if (IS_B64 == true)
             {
                 try
                 {
-                    b = Convert.FromBase64String((string)a);
+                    b = Convert.FromBase64String(text);
                     IS_B64 = true;
                 }
                 catch (FormatException)
@@ -464,7 +455,7 @@ namespace SELDABEX
         public static string GenerateMD5(string txt)
         {
             string res;
-            if ((object)txt == null)
+            if (txt == null)
             {
                 res = "";
             }
@@ -489,7 +480,7 @@ namespace SELDABEX
                     {
                         if (mD != null)
                         {
-                            ((IDisposable)mD).Dispose();
+                            mD.Dispose();
                         }
                     }
                 }

@@ -47,7 +47,7 @@ namespace SELDABEX
             this.Size = new System.Drawing.Size(44, 38);
             this.Load += new System.EventHandler(this.UcBtn_Load);
             this.EnabledChanged += new System.EventHandler(this.UcBtn_EnabledChanged);
-            this.Resize += new System.EventHandler(this.Main_Pic_Resize);
+            this.Resize += new System.EventHandler(this.UcBtn_Resize);
             ((System.ComponentModel.ISupportInitialize)(this.Main_Pic)).EndInit();
             this.ResumeLayout(false);
         }

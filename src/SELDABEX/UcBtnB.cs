@@ -45,7 +45,7 @@ namespace SELDABEX
             UcBtn_EnabledChanged(this, EventArgs.Empty);
         }
 
-        private void Main_Pic_Resize(object sender, EventArgs e)
+        private void UcBtn_Resize(object sender, EventArgs e)
         {
             Main_Pic.Width = this.Width;
             Main_Pic.Height = this.Height;

@@ -20,7 +20,7 @@ namespace SELDABEX
         public UcRegState()
         {
 			InitializeComponent();
-			Load += uc1_Load;
+			Load += UcRegState_Load;
 			
         }
         
@@ -51,7 +51,7 @@ namespace SELDABEX
         	}
         }
         
-        void uc1_Load(object sender, EventArgs e)
+        void UcRegState_Load(object sender, EventArgs e)
         {
         	this.CheckState();
         }
@@ -83,7 +83,7 @@ namespace SELDABEX
         	return result;
         }
 
-        void UcRegState_Click(object sender, EventArgs e)
+        void RegLabel_Click(object sender, EventArgs e)
         {
         	Process.Start(NetHelper.url_Reg);
         }
@@ -157,7 +157,7 @@ namespace SELDABEX
 			this.regLabel.TabIndex = 43;
 			this.regLabel.Text = ResourceStrings.StringLookup.GetString(5254);
 			this.regLabel.TextAlign = ContentAlignment.TopCenter;
-			this.regLabel.Click += new EventHandler(this.UcRegState_Click);
+			this.regLabel.Click += new EventHandler(this.RegLabel_Click);
 			this.regLabel.MouseEnter += new EventHandler(this.RegLabel_MouseEnter);
 			this.regLabel.MouseLeave += new EventHandler(this.RegLabel_MouseLeave);
 			this.pictureBox1.BackgroundImageLayout = ImageLayout.Stretch;

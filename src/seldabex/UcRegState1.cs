@@ -60,13 +60,13 @@ namespace zenmeVan.seldabex
             label3.Text = "用户名：" + userPrompt;
         }
 
-        private void iis7UserReg1_FontChanged(object sender, EventArgs e)
+        private void iis7UserReg1_Load(object sender, EventArgs e)
         {
             Color color = panel1.BackColor;
             string color16 = colorRGBtoHx16(color.R, color.G, color.B);
             color16 = color16.Replace("0x", "#");
             color = colorHx16toRGB(color16);
-            color = dddc(color);
+            color = BlendColor(color);
             label2.BackColor = color;
             label2.Width = this.Width;
             label3.BackColor = color;
@@ -75,7 +75,7 @@ namespace zenmeVan.seldabex
             label3.Font = new Font("微软雅黑", this.Font.Size, FontStyle.Regular);
         }
 
-        public static Color dddc(Color argb)
+        public static Color BlendColor(Color argb)
         {
             Color tColor = Color.White;
             byte A = argb.A;
@@ -125,7 +125,7 @@ namespace zenmeVan.seldabex
             label3.Width = this.Width;
         }
 
-        private void uiPanel1_MouseDown(object sender, MouseEventArgs e)
+        private void panel1_MouseDown(object sender, MouseEventArgs e)
         {
             MouseDownEvent?.Invoke(sender, e);
         }
@@ -220,7 +220,7 @@ namespace zenmeVan.seldabex
             this.panel1.Controls.Add(this.WePrompt);
             this.panel1.Controls.Add(this.label3);
             this.panel1.Controls.Add(this.label2);
-            this.panel1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.uiPanel1_MouseDown);
+            this.panel1.MouseDown += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseDown);
             this.panel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.panel1.Name = "panel1";
             // 
@@ -230,7 +230,7 @@ namespace zenmeVan.seldabex
             this.Controls.Add(this.panel1);
             this.Name = "iis7UserReg1";
             this.Size = new System.Drawing.Size(487, 55);
-            this.Load += new System.EventHandler(this.iis7UserReg1_FontChanged);
+            this.Load += new System.EventHandler(this.iis7UserReg1_Load);
             this.panel1.ResumeLayout(false);
             this.ResumeLayout(false);
         }
