@@ -54,7 +54,7 @@ namespace zenmeVan
         private void OnImportFileClick(object a, EventArgs b)
         {
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
-            SetDialogTitle(openFileDialog1, LocalizedText.LocalizedStrings.GetString(18106));
+            SetDialogTitle(openFileDialog1, ResourceStrings.StringLookup.GetString(18106));
             SetRestoreDirectory(openFileDialog1, true);
             openFileDialog1.ShowHelp = false;
             SetInitialDirectory(openFileDialog1, GetStartupPath());

@@ -23,7 +23,7 @@ namespace zenmeVan
                 {
                     if (OwnerControl.ucPregress.GetLstItemSt(Progress) == enumProgressState.moved)
                     {
-                        StatusMessage = LocalizedText.LocalizedStrings.GetString(35390);
+                        StatusMessage = ResourceStrings.StringLookup.GetString(35390);
                         tp = InfoType.Warning;
                         break;
                     }
@@ -31,7 +31,7 @@ namespace zenmeVan
                         Thread.Sleep(50);
                     if (OwnerControl.ucPregress.GetLstItemSt(Progress) == enumProgressState.moved)
                     {
-                        StatusMessage = LocalizedText.LocalizedStrings.GetString(35390);
+                        StatusMessage = ResourceStrings.StringLookup.GetString(35390);
                         tp = InfoType.Warning;
                         break;
                     }
@@ -42,13 +42,13 @@ namespace zenmeVan
                         if (item.ItemType == DirFileInfo.DiskItemType.Directory)
                         {
                             FTPClient.DeleteDirectory(item.FullName, FtpListOption.Auto);
-                            CurrentItemText = string.Format(LocalizedText.LocalizedStrings.GetString(34878), item.FullName, (TotalCount - ProcessedCount));
+                            CurrentItemText = string.Format(ResourceStrings.StringLookup.GetString(34878), item.FullName, (TotalCount - ProcessedCount));
                         }
                         else
                         {
                             //进行逐个文件删除
                             FTPClient.DeleteFile(item.FullName);
-                            CurrentItemText = string.Format(LocalizedText.LocalizedStrings.GetString(34912), item.FullName, (TotalCount - ProcessedCount));
+                            CurrentItemText = string.Format(ResourceStrings.StringLookup.GetString(34912), item.FullName, (TotalCount - ProcessedCount));
                         }
                         ItemStatus = "";
                         OwnerControl.ucPregress.RefreshItem(Progress, -1, null, ItemStatus, "", CurrentItemText, null);
@@ -57,7 +57,7 @@ namespace zenmeVan
                     catch (Exception ex)
                     {
                         if (StatusMessage != "")
-                            StatusMessage += LocalizedText.LocalizedStrings.GetString(122);
+                            StatusMessage += ResourceStrings.StringLookup.GetString(122);
                         StatusMessage += ex.Message;
                         tp = InfoType.Error;
                     }
@@ -65,13 +65,13 @@ namespace zenmeVan
 
                 if (StatusMessage != "")
                 {
-                    OwnerControl.AddInfo(string.Format(LocalizedText.LocalizedStrings.GetString(35418), (FileList.Count - j)), LocalizedText.LocalizedStrings.GetString(35442) + StatusMessage, tp);
+                    OwnerControl.AddInfo(string.Format(ResourceStrings.StringLookup.GetString(35418), (FileList.Count - j)), ResourceStrings.StringLookup.GetString(35442) + StatusMessage, tp);
                     if (j > 0)
-                        OwnerControl.AddInfo(string.Format(LocalizedText.LocalizedStrings.GetString(35454), j), "", InfoType.Warning);
+                        OwnerControl.AddInfo(string.Format(ResourceStrings.StringLookup.GetString(35454), j), "", InfoType.Warning);
                 }
                 else
                 {
-                    OwnerControl.AddInfo(LocalizedText.LocalizedStrings.GetString(35480), LocalizedText.LocalizedStrings.GetString(846), InfoType.message);
+                    OwnerControl.AddInfo(ResourceStrings.StringLookup.GetString(35480), ResourceStrings.StringLookup.GetString(846), InfoType.message);
                 }
 
                 OwnerControl.ucPregress.RemoveItem(Progress, true);

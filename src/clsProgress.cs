@@ -50,7 +50,7 @@ namespace zenmeVan
             string last = "";
             string nm = "";
             string msg = "";
-            string title = LocalizedText.LocalizedStrings.GetString(9732);
+            string title = ResourceStrings.StringLookup.GetString(9732);
             long ss = 0;
             long ssize2 = 0;
 
@@ -63,7 +63,7 @@ namespace zenmeVan
                 {
                     if (CheckStateExit(it, true))
                     {
-                        msg = LocalizedText.LocalizedStrings.GetString(14194) + title + LocalizedText.LocalizedStrings.GetString(14212);
+                        msg = ResourceStrings.StringLookup.GetString(14194) + title + ResourceStrings.StringLookup.GetString(14212);
                         if (ssize2 > 0)
                         {
                             sour.Close();
@@ -84,18 +84,18 @@ namespace zenmeVan
                         if (tmesec > 1024)
                         {
                             tmesec /= 1024;
-                            nm = tmesec.ToString() + LocalizedText.LocalizedStrings.GetString(14222);
+                            nm = tmesec.ToString() + ResourceStrings.StringLookup.GetString(14222);
                         }
                         else
                         {
-                            nm = tmesec.ToString() + LocalizedText.LocalizedStrings.GetString(14234);
+                            nm = tmesec.ToString() + ResourceStrings.StringLookup.GetString(14234);
                         }
 
                         if (last != nm)
                         {
                             double rate = (double)ssize2 / Math.Max(1L, GetItemSize(it));
                             SetSpeed(it, nm);
-                            SetProgress(it, rate.ToString(LocalizedText.LocalizedStrings.GetString(14104)));
+                            SetProgress(it, rate.ToString(ResourceStrings.StringLookup.GetString(14104)));
                         }
                         last = nm;
                         ss = 0;
@@ -122,7 +122,7 @@ namespace zenmeVan
 
         private string StripPathSegment(string a)
         {
-            int p = a.LastIndexOf(LocalizedText.LocalizedStrings.GetString(8692));
+            int p = a.LastIndexOf(ResourceStrings.StringLookup.GetString(8692));
             if (p < 0)
             {
                 p = a.Length;
@@ -133,7 +133,7 @@ namespace zenmeVan
             while (true)
             {
                 n++;
-                a = left + LocalizedText.LocalizedStrings.GetString(6810) + n.ToString() + LocalizedText.LocalizedStrings.GetString(6816) + right;
+                a = left + ResourceStrings.StringLookup.GetString(6810) + n.ToString() + ResourceStrings.StringLookup.GetString(6816) + right;
                 if (File.Exists(a) == false)
                 {
                     return a;
@@ -143,7 +143,7 @@ namespace zenmeVan
 
         private string TrimTrailingSegment(string a)
         {
-            int p = a.LastIndexOf(LocalizedText.LocalizedStrings.GetString(6810));
+            int p = a.LastIndexOf(ResourceStrings.StringLookup.GetString(6810));
             if (p > 0)
             {
                 a = a.Substring(0, p);
@@ -152,7 +152,7 @@ namespace zenmeVan
             while (true)
             {
                 n++;
-                string dir = a + LocalizedText.LocalizedStrings.GetString(6810) + n.ToString() + LocalizedText.LocalizedStrings.GetString(6816);
+                string dir = a + ResourceStrings.StringLookup.GetString(6810) + n.ToString() + ResourceStrings.StringLookup.GetString(6816);
                 if (Directory.Exists(dir) == false)
                 {
                     return dir;
@@ -162,7 +162,7 @@ namespace zenmeVan
 
         public string GetNExitFileWeb(string fd, FluentFTP.FtpClient _ftp)
         {
-            int num = fd.LastIndexOf(LocalizedText.LocalizedStrings.GetString(8692));
+            int num = fd.LastIndexOf(ResourceStrings.StringLookup.GetString(8692));
             if (num < 0)
             {
                 num = fd.Length;
@@ -173,7 +173,7 @@ namespace zenmeVan
             while (true)
             {
                 num++;
-                fd = left + LocalizedText.LocalizedStrings.GetString(6810) + num.ToString() + LocalizedText.LocalizedStrings.GetString(6816) + right;
+                fd = left + ResourceStrings.StringLookup.GetString(6810) + num.ToString() + ResourceStrings.StringLookup.GetString(6816) + right;
                 if (_ftp.FileExists(fd) == false)
                 {
                     return fd;

@@ -40,12 +40,12 @@ namespace zenmeVan
             if (iP)
             {
                 kE.Item.localpath = ItText;
-                kE.Item.Remotepath = (Memo ?? "").Replace(LocalizedText.LocalizedStrings.GetString(13780), "");
+                kE.Item.Remotepath = (Memo ?? "").Replace(ResourceStrings.StringLookup.GetString(13780), "");
             }
             bool ht = udd == enumUpDownDel.Down;
             if (ht)
             {
-                kE.Item.localpath = (Memo ?? "").Replace(LocalizedText.LocalizedStrings.GetString(13780), "");
+                kE.Item.localpath = (Memo ?? "").Replace(ResourceStrings.StringLookup.GetString(13780), "");
                 kE.Item.Remotepath = ItText;
             }
             try

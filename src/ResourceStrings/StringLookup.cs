@@ -532,11 +532,3 @@ namespace ResourceStrings
         }
     }
 }
-
-namespace LocalizedText
-{
-    public static class LocalizedStrings
-    {
-        public static string GetString(int id) => ResourceStrings.StringLookup.GetString(id);
-    }
-}

@@ -55,7 +55,7 @@ namespace zenmeVan
                         if (Owner.InternetStatusCode != 2 && Owner.InternetStatusCode != 4 && Owner.InternetStatusCode != 6 && Owner.InternetStatusCode != 8)
                         {
                             zenmeVan.solvonix.c_传输提示 s = new zenmeVan.solvonix.c_传输提示();
-                            s.label = LocalizedText.LocalizedStrings.GetString(35278) + cPItem.Remotepath;
+                            s.label = ResourceStrings.StringLookup.GetString(35278) + cPItem.Remotepath;
                             s.ShowDialog();
                             Owner.InternetStatusCode = s.jieguoa;
                         }
@@ -160,8 +160,8 @@ namespace zenmeVan
                         FtpStatus 传输结果 = state.Client.UploadFile(cPItem.localpath, cPItem.Remotepath, existsMode, true, FtpVerify.None, progress);
                         if (传输结果 != FtpStatus.Failed)
                         {
-                            cPItem.State = LocalizedText.LocalizedStrings.GetString(14040);
-                            Owner.AddInfo(LocalizedText.LocalizedStrings.GetString(9676), "本地路径：" + cPItem.localpath + "->远程：" + cPItem.Remotepath + LocalizedText.LocalizedStrings.GetString(35118), InfoType.message);
+                            cPItem.State = ResourceStrings.StringLookup.GetString(14040);
+                            Owner.AddInfo(ResourceStrings.StringLookup.GetString(9676), "本地路径：" + cPItem.localpath + "->远程：" + cPItem.Remotepath + ResourceStrings.StringLookup.GetString(35118), InfoType.message);
                             Owner.ucPregress.RemoveItem(cPItem, true);
                             break;
                         }
@@ -180,7 +180,7 @@ namespace zenmeVan
                         }
                         //失败，则尝试次数为0时的处理
                         cPItem.State = "失败。";
-                        Owner.AddInfo(LocalizedText.LocalizedStrings.GetString(9676), "本地路径：" + cPItem.localpath + "->远程：" + cPItem.Remotepath + "失败", InfoType.Warning);
+                        Owner.AddInfo(ResourceStrings.StringLookup.GetString(9676), "本地路径：" + cPItem.localpath + "->远程：" + cPItem.Remotepath + "失败", InfoType.Warning);
                         Owner.ucPregress.RemoveItem(cPItem, false);
                         break;
                     }
@@ -191,7 +191,7 @@ namespace zenmeVan
                     cPItem.Memo = ex.Message;
                     Owner.c_清除线程(cPItem);
                     resumeThread.Abort();
-                    Owner.AddInfo(LocalizedText.LocalizedStrings.GetString(9676), "本地路径：" + cPItem.localpath + "->远程：" + cPItem.Remotepath + LocalizedText.LocalizedStrings.GetString(35308) + ex.Message, InfoType.Warning);
+                    Owner.AddInfo(ResourceStrings.StringLookup.GetString(9676), "本地路径：" + cPItem.localpath + "->远程：" + cPItem.Remotepath + ResourceStrings.StringLookup.GetString(35308) + ex.Message, InfoType.Warning);
                     Owner.ucPregress.RemoveItem(cPItem, false);
                 }
 

@@ -101,11 +101,11 @@ namespace zenmeVan
             {
                 listViewItem.ImageIndex = 2;
             }
-            string text = LocalizedText.LocalizedStrings.GetString(6848);
+            string text = ResourceStrings.StringLookup.GetString(6848);
             bool flag3 = item.ItemType == DirFileInfo.DiskItemType.Link;
             if (flag3)
             {
-                text = LocalizedText.LocalizedStrings.GetString(8586);
+                text = ResourceStrings.StringLookup.GetString(8586);
             }
             bool flag4 = item.ItemType == DirFileInfo.DiskItemType.File;
             if (flag4)

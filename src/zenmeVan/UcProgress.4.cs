@@ -20,15 +20,15 @@ namespace zenmeVan
 			{
 				if (this.StatusText != "")
 				{
-					this.Row.Cells[LocalizedText.LocalizedStrings.GetString(13828)].Value = this.StatusText;
+					this.Row.Cells[ResourceStrings.StringLookup.GetString(13828)].Value = this.StatusText;
 				}
 				if (this.NameText != "")
 				{
-					this.Row.Cells[LocalizedText.LocalizedStrings.GetString(13082)].Value = this.NameText;
+					this.Row.Cells[ResourceStrings.StringLookup.GetString(13082)].Value = this.NameText;
 				}
 				if (this.ProgressText != "")
 				{
-					this.Row.Cells[LocalizedText.LocalizedStrings.GetString(13864)].Value = this.ProgressText;
+					this.Row.Cells[ResourceStrings.StringLookup.GetString(13864)].Value = this.ProgressText;
 				}
 			}
 		}
@@ -40,8 +40,8 @@ namespace zenmeVan
 
 			internal void TransferRows()
 			{
-				string state = this.SourceRow.Cells[LocalizedText.LocalizedStrings.GetString(13828)].Value.ToString();
-				if (state == LocalizedText.LocalizedStrings.GetString(14040))
+				string state = this.SourceRow.Cells[ResourceStrings.StringLookup.GetString(13828)].Value.ToString();
+				if (state == ResourceStrings.StringLookup.GetString(14040))
 				{
 					object[] array = new object[this.Host.HistoryGrid.Columns.Count];
 					for (int i = 0; i < this.Host.Grid.Columns.Count; i++)
@@ -50,7 +50,7 @@ namespace zenmeVan
 					}
 					this.Host.HistoryGrid.Rows.Add(array);
 				}
-				if (state == LocalizedText.LocalizedStrings.GetString(14048) || state == LocalizedText.LocalizedStrings.GetString(35538))
+				if (state == ResourceStrings.StringLookup.GetString(14048) || state == ResourceStrings.StringLookup.GetString(35538))
 				{
 					object[] array2 = new object[this.Host.ErrorGrid.Columns.Count];
 					for (int i = 0; i < this.Host.Grid.Columns.Count; i++)
@@ -91,15 +91,15 @@ namespace zenmeVan
 					}
 					if (this.IsEnabled)
 					{
-						if (this.Item.State != LocalizedText.LocalizedStrings.GetString(1688))
+						if (this.Item.State != ResourceStrings.StringLookup.GetString(1688))
 						{
-							this.Item.State = LocalizedText.LocalizedStrings.GetString(14040);
+							this.Item.State = ResourceStrings.StringLookup.GetString(14040);
 						}
 						this.Host.PendingItems.Add(this.Item);
 					}
 					else
 					{
-						this.Item.State = LocalizedText.LocalizedStrings.GetString(14048);
+						this.Item.State = ResourceStrings.StringLookup.GetString(14048);
 						this.Host.FailedItems.Add(this.Item);
 					}
 				}

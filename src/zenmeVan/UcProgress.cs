@@ -259,7 +259,7 @@ namespace zenmeVan
                 {
                     if (Entity2.enumUpDownDel == a && Entity2.State == State)
                     {
-                        Entity2.State = LocalizedText.LocalizedStrings.GetString(13712);
+                        Entity2.State = ResourceStrings.StringLookup.GetString(13712);
                         Entity1 = Entity2;
                         return Entity1;
                     }

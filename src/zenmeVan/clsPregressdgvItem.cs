@@ -33,37 +33,37 @@ namespace zenmeVan {
 
         public Image Icon {
             get => SuYFROUHYU;
-            set => SetProperty(ref SuYFROUHYU, value, LocalizedText.LocalizedStrings.GetString(15650).ToString());
+            set => SetProperty(ref SuYFROUHYU, value, ResourceStrings.StringLookup.GetString(15650).ToString());
         }
 
         public string Name {
             get => hqUFxTqqgQ;
-            set => SetProperty(ref hqUFxTqqgQ, value, LocalizedText.LocalizedStrings.GetString(15662).ToString());
+            set => SetProperty(ref hqUFxTqqgQ, value, ResourceStrings.StringLookup.GetString(15662).ToString());
         }
 
         public long Size {
             get => _size;
-            set => SetProperty(ref _size, value, LocalizedText.LocalizedStrings.GetString(15674).ToString());
+            set => SetProperty(ref _size, value, ResourceStrings.StringLookup.GetString(15674).ToString());
         }
 
         public string State {
             get => B0gFGUJY4p;
-            set => SetProperty(ref B0gFGUJY4p, value, LocalizedText.LocalizedStrings.GetString(15686).ToString());
+            set => SetProperty(ref B0gFGUJY4p, value, ResourceStrings.StringLookup.GetString(15686).ToString());
         }
 
         public string Speed {
             get => O8vFHyqG9m;
-            set => SetProperty(ref O8vFHyqG9m, value, LocalizedText.LocalizedStrings.GetString(15700).ToString());
+            set => SetProperty(ref O8vFHyqG9m, value, ResourceStrings.StringLookup.GetString(15700).ToString());
         }
 
         public string Progress {
             get => CH4Fbc141W;
-            set => SetProperty(ref CH4Fbc141W, value, LocalizedText.LocalizedStrings.GetString(15714).ToString());
+            set => SetProperty(ref CH4Fbc141W, value, ResourceStrings.StringLookup.GetString(15714).ToString());
         }
 
         public string Memo {
             get => YhSFuOWmo7;
-            set => SetProperty(ref YhSFuOWmo7, value, LocalizedText.LocalizedStrings.GetString(15734).ToString());
+            set => SetProperty(ref YhSFuOWmo7, value, ResourceStrings.StringLookup.GetString(15734).ToString());
         }
 
         [field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -78,14 +78,14 @@ namespace zenmeVan {
 
         public string[] HederTexts {
             get {
-                string[] HederText = LocalizedText.LocalizedStrings.GetString(15746).ToString().Split(',');
+                string[] HederText = ResourceStrings.StringLookup.GetString(15746).ToString().Split(',');
                 return HederText;
             }
         }
 
         public int[] widths {
             get {
-                string[] hs = LocalizedText.LocalizedStrings.GetString(15790).ToString().Split(',');
+                string[] hs = ResourceStrings.StringLookup.GetString(15790).ToString().Split(',');
                 int[] ws = new int[hs.Length];
                 for (int i = 0; i < hs.Length; i++) {
                     ws[i] = Int32.Parse(hs[i].ToString());

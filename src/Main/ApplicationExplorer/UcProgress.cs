@@ -54,7 +54,7 @@ namespace zenmeVan
                                     if (i >= lpi.Count)
                                         break;
                                     lpi[i].IsRun = true;
-                                    lpi[i].State = LocalizedText.LocalizedStrings.GetString(13974);
+                                    lpi[i].State = ResourceStrings.StringLookup.GetString(13974);
                                     lpi[i].TaskThread.Start();
                                     started = true;
                                 }
@@ -94,7 +94,7 @@ namespace zenmeVan
 
             internal void Execute()
             {
-                Item.State = LocalizedText.LocalizedStrings.GetString(13974);
+                Item.State = ResourceStrings.StringLookup.GetString(13974);
 
                 foreach (DirFileInfo file in Files)
                 {
@@ -126,7 +126,7 @@ namespace zenmeVan
 
                     if (Item.IsForceTerminal)
                     {
-                        Progress.AddMessage(LocalizedText.LocalizedStrings.GetString(9732), LocalizedText.LocalizedStrings.GetString(35548));
+                        Progress.AddMessage(ResourceStrings.StringLookup.GetString(9732), ResourceStrings.StringLookup.GetString(35548));
                         break;
                     }
                 }

@@ -52,45 +52,45 @@ namespace zenmeVan
         protected Icon getFileIcon(string ext)
         {
             Icon re = null;
-            if (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8880))
+            if (ext.ToUpper() == ResourceStrings.StringLookup.GetString(8880))
             {
-                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8892)]).GetHicon();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[ResourceStrings.StringLookup.GetString(8892)]).GetHicon();
                 re = (Icon)Icon.FromHandle(hIcon).Clone();
                 NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
-            if ((ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8912))
-               || (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8924))
+            if ((ext.ToUpper() == ResourceStrings.StringLookup.GetString(8912))
+               || (ext.ToUpper() == ResourceStrings.StringLookup.GetString(8924))
                 )
             {
-                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8430)]).GetHicon();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[ResourceStrings.StringLookup.GetString(8430)]).GetHicon();
                 re = (Icon)Icon.FromHandle(hIcon).Clone();
                 NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
-            if (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8936))
+            if (ext.ToUpper() == ResourceStrings.StringLookup.GetString(8936))
             {
-                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8948)]).GetHicon();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[ResourceStrings.StringLookup.GetString(8948)]).GetHicon();
                 re = (Icon)Icon.FromHandle(hIcon).Clone();
                 NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
-            if (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(8968))
+            if (ext.ToUpper() == ResourceStrings.StringLookup.GetString(8968))
             {
-                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(8980)]).GetHicon();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[ResourceStrings.StringLookup.GetString(8980)]).GetHicon();
                 re = (Icon)Icon.FromHandle(hIcon).Clone();
                 NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
-            if ((ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(9000))
-               || (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(9012))
+            if ((ext.ToUpper() == ResourceStrings.StringLookup.GetString(9000))
+               || (ext.ToUpper() == ResourceStrings.StringLookup.GetString(9012))
                 )
             {
-                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(9026)]).GetHicon();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[ResourceStrings.StringLookup.GetString(9026)]).GetHicon();
                 re = (Icon)Icon.FromHandle(hIcon).Clone();
                 NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
-            if ((ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(9046))
-               || (ext.ToUpper() == LocalizedText.LocalizedStrings.GetString(6418))
+            if ((ext.ToUpper() == ResourceStrings.StringLookup.GetString(9046))
+               || (ext.ToUpper() == ResourceStrings.StringLookup.GetString(6418))
                 )
             {
-                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[LocalizedText.LocalizedStrings.GetString(9026)]).GetHicon();
+                IntPtr hIcon = ((Bitmap)_imageListDefault.Images[ResourceStrings.StringLookup.GetString(9026)]).GetHicon();
                 re = (Icon)Icon.FromHandle(hIcon).Clone();
                 NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
@@ -105,7 +105,7 @@ namespace zenmeVan
             ListViewItem check = e.Item;
             if (check.Index >= listView.TopItem.Index && check.Index < listView.TopItem.Index)
             {
-                PathComboBox.Text = PathComboBox.Text + check.Index.ToString() + LocalizedText.LocalizedStrings.GetString(604);
+                PathComboBox.Text = PathComboBox.Text + check.Index.ToString() + ResourceStrings.StringLookup.GetString(604);
             }
             e.DrawDefault = true;
         }
@@ -136,7 +136,7 @@ namespace zenmeVan
         public void AddInfo(String Head, string txt, InfoType infoType = InfoType.message
             )
         {
-            Head = LocalizedText.LocalizedStrings.GetString(122) + Head;
+            Head = ResourceStrings.StringLookup.GetString(122) + Head;
             if (ucInfo != null)
             {
                 ucInfo.AddInfo(Head, txt, infoType
@@ -183,15 +183,15 @@ namespace zenmeVan
             showSelected(FocusedItem);
             if (ClickDelay == 0)
             {
-                NameBox.Text = LocalizedText.LocalizedStrings.GetString(9106);
+                NameBox.Text = ResourceStrings.StringLookup.GetString(9106);
             }
             if (ClickDelay == 1)
             {
-                NameBox.Text = LocalizedText.LocalizedStrings.GetString(9120);
+                NameBox.Text = ResourceStrings.StringLookup.GetString(9120);
             }
             if (ClickDelay == 2)
             {
-                NameBox.Text = LocalizedText.LocalizedStrings.GetString(9140);
+                NameBox.Text = ResourceStrings.StringLookup.GetString(9140);
             }
             NameBox.Focus();
             NameBox.SelectionStart = 0;
@@ -220,15 +220,15 @@ namespace zenmeVan
             }
             if (ClickDelay == 0)
             {
-                NameBox.Text = LocalizedText.LocalizedStrings.GetString(9106);
+                NameBox.Text = ResourceStrings.StringLookup.GetString(9106);
             }
             if (ClickDelay == 1)
             {
-                NameBox.Text = LocalizedText.LocalizedStrings.GetString(9120);
+                NameBox.Text = ResourceStrings.StringLookup.GetString(9120);
             }
             if (ClickDelay == 2)
             {
-                NameBox.Text = LocalizedText.LocalizedStrings.GetString(9140);
+                NameBox.Text = ResourceStrings.StringLookup.GetString(9140);
             }
             NameBox.Focus();
             NameBox.SelectionStart = 0;

@@ -37,28 +37,28 @@ namespace zenmeVan.Planning_tasks
             {
                 AddButton.A_Fonta = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 SetControlFont(OptionsGroup, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                RangeGroup.Font = new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                RangeGroup.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 SetControlFont(FrequencyGroup, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ModeGroup, new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(ModeGroup, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(DetailGroup, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(FtpPathBox, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular));
-                DailyRadio2.Font = new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                DailyRadio2.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 BrowseButton.A_Fonta = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
-                EditButton.A_Fonta = new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                EditButton.A_Fonta = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 SetTextButtonFont(PickButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular));
                 SetControlFont(DetailPanel, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                DaysPanel.Font = new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular);
+                DaysPanel.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular);
                 SetTextButtonFont(RemoveButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
 
-                SetControlFont(DayStatusLabel, new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(DayStatusLabel, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ModeStatusLabel, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetTextButtonFont(DaysActionButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetTextButtonFont(TimeActionButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetTextButtonFont(SaveButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetTextButtonFont(CancelButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetTextButtonFont(MoveDownButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                MoveUpButton.A_Fonta = new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
-                SetTextButtonFont(ApplyButton, new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1632), (float)(12d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                MoveUpButton.A_Fonta = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                SetTextButtonFont(ApplyButton, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1632), (float)(12d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
 
                 SetControlFont(TimeOfDayLabel, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(StartDatePicker, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
@@ -69,7 +69,7 @@ namespace zenmeVan.Planning_tasks
 
                 SetControlFont(ScopeOption23, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption22, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption21, new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(ScopeOption21, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption20, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption19, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption18, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
@@ -79,19 +79,19 @@ namespace zenmeVan.Planning_tasks
                 ScopeOption14.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular);
                 SetControlFont(ScopeOption13, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption12, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                ScopeOption11.Font = new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                ScopeOption11.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 ScopeOption10.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 SetControlFont(ScopeOption09, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption08, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption07, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption06, new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(ScopeOption06, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 ScopeOption05.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular);
                 SetControlFont(ScopeOption04, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption03, new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(ScopeOption03, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption02, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption01, new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(ScopeOption01, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
 
-                SetControlFont(EnableCheck, new System.Drawing.Font(LocalizedText.LocalizedStrings.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(EnableCheck, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ComboLabel, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(UnitCombo, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular));
             }

@@ -42,7 +42,7 @@ namespace zenmeVan
 			else
 			{
 				string xV = listView.Columns[ColumnToSort].Text;
-				if (xV == LocalizedText.LocalizedStrings.GetString(166) || xV.Contains("返回上一级"))
+				if (xV == ResourceStrings.StringLookup.GetString(166) || xV.Contains("返回上一级"))
 				{
 					returnVal = 0;
 					if (X.longSize < Y.longSize)
@@ -167,7 +167,7 @@ namespace zenmeVan
 					return;
 				}
 				List<DirFileInfo> items = selectItems;
-				if (DialogHelper.ShowYesNo(LocalizedText.LocalizedStrings.GetString(8734), string.Concat(LocalizedText.LocalizedStrings.GetString(8746), SelectedNamesText()), null) == DialogResult.Yes)
+				if (DialogHelper.ShowYesNo(ResourceStrings.StringLookup.GetString(8734), string.Concat(ResourceStrings.StringLookup.GetString(8746), SelectedNamesText()), null) == DialogResult.Yes)
 				{
 					DoDel(items);
 				}
@@ -182,13 +182,13 @@ namespace zenmeVan
 		{
 			if (List_Copy.Count == 0)
 			{
-				DialogHelper.ShowOk(LocalizedText.LocalizedStrings.GetString(8776), LocalizedText.LocalizedStrings.GetString(8788), null);
+				DialogHelper.ShowOk(ResourceStrings.StringLookup.GetString(8776), ResourceStrings.StringLookup.GetString(8788), null);
 				return false;
 			}
 			List<DirFileInfo> underCurrent = List_Copy.FindAll(IsItemUnderCurrentPath);
 			if (underCurrent.Count > 0)
 			{
-				DialogHelper.ShowOk(LocalizedText.LocalizedStrings.GetString(8776), LocalizedText.LocalizedStrings.GetString(8814), null);
+				DialogHelper.ShowOk(ResourceStrings.StringLookup.GetString(8776), ResourceStrings.StringLookup.GetString(8814), null);
 				return false;
 			}
 			return true;
@@ -197,7 +197,7 @@ namespace zenmeVan
 		private string SelectedNamesText()
 		{
 			string[] names = selectItems.Select((DirFileInfo m) => m.FullName).ToArray();
-			return string.Join(LocalizedText.LocalizedStrings.GetString(846), names);
+			return string.Join(ResourceStrings.StringLookup.GetString(846), names);
 		}
 
 		private void OnDeleteClick(object sender, EventArgs e)
@@ -207,7 +207,7 @@ namespace zenmeVan
 				return;
 			}
 			List<DirFileInfo> items = selectItems;
-			if (DialogHelper.ShowYesNo(LocalizedText.LocalizedStrings.GetString(8734), string.Concat(LocalizedText.LocalizedStrings.GetString(8848), SelectedNamesText()), null) == DialogResult.Yes)
+			if (DialogHelper.ShowYesNo(ResourceStrings.StringLookup.GetString(8734), string.Concat(ResourceStrings.StringLookup.GetString(8848), SelectedNamesText()), null) == DialogResult.Yes)
 			{
 				DoDel(items);
 			}

@@ -39,12 +39,12 @@ namespace zenmeVan.ftp
 
             dtb = new DataTable();
             dtb.Columns.Add((string)LookupByIndex(27604));
-            dtb.Columns.Add(LocalizedText.LocalizedStrings.GetString(19888));
+            dtb.Columns.Add(ResourceStrings.StringLookup.GetString(19888));
             dtb.Columns.Add((string)LookupByIndex(19896));
             dtb.Columns.Add((string)LookupByIndex(19906));
-            dtb.Columns.Add(LocalizedText.LocalizedStrings.GetString(27696));
-            dtb.Columns.Add(LocalizedText.LocalizedStrings.GetString(19940));
-            dtb.Columns.Add(LocalizedText.LocalizedStrings.GetString(26184));
+            dtb.Columns.Add(ResourceStrings.StringLookup.GetString(27696));
+            dtb.Columns.Add(ResourceStrings.StringLookup.GetString(19940));
+            dtb.Columns.Add(ResourceStrings.StringLookup.GetString(26184));
 
             aes = (string)GetFtpHost3(SELDABEX.AppGlobals.DB);
             fields = aes.Split(new string[] {(string)LookupByIndex(846) }, StringSplitOptions.RemoveEmptyEntries);
@@ -124,8 +124,8 @@ namespace zenmeVan.ftp
 
             if(isRange){
                 for(int i=1;i<32;i++)
-                    ox = ox + i.ToString() + LocalizedText.LocalizedStrings.GetString(122);
-                ox = LocalizedText.LocalizedStrings.GetString(27716) + ox.Trim();
+                    ox = ox + i.ToString() + ResourceStrings.StringLookup.GetString(122);
+                ox = ResourceStrings.StringLookup.GetString(27716) + ox.Trim();
                 return ox;
             }
 
@@ -142,15 +142,15 @@ namespace zenmeVan.ftp
                 if(c.Checked && c.Text==(string)LookupByIndex(23294)) 
                     ox += (string)LookupByIndex(27752);
                 if(c.Checked && c.Text==(string)LookupByIndex(23302)) 
-                    ox += LocalizedText.LocalizedStrings.GetString(27760);
-                if(c.Checked && c.Text==LocalizedText.LocalizedStrings.GetString(23310)) 
-                    ox += LocalizedText.LocalizedStrings.GetString(27768);
-                if(c.Checked && c.Text==LocalizedText.LocalizedStrings.GetString(23318)) 
+                    ox += ResourceStrings.StringLookup.GetString(27760);
+                if(c.Checked && c.Text==ResourceStrings.StringLookup.GetString(23310)) 
+                    ox += ResourceStrings.StringLookup.GetString(27768);
+                if(c.Checked && c.Text==ResourceStrings.StringLookup.GetString(23318)) 
                     ox += (string)LookupByIndex(27776);
                 if(c.Checked && c.Text==(string)LookupByIndex(25066)) 
                     ox += (string)LookupByIndex(27784);
-                if(c.Checked && c.Text==LocalizedText.LocalizedStrings.GetString(23278)) 
-                    ox += LocalizedText.LocalizedStrings.GetString(27792);
+                if(c.Checked && c.Text==ResourceStrings.StringLookup.GetString(23278)) 
+                    ox += ResourceStrings.StringLookup.GetString(27792);
             }
 
             ox += (string)LookupByIndex(27800) + hosts + listSeparator;
