@@ -135,7 +135,7 @@ namespace zenmeVan
 			pathBox.Name = ResourceStrings.StringLookup.GetString(9218);
 			pathBox.Size = new Size(87, 21);
 			pathBox.TabIndex = 40;
-			pathBox.TextChanged += new System.EventHandler(OnPathEntered);
+			pathBox.TextChanged += new System.EventHandler(OnSearchTextChanged);
 			titleLabel.AutoSize = true;
 			titleLabel.Font = new Font(ResourceStrings.StringLookup.GetString(1632), 9f, FontStyle.Bold, GraphicsUnit.Point, (byte)134);
 			titleLabel.ForeColor = Color.White;
@@ -166,11 +166,11 @@ namespace zenmeVan
 			listView.DrawSubItem += new DrawListViewSubItemEventHandler(OnDrawSubItem);
 			listView.ItemDrag += new ItemDragEventHandler(HandleItemDrag);
 			listView.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(HandleItemSelectionChanged);
-			listView.DragDrop += new DragEventHandler(HandleDragEnter);
+			listView.DragDrop += new DragEventHandler(HandleDragDrop);
 			listView.DoubleClick += new System.EventHandler(OnItemActivate);
 			listView.KeyUp += new KeyEventHandler(OnListKeyDown);
-			listView.MouseClick += new MouseEventHandler(OnListMouseDown);
-			listView.MouseDown += new MouseEventHandler(OnListMouseUp);
+			listView.MouseClick += new MouseEventHandler(OnListMouseClick);
+			listView.MouseDown += new MouseEventHandler(OnListMouseDown);
 			listView.MouseMove += new MouseEventHandler(OnListMouseMove);
 			listView.MouseUp += new MouseEventHandler(HandleMouseUp);
 			listView.Resize += new System.EventHandler(OnViewChanged);
@@ -218,7 +218,7 @@ namespace zenmeVan
 			viewMenuItem.Name = ResourceStrings.StringLookup.GetString(9384);
 			viewMenuItem.Size = new Size(136, 22);
 			viewMenuItem.Text = ResourceStrings.StringLookup.GetString(9424);
-			viewMenuItem.Click += new System.EventHandler(OnForwardedEvent);
+			viewMenuItem.Click += new System.EventHandler(OnOpenClick);
 			detailsMenuItem.Name = ResourceStrings.StringLookup.GetString(9432);
 			detailsMenuItem.Size = new Size(112, 22);
 			detailsMenuItem.Text = ResourceStrings.StringLookup.GetString(9474);
@@ -237,17 +237,17 @@ namespace zenmeVan
 			openMenuItem.Name = ResourceStrings.StringLookup.GetString(9632);
 			openMenuItem.Size = new Size(136, 22);
 			openMenuItem.Text = ResourceStrings.StringLookup.GetString(9676);
-			openMenuItem.Click += new System.EventHandler(OnUpDirClick);
+			openMenuItem.Click += new System.EventHandler(OnUploadClick);
 			reloadMenuItem.Name = ResourceStrings.StringLookup.GetString(9684);
 			reloadMenuItem.Size = new Size(136, 22);
 			reloadMenuItem.Text = ResourceStrings.StringLookup.GetString(9732);
-			reloadMenuItem.Click += new System.EventHandler(OnRefreshClick2);
+			reloadMenuItem.Click += new System.EventHandler(OnDownloadClick);
 			menuSeparator2.Name = ResourceStrings.StringLookup.GetString(9740);
 			menuSeparator2.Size = new Size(133, 6);
 			showPropertiesMenuItem.Name = ResourceStrings.StringLookup.GetString(9782);
 			showPropertiesMenuItem.Size = new Size(136, 22);
 			showPropertiesMenuItem.Text = ResourceStrings.StringLookup.GetString(9838);
-			showPropertiesMenuItem.Click += new System.EventHandler(OnShowProperties);
+			showPropertiesMenuItem.Click += new System.EventHandler(OnOpenInNotepadClick);
 			SecondaryMenuItem.DropDownItems.AddRange(new ToolStripItem[]
 			{
 				viewModeZeroMenuItem,
@@ -260,21 +260,21 @@ namespace zenmeVan
 			viewModeZeroMenuItem.Name = ResourceStrings.StringLookup.GetString(9902);
 			viewModeZeroMenuItem.Size = new Size(148, 22);
 			viewModeZeroMenuItem.Text = ResourceStrings.StringLookup.GetString(9106);
-			viewModeZeroMenuItem.Click += new System.EventHandler(OnViewModeZero);
+			viewModeZeroMenuItem.Click += new System.EventHandler(OnNewFolderClick);
 			viewModeOneMenuItem.Name = ResourceStrings.StringLookup.GetString(9950);
 			viewModeOneMenuItem.Size = new Size(148, 22);
 			viewModeOneMenuItem.Text = ResourceStrings.StringLookup.GetString(10000);
-			viewModeOneMenuItem.Click += new System.EventHandler(OnViewModeOne);
+			viewModeOneMenuItem.Click += new System.EventHandler(OnNewTextFileClick);
 			viewModeTwoMenuItem.Name = ResourceStrings.StringLookup.GetString(10016);
 			viewModeTwoMenuItem.Size = new Size(148, 22);
 			viewModeTwoMenuItem.Text = ResourceStrings.StringLookup.GetString(10066);
-			viewModeTwoMenuItem.Click += new System.EventHandler(OnViewModeTwo);
+			viewModeTwoMenuItem.Click += new System.EventHandler(OnNewBlankFileClick);
 			menuSeparator3.Name = ResourceStrings.StringLookup.GetString(10082);
 			menuSeparator3.Size = new Size(133, 6);
 			forwardMenuItem.Name = ResourceStrings.StringLookup.GetString(10124);
 			forwardMenuItem.Size = new Size(136, 22);
 			forwardMenuItem.Text = ResourceStrings.StringLookup.GetString(8598);
-			forwardMenuItem.Click += new System.EventHandler(OnForwardedEvent);
+			forwardMenuItem.Click += new System.EventHandler(OnOpenClick);
 			DeleteMenuItem.Name = ResourceStrings.StringLookup.GetString(10172);
 			DeleteMenuItem.Size = new Size(136, 22);
 			DeleteMenuItem.Text = ResourceStrings.StringLookup.GetString(5988);
@@ -282,7 +282,7 @@ namespace zenmeVan
 			PrimaryMenuItem.Name = ResourceStrings.StringLookup.GetString(10218);
 			PrimaryMenuItem.Size = new Size(136, 22);
 			PrimaryMenuItem.Text = ResourceStrings.StringLookup.GetString(1896);
-			PrimaryMenuItem.Click += new System.EventHandler(OnEditModeChanged);
+			PrimaryMenuItem.Click += new System.EventHandler(OnRenameClick);
 			menuSeparator4.Name = ResourceStrings.StringLookup.GetString(10262);
 			menuSeparator4.Size = new Size(133, 6);
 			copyMenuItem.Name = ResourceStrings.StringLookup.GetString(10304);
@@ -292,7 +292,7 @@ namespace zenmeVan
 			openingMenuItem.Name = ResourceStrings.StringLookup.GetString(10360);
 			openingMenuItem.Size = new Size(136, 22);
 			openingMenuItem.Text = ResourceStrings.StringLookup.GetString(8612);
-			openingMenuItem.Click += new System.EventHandler(OnMenuOpening);
+			openingMenuItem.Click += new System.EventHandler(OnPasteClick);
 			menuSeparator5.Name = ResourceStrings.StringLookup.GetString(10410);
 			menuSeparator5.Size = new Size(133, 6);
 			propertiesMenuItem.Name = ResourceStrings.StringLookup.GetString(10452);
@@ -339,8 +339,8 @@ namespace zenmeVan
 			NameBox.Name = ResourceStrings.StringLookup.GetString(8096);
 			NameBox.Size = new Size(195, 21);
 			NameBox.TabIndex = 1;
-			NameBox.KeyUp += new KeyEventHandler(HandleKeyDown);
-			NameBox.Leave += new System.EventHandler(HandleToggleSelection);
+			NameBox.KeyUp += new KeyEventHandler(OnNameBoxKeyUp);
+			NameBox.Leave += new System.EventHandler(OnNameBoxLeave);
 			toolPanel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			toolPanel.BackColor = Color.FromArgb(247, 226, 199);
 			toolPanel.Controls.Add(viewTextButton);
@@ -430,7 +430,7 @@ namespace zenmeVan
 			goButton.uPicOver = ResourceStrings.StringLookup.GetString(10968);
 			goButton.uText = "";
 			goButton.uToolTipText = "";
-			goButton.uMouseClick += new System.EventHandler(HandleLoad);
+			goButton.uMouseClick += new System.EventHandler(OnSearchClick);
 			verticalScrollBar.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
 			verticalScrollBar.Location = new Point(384, 28);
 			verticalScrollBar.Name = ResourceStrings.StringLookup.GetString(10988);
@@ -517,7 +517,7 @@ namespace zenmeVan
 			navigateBackButton.uToolTipText = ResourceStrings.StringLookup.GetString(10776);
 			navigateBackButton.Visible = false;
 			navigateBackButton.Click += new System.EventHandler(OnIdleHandlerTwo);
-			navigateBackButton.uMouseClick += new System.EventHandler(OnNavigateBackClick);
+			navigateBackButton.uMouseClick += new System.EventHandler(OnFtpSettingsClick);
 			navigateBackButton.Load += new System.EventHandler(OnIdleHandlerThree);
 			reloadButton.BackColor = Color.Transparent;
 			reloadButton.Location = new Point(143, 280);
@@ -543,7 +543,7 @@ namespace zenmeVan
 			backButton.uText = "";
 			backButton.uToolTipText = "";
 			backButton.Visible = false;
-			backButton.uMouseClick += new System.EventHandler(DrainPendingRefreshes);
+			backButton.uMouseClick += new System.EventHandler(OnBackClick);
 			upButton.BackColor = Color.Transparent;
 			upButton.Location = new Point(98, 9);
 			upButton.Margin = new Padding(4);

@@ -125,7 +125,7 @@ namespace zenmeVan
 		/// <summary>
 		/// 拖动进入
 		/// </summary>
-		private void HandleDragEnter(object a, DragEventArgs b)
+		private void HandleDragDrop(object a, DragEventArgs b)
 		{
 			SetDragEffect(b, DragDropEffects.None);
 		}
@@ -241,7 +241,7 @@ namespace zenmeVan
 			RefreshCurPath(CurPath);
 		}
 
-		private void HandleLoad(object a, EventArgs b)
+		private void OnSearchClick(object a, EventArgs b)
 		{
 			CallSearchDeep(this);
 		}
@@ -256,7 +256,7 @@ namespace zenmeVan
 			CallUpDirectory(this);
 		}
 
-		private void DrainPendingRefreshes(object a, EventArgs b)
+		private void OnBackClick(object a, EventArgs b)
 		{
 			if (historyIndex > 0)
 			{

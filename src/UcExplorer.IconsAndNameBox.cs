@@ -160,17 +160,17 @@ namespace zenmeVan
         }
 
         #region Context menu Event 
-        void OnViewModeZero(object sender, EventArgs e)
+        void OnNewFolderClick(object sender, EventArgs e)
         {
             ClickDelay = 0;
             RefreshEditBox();
         }
-        void OnViewModeOne(object sender, EventArgs e)
+        void OnNewTextFileClick(object sender, EventArgs e)
         {
             ClickDelay = 1;
             RefreshEditBox();
         }
-        void OnViewModeTwo(object sender, EventArgs e)
+        void OnNewBlankFileClick(object sender, EventArgs e)
         {
             ClickDelay = 2;
             RefreshEditBox();
@@ -237,7 +237,7 @@ namespace zenmeVan
             else
                 NameBox.SelectAll();
         }
-        void OnEditModeChanged(object sender, EventArgs e)
+        void OnRenameClick(object sender, EventArgs e)
         {
             ClickDelay = 99;
             beginEdit();

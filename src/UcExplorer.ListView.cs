@@ -141,7 +141,7 @@ namespace zenmeVan
             this.DoCopy();
         }
 
-        private void OnListMouseDown(object sender, MouseEventArgs e)
+        private void OnListMouseClick(object sender, MouseEventArgs e)
         {
             this.clickHandled = false;
             this.Flag_ML = true;
@@ -167,7 +167,7 @@ namespace zenmeVan
             }
         }
 
-        private void OnListMouseUp(object sender, MouseEventArgs e)
+        private void OnListMouseDown(object sender, MouseEventArgs e)
         {
             this.clickHandled = false;
             this.Flag_ML = true;

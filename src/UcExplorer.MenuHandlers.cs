@@ -8,7 +8,7 @@ namespace zenmeVan
 {
     public partial class UcExplorer : UserControl, IExplorer
     {
-        private void HandleKeyDown(object sender, KeyEventArgs e)
+        private void OnNameBoxKeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -86,7 +86,7 @@ namespace zenmeVan
         }
 
         //编辑框成功
-        private void HandleToggleSelection(object sender, EventArgs e)
+        private void OnNameBoxLeave(object sender, EventArgs e)
         {
             if (renameActive)
             {
@@ -138,12 +138,12 @@ namespace zenmeVan
         {
         }
 
-        private void OnUpDirClick(object sender, EventArgs e)
+        private void OnUploadClick(object sender, EventArgs e)
         {
             DoUp();
         }
 
-        private void OnRefreshClick2(object sender, EventArgs e)
+        private void OnDownloadClick(object sender, EventArgs e)
         {
             CallDown(this);
         }
@@ -152,12 +152,12 @@ namespace zenmeVan
         {
         }
 
-        private void OnForwardedEvent(object sender, EventArgs e)
+        private void OnOpenClick(object sender, EventArgs e)
         {
             OnItemActivate(sender, e);
         }
 
-        private void OnNavigateBackClick(object sender, EventArgs e)
+        private void OnFtpSettingsClick(object sender, EventArgs e)
         {
             ShowFtpSettings(this.FindForm());
         }

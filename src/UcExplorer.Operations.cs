@@ -218,7 +218,7 @@ namespace zenmeVan
 			RefreshCurPath(CurPath);
 		}
 
-		private void OnMenuOpening(object sender, EventArgs e)
+		private void OnPasteClick(object sender, EventArgs e)
 		{
 			if (CanPaste())
 			{

@@ -174,7 +174,7 @@ namespace zenmeVan
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OnShowProperties(object sender, System.EventArgs e)
+        private void OnOpenInNotepadClick(object sender, System.EventArgs e)
         {
             //未选择任何值
             if (selectItems.Count < 1)
@@ -232,7 +232,7 @@ namespace zenmeVan
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OnPathEntered(object sender, EventArgs e)
+        private void OnSearchTextChanged(object sender, EventArgs e)
         {
             FilterByPath(pathBox.Text);
         }
