@@ -13,23 +13,23 @@ namespace zenmeVan
             Dorefreshlist(List_Cur);
         }
 
-        private void WatchAndUpdateStatus()
+        private void StartRenameAfterPause()
         {
             Thread.Sleep(500);
             if (!clickHandled && !isBusy)
             {
-                NameBox.Invoke(new MethodInvoker(RefreshFileListOnUi));
+                NameBox.Invoke(new MethodInvoker(StartRenameOnUi));
             }
             isBusy = false;
         }
 
-        private void RefreshFileListOnUi()
+        private void StartRenameOnUi()
         {
-            ShowFileList();
+            StartRename();
         }
         #endregion
 
-        private void ReloadDiskItems()
+        private void ShowSelectionSummaryOnUi()
         {
             ShowSelectionSummary();
         }
@@ -44,9 +44,9 @@ namespace zenmeVan
             listView.Focus();
         }
 
-        private bool IsItemUnderCurrentPath(DirFileInfo curDirFileInof)
+        private bool ContainsCurrentPath(DirFileInfo item)
         {
-            return ContainsText(CurPath, curDirFileInof.FullName);
+            return ContainsText(CurPath, item.FullName);
         }
     }
 }

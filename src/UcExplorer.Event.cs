@@ -104,7 +104,7 @@ namespace zenmeVan
 					return;
 				}
 				ClickDelay = 99;
-				Thread thread = new Thread(new ThreadStart(WatchAndUpdateStatus));
+				Thread thread = new Thread(new ThreadStart(StartRenameAfterPause));
 				SetThreadBackground(thread, true);
 				thread.Start();
 			}
@@ -130,11 +130,11 @@ namespace zenmeVan
 			SetDragEffect(b, DragDropEffects.None);
 		}
 
-		private void InvokeOnListView(int a, int b)
+		private void SelectRange(int first, int last)
 		{
-			InvokeState al = new InvokeState();
-			al.FirstIndex = a;
-			al.LastIndex = b;
+			RangeSelection al = new RangeSelection();
+			al.FirstIndex = first;
+			al.LastIndex = last;
 			al.Owner = this;
 			InvokeOnControl(listView, new MethodInvoker(al.ApplySelection));
 		}
@@ -151,7 +151,7 @@ namespace zenmeVan
 			}
 			if (IsInvokeRequired(listView))
 			{
-				InvokeOnControl(listView, new MethodInvoker(ReloadDiskItems));
+				InvokeOnControl(listView, new MethodInvoker(ShowSelectionSummaryOnUi));
 			}
 			else
 			{

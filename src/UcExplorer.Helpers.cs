@@ -130,9 +130,9 @@ namespace zenmeVan
         {
             public string SearchText;
 
-            internal bool IsMatchingNameOrType(ListViewItem m) => !(m.Name.ToUpper().Contains(SearchText.ToUpper()) | (m.Tag as DirFileInfo)?.ItemType != DirFileInfo.DiskItemType.Normal);
+            internal bool IsHiddenByExtension(ListViewItem m) => !(m.Name.ToUpper().Contains(SearchText.ToUpper()) | (m.Tag as DirFileInfo)?.ItemType != DirFileInfo.DiskItemType.Normal);
 
-            internal bool ContainsSearchText(ListViewItem m) => m.Name.ToUpper().Contains(SearchText.ToUpper()) | (m.Tag as DirFileInfo)?.ItemType != DirFileInfo.DiskItemType.Normal;
+            internal bool IsKeptByExtension(ListViewItem m) => m.Name.ToUpper().Contains(SearchText.ToUpper()) | (m.Tag as DirFileInfo)?.ItemType != DirFileInfo.DiskItemType.Normal;
 
             internal bool NameDoesNotContain(ListViewItem m) => !m.Name.ToUpper().Contains(SearchText.ToUpper());
 
@@ -260,7 +260,7 @@ namespace zenmeVan
             }
         }
 
-        private sealed partial class InvokeState
+        private sealed partial class RangeSelection
         {
             public int FirstIndex;
             public int LastIndex;

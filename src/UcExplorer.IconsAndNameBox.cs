@@ -26,7 +26,7 @@ namespace zenmeVan
                 return _defaultDiscIcon;
             }
         }
-        protected Icon defaulFileIcon
+        protected Icon defaultFileIcon
         {
             get
             {
@@ -95,7 +95,7 @@ namespace zenmeVan
                 NativeMethods.Win32Api.DestroyIcon(hIcon);
             }
             if (re == null)
-                re = defaulFileIcon;
+                re = defaultFileIcon;
             return re;
         }
 
@@ -112,7 +112,7 @@ namespace zenmeVan
         void OnDrawSubItem(object s, DrawListViewSubItemEventArgs e)
         {
         }
-        void showSelected(ListViewItem item)
+        void ShowNameBox(ListViewItem item)
         {
             int top = 0;
             if (item == null)
@@ -180,7 +180,7 @@ namespace zenmeVan
             if (CurPath == @"C:\Windows\System32")
                 return;
 
-            showSelected(FocusedItem);
+            ShowNameBox(FocusedItem);
             if (ClickDelay == 0)
             {
                 NameBox.Text = ResourceStrings.StringLookup.GetString(9106);
@@ -212,7 +212,7 @@ namespace zenmeVan
             if (selectItems.Count != 1)
                 return;
 
-            showSelected(FocusedItem);
+            ShowNameBox(FocusedItem);
             SelectedFile = FocusedItem.Tag as DirFileInfo;
             if (ClickDelay == 99 && SelectedFile != null)
             {

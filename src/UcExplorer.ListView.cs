@@ -218,7 +218,7 @@ namespace zenmeVan
                 bool flag2 = this.previousHoverIndex != this.hoverIndex;
                 if (flag2)
                 {
-                    this.InvokeOnListView(this.lastItemIndex, this.hoverIndex);
+                    this.SelectRange(this.lastItemIndex, this.hoverIndex);
                     this.previousHoverIndex = this.hoverIndex;
                 }
                 this.ResizeSelectionRectangle(location);

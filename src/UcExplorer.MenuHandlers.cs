@@ -21,7 +21,7 @@ namespace zenmeVan
                 }
                 else
                 {
-                    CreateNewFolder();
+                    CreateNewItem();
                 }
             }
             if (e.KeyCode == Keys.Escape)
@@ -99,11 +99,11 @@ namespace zenmeVan
             }
             else
             {
-                CreateNewFolder();
+                CreateNewItem();
             }
         }
 
-        private void CreateNewFolder()
+        private void CreateNewItem()
         {
             OverlayPanel.Visible = false;
             if (NameBox.Text.Trim() == "")

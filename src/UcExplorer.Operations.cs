@@ -185,8 +185,8 @@ namespace zenmeVan
 				DialogHelper.ShowOk(ResourceStrings.StringLookup.GetString(8776), ResourceStrings.StringLookup.GetString(8788), null);
 				return false;
 			}
-			List<DirFileInfo> underCurrent = List_Copy.FindAll(IsItemUnderCurrentPath);
-			if (underCurrent.Count > 0)
+			List<DirFileInfo> enclosing = List_Copy.FindAll(ContainsCurrentPath);
+			if (enclosing.Count > 0)
 			{
 				DialogHelper.ShowOk(ResourceStrings.StringLookup.GetString(8776), ResourceStrings.StringLookup.GetString(8814), null);
 				return false;

@@ -251,7 +251,7 @@ namespace zenmeVan
                 RefreshList();
                 return;
             }
-            FilterByPath(pathBox.Text);
+            FilterByKeyword(pathBox.Text);
         }
 
         /// <summary>
@@ -270,7 +270,7 @@ namespace zenmeVan
         /// <summary>
         /// 开始重命名
         /// </summary>
-        private void ShowFileList()
+        private void StartRename()
         {
             beginEdit();
         }
@@ -287,7 +287,7 @@ namespace zenmeVan
             }
         }
 
-        private sealed partial class InvokeState
+        private sealed partial class RangeSelection
         {
             /// <summary>
             /// 框选：选中两项之间的项

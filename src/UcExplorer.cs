@@ -18,7 +18,7 @@ namespace zenmeVan
         /// 按关键词筛选列表
         /// </summary>
         /// <param name="keyWord"></param>
-        private void FilterByPath(string keyWord)
+        private void FilterByKeyword(string keyWord)
         {
             var nameFilter = new NameFilter();
             nameFilter.SearchText = keyWord;
@@ -37,8 +37,8 @@ namespace zenmeVan
             List<ListViewItem> filteredItems;
             if (nameFilter.SearchText.StartsWith((string)GetLocalizedText(8692)))
             {
-                deletedItems = ListItem_Cur.FindAll(nameFilter.IsMatchingNameOrType);
-                filteredItems = allItems.FindAll(nameFilter.ContainsSearchText);
+                deletedItems = ListItem_Cur.FindAll(nameFilter.IsHiddenByExtension);
+                filteredItems = allItems.FindAll(nameFilter.IsKeptByExtension);
             }
             else
             {
@@ -76,19 +76,19 @@ namespace zenmeVan
         /// <param name="e"></param>
         private void OnColumnClick(object sender, ColumnClickEventArgs e)
         {
-            ResetItemLv(e.Column);
+            SortByColumn(e.Column);
             Dorefreshlist(ListItem_Cur);
             listView.Refresh();
         }
         /// <summary>
         /// 重设项目列表
         /// </summary>
-        /// <param name="sortType"></param>
-        void ResetItemLv(int sortType)
+        /// <param name="column"></param>
+        void SortByColumn(int column)
         {
             var _csItemListComparer = new ColumnSorter();
             _csItemListComparer.Explorer = this;
-            _csItemListComparer.Column = sortType;
+            _csItemListComparer.Column = column;
             if (_csItemListComparer.Column == sortColumn)
             {
                 ListItem_Cur.Sort(_csItemListComparer.CompareDescending);
@@ -197,7 +197,7 @@ namespace zenmeVan
         /// <param name="e"></param>
         private void OnPathSelectedChanged(object sender, System.EventArgs e)
         {
-            RefreshListView();
+            FocusListViewSafe();
             if (!(isRefreshing))
             {
                 if (PathComboBox.InvokeRequired)
@@ -212,7 +212,7 @@ namespace zenmeVan
         /// <summary>
         /// 让列表获得焦点
         /// </summary>
-        private void RefreshListView()
+        private void FocusListViewSafe()
         {
             if (listView.InvokeRequired)
             {
@@ -234,7 +234,7 @@ namespace zenmeVan
         /// <param name="e"></param>
         private void OnSearchTextChanged(object sender, EventArgs e)
         {
-            FilterByPath(pathBox.Text);
+            FilterByKeyword(pathBox.Text);
         }
         #endregion
 
