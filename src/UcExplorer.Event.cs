@@ -103,7 +103,7 @@ namespace zenmeVan
 					ChoseFirst = selectItems[0];
 					return;
 				}
-				ClickDelay = 99;
+				EditMode = 99;
 				Thread thread = new Thread(new ThreadStart(StartRenameAfterPause));
 				SetThreadBackground(thread, true);
 				thread.Start();

@@ -162,17 +162,17 @@ namespace zenmeVan
         #region Context menu Event 
         void OnNewFolderClick(object sender, EventArgs e)
         {
-            ClickDelay = 0;
+            EditMode = 0;
             RefreshEditBox();
         }
         void OnNewTextFileClick(object sender, EventArgs e)
         {
-            ClickDelay = 1;
+            EditMode = 1;
             RefreshEditBox();
         }
         void OnNewBlankFileClick(object sender, EventArgs e)
         {
-            ClickDelay = 2;
+            EditMode = 2;
             RefreshEditBox();
         }
         void RefreshEditBox()
@@ -181,21 +181,21 @@ namespace zenmeVan
                 return;
 
             ShowNameBox(FocusedItem);
-            if (ClickDelay == 0)
+            if (EditMode == 0)
             {
                 NameBox.Text = ResourceStrings.StringLookup.GetString(9106);
             }
-            if (ClickDelay == 1)
+            if (EditMode == 1)
             {
                 NameBox.Text = ResourceStrings.StringLookup.GetString(9120);
             }
-            if (ClickDelay == 2)
+            if (EditMode == 2)
             {
                 NameBox.Text = ResourceStrings.StringLookup.GetString(9140);
             }
             NameBox.Focus();
             NameBox.SelectionStart = 0;
-            if (ClickDelay == 1)
+            if (EditMode == 1)
                 NameBox.SelectionLength = 4;
             else
                 NameBox.SelectAll();
@@ -214,32 +214,32 @@ namespace zenmeVan
 
             ShowNameBox(FocusedItem);
             SelectedFile = FocusedItem.Tag as DirFileInfo;
-            if (ClickDelay == 99 && SelectedFile != null)
+            if (EditMode == 99 && SelectedFile != null)
             {
                 NameBox.Text = SelectedFile.Name;
             }
-            if (ClickDelay == 0)
+            if (EditMode == 0)
             {
                 NameBox.Text = ResourceStrings.StringLookup.GetString(9106);
             }
-            if (ClickDelay == 1)
+            if (EditMode == 1)
             {
                 NameBox.Text = ResourceStrings.StringLookup.GetString(9120);
             }
-            if (ClickDelay == 2)
+            if (EditMode == 2)
             {
                 NameBox.Text = ResourceStrings.StringLookup.GetString(9140);
             }
             NameBox.Focus();
             NameBox.SelectionStart = 0;
-            if (ClickDelay == 1)
+            if (EditMode == 1)
                 NameBox.SelectionLength = 4;
             else
                 NameBox.SelectAll();
         }
         void OnRenameClick(object sender, EventArgs e)
         {
-            ClickDelay = 99;
+            EditMode = 99;
             beginEdit();
         }
         #endregion

@@ -14,7 +14,7 @@ namespace zenmeVan
             {
                 renameActive = true;
 
-                if (ClickDelay == 99)
+                if (EditMode == 99)
                 {
                     RenameSelectedItem();
                     return;
@@ -93,7 +93,7 @@ namespace zenmeVan
                 renameActive = false;
                 return;
             }
-            if (ClickDelay == 99)
+            if (EditMode == 99)
             {
                 RenameSelectedItem();
             }
@@ -110,11 +110,11 @@ namespace zenmeVan
             {
                 return;
             }
-            if (ClickDelay == 1 && !NameBox.Text.Trim().EndsWith((string)GetLocalizedText(9206)))
+            if (EditMode == 1 && !NameBox.Text.Trim().EndsWith((string)GetLocalizedText(9206)))
             {
                 NameBox.Text = NameBox.Text.Trim() + (string)GetLocalizedText(9206);
             }
-            if (ClickDelay == 0)
+            if (EditMode == 0)
             {
                 DoNewFolderFile(NameBox.Text.Trim(), "");
             }

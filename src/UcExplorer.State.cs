@@ -23,7 +23,7 @@ namespace zenmeVan
         /// 当前显示的列表项 / 被筛选掉的列表项
         /// </summary>
         private List<ListViewItem> ListItem_Cur = new List<ListViewItem>();
-        private List<ListViewItem> allItems = new List<ListViewItem>();
+        private List<ListViewItem> hiddenItems = new List<ListViewItem>();
         private bool _isRoot;
         private int sortColumn; //倒序时为 ~列号（第 0 列也能区分）
 
@@ -43,7 +43,7 @@ namespace zenmeVan
         private bool IsDragPending;
         private bool IsRectangleDrawn;
         private bool IsSelectionChanging;
-        private int ClickDelay;
+        private int EditMode;
         private int hoverIndex;
         private int previousHoverIndex;
         private int lastItemIndex;
@@ -182,7 +182,7 @@ namespace zenmeVan
         {
             _isRoot = IsStringEqual(CurPath, GetLocalizedText(8246)) || IsStringEqual(CurPath, GetLocalizedText(90));
             ListItem_Cur = new List<ListViewItem>();
-            allItems = new List<ListViewItem>();
+            hiddenItems = new List<ListViewItem>();
             if (!_isRoot)
             {
                 ListItem_Cur.Add(new ListViewItem("..", 0));

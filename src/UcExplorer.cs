@@ -38,12 +38,12 @@ namespace zenmeVan
             if (nameFilter.SearchText.StartsWith((string)GetLocalizedText(8692)))
             {
                 deletedItems = ListItem_Cur.FindAll(nameFilter.IsHiddenByExtension);
-                filteredItems = allItems.FindAll(nameFilter.IsKeptByExtension);
+                filteredItems = hiddenItems.FindAll(nameFilter.IsKeptByExtension);
             }
             else
             {
                 deletedItems = ListItem_Cur.FindAll(nameFilter.NameDoesNotContain);
-                filteredItems = allItems.FindAll(nameFilter.NameMatches);
+                filteredItems = hiddenItems.FindAll(nameFilter.NameMatches);
             }
 
             foreach (var item in deletedItems)
@@ -52,10 +52,10 @@ namespace zenmeVan
             }
             foreach (var item in filteredItems)
             {
-                allItems.Remove(item);
+                hiddenItems.Remove(item);
             }
             ListItem_Cur.AddRange(filteredItems);
-            allItems.AddRange(deletedItems);
+            hiddenItems.AddRange(deletedItems);
             Dorefreshlist(ListItem_Cur);
 
             int itemCount = ListItem_Cur.Count;
