@@ -20,18 +20,18 @@ namespace zenmeVan
 		private ToolStripMenuItem largeIconsMenuItem;
 		private ToolStripMenuItem smallIconsMenuItem;
 		private ToolStripSeparator menuSeparator1;
-		private ToolStripMenuItem openMenuItem;
-		private ToolStripMenuItem reloadMenuItem;
+		private ToolStripMenuItem uploadMenuItem;
+		private ToolStripMenuItem downloadMenuItem;
 		private ToolStripSeparator menuSeparator2;
-		private ToolStripMenuItem showPropertiesMenuItem;
-		private ToolStripMenuItem viewModeZeroMenuItem;
-		private ToolStripMenuItem viewModeOneMenuItem;
-		private ToolStripMenuItem viewModeTwoMenuItem;
+		private ToolStripMenuItem notepadMenuItem;
+		private ToolStripMenuItem newFolderMenuItem;
+		private ToolStripMenuItem newTextFileMenuItem;
+		private ToolStripMenuItem newBlankFileMenuItem;
 		private ToolStripSeparator menuSeparator3;
-		private ToolStripMenuItem forwardMenuItem;
+		private ToolStripMenuItem openItemMenuItem;
 		private ToolStripSeparator menuSeparator4;
 		private ToolStripMenuItem copyMenuItem;
-		private ToolStripMenuItem openingMenuItem;
+		private ToolStripMenuItem pasteMenuItem;
 		private ToolStripSeparator menuSeparator5;
 		private ToolStripMenuItem propertiesMenuItem;
 		private Panel toolPanel;
@@ -58,8 +58,8 @@ namespace zenmeVan
 		private Label statusLabel;
 		private Panel OverlayPanel;
 		private ContextMenuStrip ItemMenu;
-		private ToolStripMenuItem PrimaryMenuItem;
-		private ToolStripMenuItem SecondaryMenuItem;
+		private ToolStripMenuItem renameMenuItem;
+		private ToolStripMenuItem newMenuItem;
 		private ToolStripMenuItem DeleteMenuItem;
 		private UcBtn backButton;
 		private UcBtn upButton;
@@ -82,21 +82,21 @@ namespace zenmeVan
 			largeIconsMenuItem = new ToolStripMenuItem();
 			smallIconsMenuItem = new ToolStripMenuItem();
 			menuSeparator1 = new ToolStripSeparator();
-			openMenuItem = new ToolStripMenuItem();
-			reloadMenuItem = new ToolStripMenuItem();
+			uploadMenuItem = new ToolStripMenuItem();
+			downloadMenuItem = new ToolStripMenuItem();
 			menuSeparator2 = new ToolStripSeparator();
-			showPropertiesMenuItem = new ToolStripMenuItem();
-			SecondaryMenuItem = new ToolStripMenuItem();
-			viewModeZeroMenuItem = new ToolStripMenuItem();
-			viewModeOneMenuItem = new ToolStripMenuItem();
-			viewModeTwoMenuItem = new ToolStripMenuItem();
+			notepadMenuItem = new ToolStripMenuItem();
+			newMenuItem = new ToolStripMenuItem();
+			newFolderMenuItem = new ToolStripMenuItem();
+			newTextFileMenuItem = new ToolStripMenuItem();
+			newBlankFileMenuItem = new ToolStripMenuItem();
 			menuSeparator3 = new ToolStripSeparator();
-			forwardMenuItem = new ToolStripMenuItem();
+			openItemMenuItem = new ToolStripMenuItem();
 			DeleteMenuItem = new ToolStripMenuItem();
-			PrimaryMenuItem = new ToolStripMenuItem();
+			renameMenuItem = new ToolStripMenuItem();
 			menuSeparator4 = new ToolStripSeparator();
 			copyMenuItem = new ToolStripMenuItem();
-			openingMenuItem = new ToolStripMenuItem();
+			pasteMenuItem = new ToolStripMenuItem();
 			menuSeparator5 = new ToolStripSeparator();
 			propertiesMenuItem = new ToolStripMenuItem();
 			largeImageList = new ImageList(components);
@@ -188,18 +188,18 @@ namespace zenmeVan
 				refreshMenuItem,
 				viewMenuItem,
 				menuSeparator1,
-				openMenuItem,
-				reloadMenuItem,
+				uploadMenuItem,
+				downloadMenuItem,
 				menuSeparator2,
-				showPropertiesMenuItem,
-				SecondaryMenuItem,
+				notepadMenuItem,
+				newMenuItem,
 				menuSeparator3,
-				forwardMenuItem,
+				openItemMenuItem,
 				DeleteMenuItem,
-				PrimaryMenuItem,
+				renameMenuItem,
 				menuSeparator4,
 				copyMenuItem,
-				openingMenuItem,
+				pasteMenuItem,
 				menuSeparator5,
 				propertiesMenuItem
 			});
@@ -233,66 +233,66 @@ namespace zenmeVan
 			smallIconsMenuItem.Click += new System.EventHandler(OnSmallIconsClick);
 			menuSeparator1.Name = ResourceStrings.StringLookup.GetString(9590);
 			menuSeparator1.Size = new Size(133, 6);
-			openMenuItem.Font = new Font(ResourceStrings.StringLookup.GetString(1632), 9f);
-			openMenuItem.Name = ResourceStrings.StringLookup.GetString(9632);
-			openMenuItem.Size = new Size(136, 22);
-			openMenuItem.Text = ResourceStrings.StringLookup.GetString(9676);
-			openMenuItem.Click += new System.EventHandler(OnUploadClick);
-			reloadMenuItem.Name = ResourceStrings.StringLookup.GetString(9684);
-			reloadMenuItem.Size = new Size(136, 22);
-			reloadMenuItem.Text = ResourceStrings.StringLookup.GetString(9732);
-			reloadMenuItem.Click += new System.EventHandler(OnDownloadClick);
+			uploadMenuItem.Font = new Font(ResourceStrings.StringLookup.GetString(1632), 9f);
+			uploadMenuItem.Name = ResourceStrings.StringLookup.GetString(9632);
+			uploadMenuItem.Size = new Size(136, 22);
+			uploadMenuItem.Text = ResourceStrings.StringLookup.GetString(9676);
+			uploadMenuItem.Click += new System.EventHandler(OnUploadClick);
+			downloadMenuItem.Name = ResourceStrings.StringLookup.GetString(9684);
+			downloadMenuItem.Size = new Size(136, 22);
+			downloadMenuItem.Text = ResourceStrings.StringLookup.GetString(9732);
+			downloadMenuItem.Click += new System.EventHandler(OnDownloadClick);
 			menuSeparator2.Name = ResourceStrings.StringLookup.GetString(9740);
 			menuSeparator2.Size = new Size(133, 6);
-			showPropertiesMenuItem.Name = ResourceStrings.StringLookup.GetString(9782);
-			showPropertiesMenuItem.Size = new Size(136, 22);
-			showPropertiesMenuItem.Text = ResourceStrings.StringLookup.GetString(9838);
-			showPropertiesMenuItem.Click += new System.EventHandler(OnOpenInNotepadClick);
-			SecondaryMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+			notepadMenuItem.Name = ResourceStrings.StringLookup.GetString(9782);
+			notepadMenuItem.Size = new Size(136, 22);
+			notepadMenuItem.Text = ResourceStrings.StringLookup.GetString(9838);
+			notepadMenuItem.Click += new System.EventHandler(OnOpenInNotepadClick);
+			newMenuItem.DropDownItems.AddRange(new ToolStripItem[]
 			{
-				viewModeZeroMenuItem,
-				viewModeOneMenuItem,
-				viewModeTwoMenuItem
+				newFolderMenuItem,
+				newTextFileMenuItem,
+				newBlankFileMenuItem
 			});
-			SecondaryMenuItem.Name = ResourceStrings.StringLookup.GetString(9852);
-			SecondaryMenuItem.Size = new Size(136, 22);
-			SecondaryMenuItem.Text = ResourceStrings.StringLookup.GetString(9894);
-			viewModeZeroMenuItem.Name = ResourceStrings.StringLookup.GetString(9902);
-			viewModeZeroMenuItem.Size = new Size(148, 22);
-			viewModeZeroMenuItem.Text = ResourceStrings.StringLookup.GetString(9106);
-			viewModeZeroMenuItem.Click += new System.EventHandler(OnNewFolderClick);
-			viewModeOneMenuItem.Name = ResourceStrings.StringLookup.GetString(9950);
-			viewModeOneMenuItem.Size = new Size(148, 22);
-			viewModeOneMenuItem.Text = ResourceStrings.StringLookup.GetString(10000);
-			viewModeOneMenuItem.Click += new System.EventHandler(OnNewTextFileClick);
-			viewModeTwoMenuItem.Name = ResourceStrings.StringLookup.GetString(10016);
-			viewModeTwoMenuItem.Size = new Size(148, 22);
-			viewModeTwoMenuItem.Text = ResourceStrings.StringLookup.GetString(10066);
-			viewModeTwoMenuItem.Click += new System.EventHandler(OnNewBlankFileClick);
+			newMenuItem.Name = ResourceStrings.StringLookup.GetString(9852);
+			newMenuItem.Size = new Size(136, 22);
+			newMenuItem.Text = ResourceStrings.StringLookup.GetString(9894);
+			newFolderMenuItem.Name = ResourceStrings.StringLookup.GetString(9902);
+			newFolderMenuItem.Size = new Size(148, 22);
+			newFolderMenuItem.Text = ResourceStrings.StringLookup.GetString(9106);
+			newFolderMenuItem.Click += new System.EventHandler(OnNewFolderClick);
+			newTextFileMenuItem.Name = ResourceStrings.StringLookup.GetString(9950);
+			newTextFileMenuItem.Size = new Size(148, 22);
+			newTextFileMenuItem.Text = ResourceStrings.StringLookup.GetString(10000);
+			newTextFileMenuItem.Click += new System.EventHandler(OnNewTextFileClick);
+			newBlankFileMenuItem.Name = ResourceStrings.StringLookup.GetString(10016);
+			newBlankFileMenuItem.Size = new Size(148, 22);
+			newBlankFileMenuItem.Text = ResourceStrings.StringLookup.GetString(10066);
+			newBlankFileMenuItem.Click += new System.EventHandler(OnNewBlankFileClick);
 			menuSeparator3.Name = ResourceStrings.StringLookup.GetString(10082);
 			menuSeparator3.Size = new Size(133, 6);
-			forwardMenuItem.Name = ResourceStrings.StringLookup.GetString(10124);
-			forwardMenuItem.Size = new Size(136, 22);
-			forwardMenuItem.Text = ResourceStrings.StringLookup.GetString(8598);
-			forwardMenuItem.Click += new System.EventHandler(OnOpenClick);
+			openItemMenuItem.Name = ResourceStrings.StringLookup.GetString(10124);
+			openItemMenuItem.Size = new Size(136, 22);
+			openItemMenuItem.Text = ResourceStrings.StringLookup.GetString(8598);
+			openItemMenuItem.Click += new System.EventHandler(OnOpenClick);
 			DeleteMenuItem.Name = ResourceStrings.StringLookup.GetString(10172);
 			DeleteMenuItem.Size = new Size(136, 22);
 			DeleteMenuItem.Text = ResourceStrings.StringLookup.GetString(5988);
 			DeleteMenuItem.Click += new System.EventHandler(OnDeleteClick);
-			PrimaryMenuItem.Name = ResourceStrings.StringLookup.GetString(10218);
-			PrimaryMenuItem.Size = new Size(136, 22);
-			PrimaryMenuItem.Text = ResourceStrings.StringLookup.GetString(1896);
-			PrimaryMenuItem.Click += new System.EventHandler(OnRenameClick);
+			renameMenuItem.Name = ResourceStrings.StringLookup.GetString(10218);
+			renameMenuItem.Size = new Size(136, 22);
+			renameMenuItem.Text = ResourceStrings.StringLookup.GetString(1896);
+			renameMenuItem.Click += new System.EventHandler(OnRenameClick);
 			menuSeparator4.Name = ResourceStrings.StringLookup.GetString(10262);
 			menuSeparator4.Size = new Size(133, 6);
 			copyMenuItem.Name = ResourceStrings.StringLookup.GetString(10304);
 			copyMenuItem.Size = new Size(136, 22);
 			copyMenuItem.Text = ResourceStrings.StringLookup.GetString(10352);
 			copyMenuItem.Click += new System.EventHandler(OnCopyClick);
-			openingMenuItem.Name = ResourceStrings.StringLookup.GetString(10360);
-			openingMenuItem.Size = new Size(136, 22);
-			openingMenuItem.Text = ResourceStrings.StringLookup.GetString(8612);
-			openingMenuItem.Click += new System.EventHandler(OnPasteClick);
+			pasteMenuItem.Name = ResourceStrings.StringLookup.GetString(10360);
+			pasteMenuItem.Size = new Size(136, 22);
+			pasteMenuItem.Text = ResourceStrings.StringLookup.GetString(8612);
+			pasteMenuItem.Click += new System.EventHandler(OnPasteClick);
 			menuSeparator5.Name = ResourceStrings.StringLookup.GetString(10410);
 			menuSeparator5.Size = new Size(133, 6);
 			propertiesMenuItem.Name = ResourceStrings.StringLookup.GetString(10452);

@@ -72,19 +72,19 @@ namespace zenmeVan
 			}
 			if (IsStringEqual(CurPath, ResourceStrings.StringLookup.GetString(8246)))
 			{
-				SecondaryMenuItem.Enabled = false;
+				newMenuItem.Enabled = false;
 			}
 			else
 			{
-				SetToolItemEnabled(SecondaryMenuItem, true);
+				SetToolItemEnabled(newMenuItem, true);
 			}
 			if (IsStringEqual(CurPath, GetLocalizedText(8246)) || GetFileInfoCount(selectItems) != 1)
 			{
-				SetToolItemEnabled(PrimaryMenuItem, false);
+				SetToolItemEnabled(renameMenuItem, false);
 			}
 			else
 			{
-				SetToolItemEnabled(PrimaryMenuItem, true);
+				SetToolItemEnabled(renameMenuItem, true);
 			}
 			if (List_Copy.Count < 1)
 			{

@@ -59,7 +59,7 @@ namespace zenmeVan.Tests
         {
             Select(uc, text);
             Click(uc, Row(uc, text), MouseButtons.Right);
-            Get<ToolStripMenuItem>(uc, "PrimaryMenuItem").PerformClick();
+            Get<ToolStripMenuItem>(uc, "renameMenuItem").PerformClick();
             Get<ContextMenuStrip>(uc, "ItemMenu").Close();
         }
 
@@ -303,7 +303,7 @@ namespace zenmeVan.Tests
             using (Dialogs dialogs = new Dialogs())
             {
                 // 名称框以菜单上的名字开始，不改直接回车
-                Get<ToolStripMenuItem>(uc, "viewModeZeroMenuItem").PerformClick();
+                Get<ToolStripMenuItem>(uc, "newFolderMenuItem").PerformClick();
                 Assert.True(Get<Panel>(uc, "OverlayPanel").Visible);
                 Assert.Equal("新建文件夹", Get<TextBox>(uc, "NameBox").Text);
                 Raise(Get<TextBox>(uc, "NameBox"), "OnKeyUp", new KeyEventArgs(Keys.Enter));
@@ -311,13 +311,13 @@ namespace zenmeVan.Tests
                 Assert.Contains("新建文件夹", Rows(uc));
                 Assert.False(Get<Panel>(uc, "OverlayPanel").Visible);
 
-                Get<ToolStripMenuItem>(uc, "viewModeOneMenuItem").PerformClick();
+                Get<ToolStripMenuItem>(uc, "newTextFileMenuItem").PerformClick();
                 Assert.Equal("新建文本.txt", Get<TextBox>(uc, "NameBox").Text);
                 Enter(uc, "note");
                 Assert.True(File.Exists(Path.Combine(dir, "note.txt")));
                 Assert.Contains("note.txt", Rows(uc));
 
-                Get<ToolStripMenuItem>(uc, "viewModeZeroMenuItem").PerformClick();
+                Get<ToolStripMenuItem>(uc, "newFolderMenuItem").PerformClick();
                 Enter(uc, "dir1");
                 Assert.Equal(new[] { "提示:dir1 已存在" }, dialogs.Seen);
                 Assert.True(File.Exists(Path.Combine(dir, "dir1", "inner.txt")));

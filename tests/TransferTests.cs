@@ -60,7 +60,7 @@ namespace zenmeVan.Tests
                 if (!names.All(n => Rows(pane).Contains(n))) pane.RefreshCurPath(pane.CurPath);
                 Assert.True(Pump(() => names.All(n => Rows(pane).Contains(n))));
                 foreach (ListViewItem i in Get<ListView>(pane, "listView", typeof(UcExplorer)).Items) i.Selected = names.Contains(i.Text);
-                Get<ToolStripMenuItem>(pane, pane == Local ? "openMenuItem" : "reloadMenuItem", typeof(UcExplorer)).PerformClick();
+                Get<ToolStripMenuItem>(pane, pane == Local ? "uploadMenuItem" : "downloadMenuItem", typeof(UcExplorer)).PerformClick();
             }
 
             // 队列的右键菜单（传输列表 taskMenu、成功 folderMenu、失败 listMenu）
