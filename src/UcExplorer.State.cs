@@ -108,7 +108,7 @@ namespace zenmeVan
                     }
                     historyIndex = pathHistory.Count - 1;
                     backButton.Enabled = historyIndex > 0;
-                    upButton.Enabled = false;
+                    forwardButton.Enabled = false;
                 }
                 _curPath = value;
                 RefreshDir(value);
@@ -251,7 +251,7 @@ namespace zenmeVan
                 RefreshList();
                 return;
             }
-            FilterByKeyword(pathBox.Text);
+            FilterByKeyword(searchBox.Text);
         }
 
         /// <summary>

@@ -234,7 +234,7 @@ namespace zenmeVan
         /// <param name="e"></param>
         private void OnSearchTextChanged(object sender, EventArgs e)
         {
-            FilterByKeyword(pathBox.Text);
+            FilterByKeyword(searchBox.Text);
         }
         #endregion
 
@@ -249,7 +249,7 @@ namespace zenmeVan
             CurPath = pathHistory[historyIndex];
             isNavigating = true;
             backButton.Enabled = true;
-            upButton.Enabled = true;
+            forwardButton.Enabled = true;
 
             bool isFirst = historyIndex == 0 || pathHistory.Count == 0;
             if (isFirst)
@@ -260,7 +260,7 @@ namespace zenmeVan
             bool isLast = historyIndex == pathHistory.Count - 1;
             if (isLast)
             {
-                upButton.Enabled = false;
+                forwardButton.Enabled = false;
             }
         }
 

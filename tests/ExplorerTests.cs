@@ -134,7 +134,7 @@ namespace zenmeVan.Tests
                 Assert.Contains("dir2", Rows(uc));
 
                 // 向上按钮（图片按钮的点击）
-                Control up = Get<UcBtn>(uc, "navigateButton").Controls["Main_Pic"];
+                Control up = Get<UcBtn>(uc, "upDirButton").Controls["Main_Pic"];
                 Raise(up, "OnClick", EventArgs.Empty);
                 Assert.Equal(Path.GetDirectoryName(dir), uc.CurPath);
             }
@@ -167,7 +167,7 @@ namespace zenmeVan.Tests
             string dir = MakeFolder();
             using (Open(dir, out UcLocal uc))
             {
-                TextBox filter = Get<TextBox>(uc, "pathBox");
+                TextBox filter = Get<TextBox>(uc, "searchBox");
                 filter.Text = "B.BIN";
                 Assert.Equal(new[] { "b.bin" }, Rows(uc));
                 filter.Text = "*c.log";
