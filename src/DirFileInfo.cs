@@ -14,7 +14,7 @@ public class DirFileInfo
 
 	public string CreateTime { get; set; }
 
-	public string LasAccessTime { get; set; }
+	public string LastAccessTime { get; set; }
 
 	public string ModifyTime { get; set; }
 
@@ -137,7 +137,7 @@ public class DirFileInfo
 		}
 	}
 
-	public DirFileInfo Colone(bool CopyIcon = false)
+	public DirFileInfo Clone(bool CopyIcon = false)
 	{
 		DirFileInfo dirFileInfo = new DirFileInfo();
 		dirFileInfo.FullName = this.FullName;
@@ -270,7 +270,7 @@ public class DirFileInfo
 		return DirFileInfo.GetSizeString(total, false);
 	}
 
-	public static long GetListsize(List<DirFileInfo> lst)
+	public static long GetListLength(List<DirFileInfo> lst)
 	{
 		long Total = 0L;
 		lst.ForEach(delegate (DirFileInfo s)
@@ -280,9 +280,9 @@ public class DirFileInfo
 		return Total;
 	}
 
-	public const string TimeFormate = "yyyy-MM-dd HH:mm:ss";
+	public const string TimeFormat = "yyyy-MM-dd HH:mm:ss";
 
-	public class DirFileInfoCompara : IEqualityComparer<DirFileInfo>
+	public class DirFileInfoComparer : IEqualityComparer<DirFileInfo>
 	{
 		public bool Equals(DirFileInfo x, DirFileInfo y)
 		{

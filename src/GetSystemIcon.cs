@@ -47,9 +47,9 @@ namespace zenmeVan
 		/// 获取系统默认图标
 		/// 自动判断文件类型，返回对应大小的文件类型图标
 		/// </summary>
-		/// <param name="LargIco">获取图标的大小</param>
+		/// <param name="largeIcon">获取图标的大小</param>
 		/// <returns></returns>
-		public static Icon GetIcon(DirFileInfo di, bool LargIco = false)
+		public static Icon GetIcon(DirFileInfo di, bool largeIcon = false)
 		{
 			string lpPath = di.Extension;
 
@@ -88,11 +88,11 @@ namespace zenmeVan
 
 			if (di.IsFile || di.ItemType == DirFileInfo.DiskItemType.Link)
 			{
-				icon = GetFileIcon(di, LargIco);
+				icon = GetFileIcon(di, largeIcon);
 			}
 			else
 			{
-				icon = GetDirectoryIcon(di, LargIco);
+				icon = GetDirectoryIcon(di, largeIcon);
 			}
 
 			if (lpPath == ResourceStrings.StringLookup.GetString(12580))

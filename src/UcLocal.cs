@@ -216,9 +216,9 @@ namespace zenmeVan
             Df.Name = fi.Name;
             Df.FullName = fi.FullName;
             Df.Attributes = fi.Attributes;
-            Df.CreateTime = fi.CreationTime.ToString(DirFileInfo.TimeFormate);
-            Df.ModifyTime = fi.LastWriteTime.ToString(DirFileInfo.TimeFormate);
-            Df.LasAccessTime = fi.LastAccessTime.ToString(DirFileInfo.TimeFormate);
+            Df.CreateTime = fi.CreationTime.ToString(DirFileInfo.TimeFormat);
+            Df.ModifyTime = fi.LastWriteTime.ToString(DirFileInfo.TimeFormat);
+            Df.LastAccessTime = fi.LastAccessTime.ToString(DirFileInfo.TimeFormat);
             Df.ItemType = DirFileInfo.DiskItemType.Directory;
             Df.Extension = "";
             FileInfo file = fi as FileInfo;

@@ -34,7 +34,7 @@ namespace zenmeVan
             string line = head + txt;
             if (AddTime)
             {
-                line = DateTime.Now.ToString(DirFileInfo.TimeFormate) + " " + line;
+                line = DateTime.Now.ToString(DirFileInfo.TimeFormat) + " " + line;
             }
             infoBox.SelectionStart = infoBox.TextLength;
             infoBox.SelectionColor = infoType == InfoType.Error ? Color.Red : (infoType == InfoType.Warning ? Color.DarkOrange : Color.Black);

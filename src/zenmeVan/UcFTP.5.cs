@@ -242,7 +242,7 @@ namespace zenmeVan
             req.CurrentItemText = "";
             req.ItemStatus = "";
             req.TotalCount = Source.Count;
-            req.Progress = ucPregress.AddItem(enumUpDownDel.Del, DirFileInfo.GetListName(Source), DirFileInfo.GetListsize(Source), ResourceStrings.StringLookup.GetString(13712), "", "", null, "");
+            req.Progress = ucPregress.AddItem(enumUpDownDel.Del, DirFileInfo.GetListName(Source), DirFileInfo.GetListLength(Source), ResourceStrings.StringLookup.GetString(13712), "", "", null, "");
             Thread th = new Thread(req.RunDeleteTree);
             th.IsBackground = true;
             th.Start();
@@ -374,7 +374,7 @@ namespace zenmeVan
 
         internal static void SetModifyTime(object df, object time) => ((DirFileInfo)df).ModifyTime = (string)time;
 
-        internal static void SetLastAccessTime(object df, object time) => ((DirFileInfo)df).LasAccessTime = (string)time;
+        internal static void SetLastAccessTime(object df, object time) => ((DirFileInfo)df).LastAccessTime = (string)time;
 
         internal static void SetParentPath(object df, object path) => ((DirFileInfo)df).ParentPath = (string)path;
 

@@ -51,7 +51,7 @@ namespace zenmeVan
 
             string remotePath = (string)GetResourceText(9732);
             //展示下载操作  文件数量和总大小信息 
-            long size = DirFileInfo.GetListsize(batch.Files);
+            long size = DirFileInfo.GetListLength(batch.Files);
             string ListName = DirFileInfo.GetListName(batch.Files); //文件名称
 
             batch.Client = UcFTP.FtpClientCopyAndConnect(_Ftp);
