@@ -67,7 +67,6 @@ namespace zenmeVan
 		private void BuildExplorerLayout()
 		{
 			components = new Container();
-			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(UcExplorer));
 			searchBox = new TextBox();
 			titleLabel = new Label();
 			listView = new ListView();

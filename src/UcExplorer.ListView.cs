@@ -112,25 +112,25 @@ namespace zenmeVan
             {
                 text = item.Extension;
             }
-            string fullName = (string)this.GetItemFullName(item);
+            string fullName = this.GetItemFullName(item);
             string typeText = text;
-            string value3 = (string)this.GetItemSize(item);
-            string value4 = (string)this.GetItemModifyTime(item);
+            string value3 = this.GetItemSize(item);
+            string value4 = this.GetItemModifyTime(item);
             bool flag5 = this.IsItemDisc(item);
             if (flag5)
             {
                 typeText = (string)this.GetLocalizedText(6858);
-                value4 = (string)this.GetItemDriveTotalSpace(item);
+                value4 = this.GetItemDriveTotalSpace(item);
             }
             listViewItem.Name = fullName;
-            listViewItem.Text = (string)this.GetItemName(item);
+            listViewItem.Text = this.GetItemName(item);
             listViewItem.SubItems.Add(typeText);
             listViewItem.SubItems.Add(value3);
             listViewItem.SubItems.Add(value4);
             bool flag6 = this.IsItemWeb(item);
             if (flag6)
             {
-                listViewItem.SubItems.Add((string)this.GetItemPower(item));
+                listViewItem.SubItems.Add(this.GetItemPower(item));
             }
             listViewItem.Tag = item;
             return listViewItem;

@@ -73,7 +73,7 @@ namespace zenmeVan
                 bool bIsExChanged = sNewExtension != dfiOldFile.Extension;
                 if (bIsExChanged)
                 {
-                    string sMsg = l10n.Msg.sMsg_cover_target_path + @"""/" + (string)GetItemExtension(dfiOldFile) + @""" with """ + sNewExtension + @""" ?";
+                    string sMsg = l10n.Msg.sMsg_cover_target_path + @"""/" + GetItemExtension(dfiOldFile) + @""" with """ + sNewExtension + @""" ?";
                     bool bIsNo = (DialogHelper.ShowYesNo(Msg.sMsg, sMsg, this.FindForm()) == DialogResult.No);
                     if (bIsNo)
                     {
@@ -216,8 +216,7 @@ namespace zenmeVan
             using Font headerFont = new Font("微软雅黑", 9, FontStyle.Regular);
             using SolidBrush backBrush = new SolidBrush(Color.FromArgb(255, 255, 240));
             using SolidBrush textBrush = new SolidBrush(Color.FromArgb(56, 56, 56));
-            bool noColumns = listView.Columns.Count == 0;
-            if (noColumns)
+            if (listView.Columns.Count == 0)
             {
                 return;
             }

@@ -72,8 +72,7 @@ namespace zenmeVan
 		protected void DoCopy()
 		{
 			List_Copy.Clear();
-			var flag = selectItems;
-			List_Copy.AddRange(flag);
+			List_Copy.AddRange(selectItems);
 		}
 		public List<DirFileInfo> selectItems
 		{
