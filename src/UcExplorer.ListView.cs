@@ -12,8 +12,7 @@ namespace zenmeVan
         // Methods
         private void OnListScrolled(object sender, ScrollEventArgs e)
         {
-            bool flag = this.refreshPending;
-            if (!flag)
+            if (!this.refreshPending)
             {
                 this.Dorefreshlist(this.ListItem_Cur);
             }
@@ -31,10 +30,9 @@ namespace zenmeVan
         {
             get
             {
-                bool flag = this.itemHeight == 0;
                 System.Drawing.SizeF sizeF;
                 int result;
-                if (flag)
+                if (this.itemHeight == 0)
                 {
                     using Graphics graphics = this.listView.CreateGraphics();
                     sizeF = graphics.MeasureString("国宏高速", this.listView.Font);
@@ -50,30 +48,26 @@ namespace zenmeVan
         {
             Graphics graphics = this.CreateGraphics();
             int num = (int)graphics.DpiX;
-            bool flag = num == 96;
             float result;
-            if (flag)
+            if (num == 96)
             {
                 result = 1f;
             }
             else
             {
-                bool flag2 = num == 120;
-                if (flag2)
+                if (num == 120)
                 {
                     result = 1.25f;
                 }
                 else
                 {
-                    bool flag3 = num == 144;
-                    if (flag3)
+                    if (num == 144)
                     {
                         result = 1.5f;
                     }
                     else
                     {
-                        bool flag4 = num == 192;
-                        if (flag4)
+                        if (num == 192)
                         {
                             result = 2f;
                         }
@@ -90,25 +84,21 @@ namespace zenmeVan
         private ListViewItem BuildListViewItem(DirFileInfo item)
         {
             ListViewItem listViewItem = new ListViewItem();
-            bool flag = item == null;
-            if (flag)
+            if (item == null)
             {
                 return listViewItem;
             }
             listViewItem.ImageIndex = 3;
-            bool flag2 = item.ItemType == DirFileInfo.DiskItemType.Directory;
-            if (flag2)
+            if (item.ItemType == DirFileInfo.DiskItemType.Directory)
             {
                 listViewItem.ImageIndex = 2;
             }
             string text = ResourceStrings.StringLookup.GetString(6848);
-            bool flag3 = item.ItemType == DirFileInfo.DiskItemType.Link;
-            if (flag3)
+            if (item.ItemType == DirFileInfo.DiskItemType.Link)
             {
                 text = ResourceStrings.StringLookup.GetString(8586);
             }
-            bool flag4 = item.ItemType == DirFileInfo.DiskItemType.File;
-            if (flag4)
+            if (item.ItemType == DirFileInfo.DiskItemType.File)
             {
                 text = item.Extension;
             }
@@ -116,8 +106,7 @@ namespace zenmeVan
             string typeText = text;
             string value3 = this.GetItemSize(item);
             string value4 = this.GetItemModifyTime(item);
-            bool flag5 = this.IsItemDisc(item);
-            if (flag5)
+            if (this.IsItemDisc(item))
             {
                 typeText = (string)this.GetLocalizedText(6858);
                 value4 = this.GetItemDriveTotalSpace(item);
@@ -127,8 +116,7 @@ namespace zenmeVan
             listViewItem.SubItems.Add(typeText);
             listViewItem.SubItems.Add(value3);
             listViewItem.SubItems.Add(value4);
-            bool flag6 = this.IsItemWeb(item);
-            if (flag6)
+            if (this.IsItemWeb(item))
             {
                 listViewItem.SubItems.Add(this.GetItemPower(item));
             }
@@ -146,8 +134,7 @@ namespace zenmeVan
             this.clickHandled = false;
             this.Flag_ML = true;
             ListViewItem item = this.listView.GetItemAt(e.Location.X, e.Location.Y);
-            bool flag = item == null;
-            if (flag)
+            if (item == null)
             {
                 foreach (ListViewItem current in this.ListItem_Cur.FindAll((ListViewItem f) => f.Selected))
                 {
@@ -172,8 +159,7 @@ namespace zenmeVan
             this.clickHandled = false;
             this.Flag_ML = true;
             ListViewItem item = this.listView.GetItemAt(e.Location.X, e.Location.Y);
-            bool flag = item == null;
-            if (flag)
+            if (item == null)
             {
                 foreach (ListViewItem current in this.ListItem_Cur.FindAll((ListViewItem f) => f.Selected))
                 {
@@ -196,8 +182,7 @@ namespace zenmeVan
         private void OnListMouseMove(object sender, MouseEventArgs e)
         {
             Point location = e.Location;
-            bool flag = this.Flag_ML;
-            if (flag)
+            if (this.Flag_ML)
             {
                 try
                 {
@@ -215,8 +200,7 @@ namespace zenmeVan
                 {
                     this.DrawSelectionFrame();
                 }
-                bool flag2 = this.previousHoverIndex != this.hoverIndex;
-                if (flag2)
+                if (this.previousHoverIndex != this.hoverIndex)
                 {
                     this.SelectRange(this.lastItemIndex, this.hoverIndex);
                     this.previousHoverIndex = this.hoverIndex;
@@ -229,9 +213,7 @@ namespace zenmeVan
         {
             string text = string.Concat(this.GetLocalizedText(122), str);
 
-            bool flag2 = this.statusLabel.InvokeRequired;
-
-            if (flag2)
+            if (this.statusLabel.InvokeRequired)
             {
                 this.statusLabel.Invoke(new MethodInvoker(() =>
                 {
