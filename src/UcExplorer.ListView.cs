@@ -104,18 +104,18 @@ namespace zenmeVan
             }
             string fullName = this.GetItemFullName(item);
             string typeText = text;
-            string value3 = this.GetItemSize(item);
-            string value4 = this.GetItemModifyTime(item);
+            string sizeText = this.GetItemSize(item);
+            string timeText = this.GetItemModifyTime(item);
             if (this.IsItemDisc(item))
             {
                 typeText = (string)this.GetLocalizedText(6858);
-                value4 = this.GetItemDriveTotalSpace(item);
+                timeText = this.GetItemDriveTotalSpace(item);
             }
             listViewItem.Name = fullName;
             listViewItem.Text = this.GetItemName(item);
             listViewItem.SubItems.Add(typeText);
-            listViewItem.SubItems.Add(value3);
-            listViewItem.SubItems.Add(value4);
+            listViewItem.SubItems.Add(sizeText);
+            listViewItem.SubItems.Add(timeText);
             if (this.IsItemWeb(item))
             {
                 listViewItem.SubItems.Add(this.GetItemPower(item));
