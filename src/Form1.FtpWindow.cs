@@ -17,16 +17,16 @@ namespace zenmeVan
 
             internal void RestoreFtpWindow()
             {
-                FtpForm wFtpForm = (FtpForm)FtpSettingsManager.CachedResult;
+                FtpForm wFtpForm = FtpSettingsManager.FtpWindow;
                 if (wFtpForm.IsDisposed)
                 {
                     FtpForm created = new FtpForm();
-                    FtpSettingsManager.CachedResult = created;
+                    FtpSettingsManager.FtpWindow = created;
                     wFtpForm = created;
                 }
                 wFtpForm.Location = Form.Location; //设置和用户管理窗体相同位置
                 wFtpForm.WindowState = FormWindowState.Normal;
-                FtpSettingsManager.FillFtpControls(wFtpForm, Row);
+                FtpSettingsManager.OpenFtpExplorer(wFtpForm, Row);
             }
         }
 
@@ -38,16 +38,16 @@ namespace zenmeVan
             internal void PositionFormOverRow()
             {
                 DataGridViewRow row = Owner.dataGrid.Rows[RowIndex];
-                FtpForm wFtpForm = (FtpForm)FtpSettingsManager.CachedResult;
+                FtpForm wFtpForm = FtpSettingsManager.FtpWindow;
                 if (wFtpForm.IsDisposed)
                 {
                     FtpForm created = new FtpForm();
-                    FtpSettingsManager.CachedResult = created;
+                    FtpSettingsManager.FtpWindow = created;
                     wFtpForm = created;
                 }
                 wFtpForm.Location = Owner.Location;
                 wFtpForm.WindowState = FormWindowState.Normal;
-                FtpSettingsManager.FillFtpControls(wFtpForm, row);
+                FtpSettingsManager.OpenFtpExplorer(wFtpForm, row);
             }
         }
     }

@@ -29,7 +29,7 @@ namespace zenmeVan
             //屏幕缩放比例：各窗体按它缩小字体
             using (Graphics g = this.CreateGraphics())
             {
-                FtpSettingsManager.SetRetryDelay(Math.Max(1d, g.DpiX / 96d));
+                FtpSettingsManager.SetScreenScale(Math.Max(1d, g.DpiX / 96d));
             }
             FtpSettingsManager.FtpHostEntries = new Dictionary<string, string[]>();
             FtpSettingsManager.FtpSiteEntries = new Dictionary<string, string[]>();
@@ -38,7 +38,7 @@ namespace zenmeVan
             FtpSettingsManager.FileIcons = new Dictionary<string, Icon>();
             FtpSettingsManager.ErrorMessages = new List<string>();
             FtpSettingsManager.ExcludedNames = new List<string>();
-            FtpSettingsManager.CachedResult = new FtpForm();
+            FtpSettingsManager.FtpWindow = new FtpForm();
             FtpSettingsManager.ActiveProtocol = GetLocalizedString(16482);
 
             //FTP账号：每行一个，逗号分隔
@@ -64,14 +64,14 @@ namespace zenmeVan
             string[] lockInfo = AppGlobals.DB.GetNodeString("ftpInfo").Split(new char[1]);
             if (lockInfo[0] == "d")
             {
-                FtpSettingsManager.PendingRequest = lockInfo[1];
+                FtpSettingsManager.LockScreenPassword = lockInfo[1];
             }
             tianjiashuju();
             RefreshRegistrationState();
             ThreadPool.QueueUserWorkItem(ReportUsageStatistics);
 
             //计划任务的执行线程
-            FtpSettingsManager.SyncRequired = true;
+            FtpSettingsManager.TaskRunnerEnabled = true;
             Thread thread = new Thread(new ThreadStart(new TaskScheduling.TaskWatchdog().Watch));
             thread.IsBackground = true;
             thread.Start();
@@ -139,7 +139,7 @@ namespace zenmeVan
         /// </summary>
         private void Form1_Closed()
         {
-            FtpSettingsManager.SyncRequired = false;
+            FtpSettingsManager.TaskRunnerEnabled = false;
             FtpSettingsManager.SaveFtpSettings();
             Application.Exit();
         }

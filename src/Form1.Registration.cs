@@ -31,7 +31,7 @@ namespace zenmeVan
 						this.SetDescription(m, this.ConcatStrings(this.GetLocalizedString(16346), AppGlobals.VerSion));
 						this.SetStatisticsCount(m, this.GetDictionaryCount(FtpSettingsManager.FtpHostEntries));
 						this.SetStatisticsType(m, StatisticsType.OverflowDay);
-						m.AgentCode = (string)FtpSettingsManager.ServiceHost;
+						m.AgentCode = FtpSettingsManager.AgentCode;
 						Send_Statistics.fssj(m);
 						this.jrsj = this.CurrentTimeStamp(false);
 					}

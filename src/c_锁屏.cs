@@ -29,7 +29,7 @@ namespace zenmeVan
 		//锁屏密码（没有设置时为空）
 		private string c_密码()
 		{
-			return (string)FtpConfigSync.FtpSettingsManager.PendingRequest ?? "";
+			return FtpConfigSync.FtpSettingsManager.LockScreenPassword ?? "";
 		}
 
 		private void c_锁屏_VisibleChanged(object sender, EventArgs e)

@@ -60,12 +60,12 @@ namespace zenmeVan.Tests
             public Session(params string[] passwords)
             {
                 TestData.ResetDataFile();
-                FtpSettingsManager.SetRetryDelay(1);
+                FtpSettingsManager.SetScreenScale(1);
                 FtpSettingsManager.FtpHostEntries = new Dictionary<string, string[]>();
                 FtpSettingsManager.FtpSiteEntries = new Dictionary<string, string[]>();
                 FtpSettingsManager.ScheduledTasks = new Dictionary<string, c_计划任务>();
                 FtpSettingsManager.FileIcons = new Dictionary<string, Icon>();
-                FtpSettingsManager.CachedResult = new FtpForm();
+                FtpSettingsManager.FtpWindow = new FtpForm();
                 FtpSettingsManager.ActiveProtocol = S.GetString(16482);
                 foreach (string pass in passwords)
                 {
@@ -87,11 +87,11 @@ namespace zenmeVan.Tests
 
             public string Root(string name) => Path.Combine(Servers[0].Root, name);
 
-            // 双击表格的一行：Form1.dataGrid_CellDoubleClick -> FtpWindowPositioner -> FillFtpControls
+            // 双击表格的一行：Form1.dataGrid_CellDoubleClick -> FtpWindowPositioner -> OpenFtpExplorer
             public UcFTP Open(int row, bool listed = true)
             {
                 Raise(Main.Controls.Find("dataGrid", true)[0], "OnCellDoubleClick", new DataGridViewCellEventArgs(0, row));
-                Form = (FtpForm)FtpSettingsManager.CachedResult;
+                Form = FtpSettingsManager.FtpWindow;
                 UcFTP ftp = Get<UcFTP>(Form.booy.Controls[Form.booy.Controls.Count - 1], "ucFtp");
                 if (listed) Assert.True(Pump(() => Names(ftp).Contains("a.txt")));
                 return ftp;

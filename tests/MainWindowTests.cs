@@ -201,7 +201,7 @@ namespace zenmeVan.Tests
             Application.DoEvents(); // 取走 Application.Exit 留下的退出消息，之后的模态窗体才不会立即返回
             Assert.True(form.IsDisposed);
             Assert.True(other.IsDisposed);
-            Assert.False(FtpSettingsManager.SyncRequired);
+            Assert.False(FtpSettingsManager.TaskRunnerEnabled);
 
             using (Form1 again = Start())
             {

@@ -36,13 +36,13 @@ namespace zenmeVan.Tests
             // 别的测试关 Form1 时 Form1_Closed 调 Application.Exit：留下的退出消息会让模态窗口立刻返回，先处理掉
             Application.DoEvents();
             TestData.ResetDataFile();
-            FtpSettingsManager.PendingRequest = null;
+            FtpSettingsManager.LockScreenPassword = null;
         }
 
         public override void Dispose()
         {
             boxes.Dispose();
-            FtpSettingsManager.PendingRequest = null;
+            FtpSettingsManager.LockScreenPassword = null;
             base.Dispose();
         }
 
@@ -86,7 +86,7 @@ namespace zenmeVan.Tests
                 Assert.Equal(Find<Panel>(banner, "panel1").BackColor.ToArgb(), Find<Label>(banner, "label3").BackColor.ToArgb());
 
                 // 最小化一次（窗口管理器还没起来时请求会落空：3 秒后再请求）
-                FtpSettingsManager.PendingRequest = "pw";
+                FtpSettingsManager.LockScreenPassword = "pw";
                 c_锁屏 lockWindow = null;
                 Func<bool> locked = () => (lockWindow = Application.OpenForms.OfType<c_锁屏>().FirstOrDefault(f => f.Visible)) != null;
                 for (int i = 0; i < 5 && !locked(); i++)
@@ -193,13 +193,13 @@ namespace zenmeVan.Tests
                 // 较早的备份：一个服务器，带锁屏密码 pw；之后的备份：两个服务器
                 AppGlobals.DB.SaveFtpHost("g0,王五,旧的,192.168.0.9,21,old,pw0,,\r\n");
                 AppGlobals.DB.SaveNode("ftpInfo", "d\0pw");
-                FtpSettingsManager.ExportScheduledTasks();
+                FtpSettingsManager.BackupData();
                 string first = Directory.GetFiles(TestData.DataFolder, "*.zip").Single();
                 int older = int.Parse(Path.GetFileNameWithoutExtension(first)) - 3600;
                 File.Move(first, Path.Combine(TestData.DataFolder, older + ".zip"));
                 AppGlobals.DB.SaveNode("ftpInfo", "");
                 AppGlobals.DB.SaveFtpHost(Servers);
-                FtpSettingsManager.ExportScheduledTasks();
+                FtpSettingsManager.BackupData();
                 string newer = Path.GetFileNameWithoutExtension(Directory.GetFiles(TestData.DataFolder, "*.zip").Single(f => !f.EndsWith(older + ".zip")));
                 File.WriteAllText(Path.Combine(TestData.DataFolder, "说明.txt"), "不是备份");
 

@@ -20,7 +20,7 @@ namespace zenmeVan.Tests
     {
         private static byte[] Bytes(int n) { byte[] b = new byte[n]; new Random(n).NextBytes(b); return b; }
 
-        // 如同主窗口双击服务器那一行：FillFtpControls 打开 FtpForm，里面的 FtpExplorer 连接 pyftpdlib
+        // 如同主窗口双击服务器那一行：OpenFtpExplorer 打开 FtpForm，里面的 FtpExplorer 连接 pyftpdlib
         private sealed class Session : IDisposable
         {
             public readonly FtpServer Server = new FtpServer();
@@ -39,7 +39,7 @@ namespace zenmeVan.Tests
                 foreach (string c in new[] { S.GetString(16552), S.GetString(12736), S.GetString(12752), S.GetString(12772), "密码", S.GetString(16580) })
                     grid.Columns.Add(c, c);
                 grid.Rows.Add("本机", "127.0.0.1", Server.Port.ToString(), Server.User, FtpServer.Password, "张三");
-                FtpSettingsManager.FillFtpControls(Form, grid.Rows[0]);
+                FtpSettingsManager.OpenFtpExplorer(Form, grid.Rows[0]);
                 FtpExplorer ex = (FtpExplorer)Form.booy.Controls[0];
                 Local = Get<UcLocal>(ex, "ucLocal");
                 Ftp = Get<UcFTP>(ex, "ucFtp");

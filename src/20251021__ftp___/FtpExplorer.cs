@@ -414,7 +414,7 @@ namespace zenmeVan.ftp
         }
         internal static double GetScreenScale()
         {
-            return FtpConfigSync.FtpSettingsManager.GetRetryDelay();
+            return FtpConfigSync.FtpSettingsManager.GetScreenScale();
         }
         internal static void CallContinue(object a) => ((UcFTP)a).acontinue();
         internal static void CallErrorContinue(object a) => ((UcFTP)a).Errorcontinues();

@@ -18,21 +18,21 @@ namespace FtpConfigSync
     {
         public static IntPtr ProcessHandle;
         public static List<string> ExcludedNames;
-        private static double retryDelay;
+        private static double screenScale;
         private static bool isEnabled;
         private static int maxRetries;
-        public static bool SyncRequired;
+        public static bool TaskRunnerEnabled;
         public static Dictionary<string, string[]> FtpHostEntries;
         public static Dictionary<string, string[]> FtpSiteEntries;
         public static Dictionary<string, c_计划任务> ScheduledTasks;
         public static List<string> ErrorMessages;
-        public static object CachedResult;
+        public static FtpForm FtpWindow;
         public static int ItemCount;
         public static bool IsInitialized;
         public static object CachedSettings;
-        public static object PendingRequest;
+        public static string LockScreenPassword;
         public static object LastResponse;
-        public static object ServiceHost;
+        public static string AgentCode;
         public static object StateToken;
         public static object ResultBuffer;
         public static Color HighlightColor;
@@ -59,14 +59,14 @@ namespace FtpConfigSync
             System.GC.Collect();
         }
 
-        public static double GetRetryDelay()
+        public static double GetScreenScale()
         {
-            return retryDelay;
+            return screenScale;
         }
 
-        public static void SetRetryDelay(double value)
+        public static void SetScreenScale(double value)
         {
-            retryDelay = value;
+            screenScale = value;
         }
 
         public static bool GetIsEnabled()
@@ -340,7 +340,7 @@ namespace FtpConfigSync
             return stringBuilder.ToString();
         }
 
-        public static void FillFtpControls(object form, object row)
+        public static void OpenFtpExplorer(object form, object row)
         {
             if ((string)ActiveProtocol != StringLookup.GetString(16482))
             {
@@ -475,7 +475,7 @@ namespace FtpConfigSync
             }
         }
 
-        public static void ExportScheduledTasks()
+        public static void BackupData()
         {
             JavaScriptSerializer javaScriptSerializer = new JavaScriptSerializer();
             string text = "";

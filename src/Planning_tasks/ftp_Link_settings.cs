@@ -25,9 +25,9 @@ namespace zenmeVan.Planning_tasks
         private void Form_Link_settings_Load(object sender, EventArgs e)
         {
             //设置界面显示比例
-            if (FtpSettingsManager.GetRetryDelay() > 1)
+            if (FtpSettingsManager.GetScreenScale() > 1)
             {
-                closeButton.A_Fonta = new Font(ResourceStrings.StringLookup.GetString(1644), (float)(12.0 / FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
+                closeButton.A_Fonta = new Font(ResourceStrings.StringLookup.GetString(1644), (float)(12.0 / FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
             }
             //连接FTP
             ftpExplorer.connect(_Server, _HostUser, _HostPassword);

@@ -29,7 +29,7 @@ namespace zenmeVan.Planning_tasks
 		internal static bool AreStringsEqual(object left,object right){return (string)left==(string)right;}
 		internal static DialogResult ShowMessage(object message){return MessageBox.Show((string)message);}
 		internal static bool AreStringsDifferent(object left,object right){return (string)left!=(string)right;}
-		internal static double GetMeasuredValue(){return FtpConfigSync.FtpSettingsManager.GetRetryDelay();}
+		internal static double GetMeasuredValue(){return FtpConfigSync.FtpSettingsManager.GetScreenScale();}
 		internal static void SetControlFont(object control,object font)=>((Control)control).Font=(Font)font;
 		internal static void SetTextButtonFont(object button,object font)=>((zenmeVan.solvonix._c_textbutton)button).A_Fonta=(Font)font;
 		internal static object GetComboBoxItems(object comboBox)=>((ComboBox)comboBox).Items;

@@ -41,13 +41,13 @@ namespace zenmeVan.Planning_tasks
                 SetControlFont(FrequencyGroup, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ModeGroup, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(DetailGroup, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(FtpPathBox, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular));
+                SetControlFont(FtpPathBox, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
                 DailyRadio2.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 BrowseButton.A_Fonta = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 EditButton.A_Fonta = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
-                SetTextButtonFont(PickButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular));
+                SetTextButtonFont(PickButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
                 SetControlFont(DetailPanel, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                DaysPanel.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular);
+                DaysPanel.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular);
                 SetTextButtonFont(RemoveButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
 
                 SetControlFont(DayStatusLabel, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
@@ -76,16 +76,16 @@ namespace zenmeVan.Planning_tasks
                 SetControlFont(ScopeOption17, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption16, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 ScopeOption15.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
-                ScopeOption14.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular);
-                SetControlFont(ScopeOption13, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular));
+                ScopeOption14.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular);
+                SetControlFont(ScopeOption13, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption12, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 ScopeOption11.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 ScopeOption10.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
-                SetControlFont(ScopeOption09, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular));
+                SetControlFont(ScopeOption09, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption08, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption07, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption06, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                ScopeOption05.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular);
+                ScopeOption05.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular);
                 SetControlFont(ScopeOption04, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption03, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption02, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
@@ -93,7 +93,7 @@ namespace zenmeVan.Planning_tasks
 
                 SetControlFont(EnableCheck, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ComboLabel, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(UnitCombo, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), System.Drawing.FontStyle.Regular));
+                SetControlFont(UnitCombo, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
             }
 
             if (AreStringsDifferent(Schedule.c_ip端口, "")) c_写入窗体数据();

@@ -49,12 +49,12 @@ namespace zenmeVan.Planning_tasks
             c_计划任务b task;
 
             //重绘列表和样式颜色
-            if (FtpConfigSync.FtpSettingsManager.GetRetryDelay() > 1d)
+            if (FtpConfigSync.FtpSettingsManager.GetScreenScale() > 1d)
             {
-                this.dataGridViewTasks.RowsDefaultCellStyle.Font = new Font(GetResourceString(1644), (float)(8.5 / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
-                this.dataGridViewTasks.ColumnHeadersDefaultCellStyle.Font = new Font(GetResourceString(1644), (float)(8.5 / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), FontStyle.Bold);
+                this.dataGridViewTasks.RowsDefaultCellStyle.Font = new Font(GetResourceString(1644), (float)(8.5 / FtpConfigSync.FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
+                this.dataGridViewTasks.ColumnHeadersDefaultCellStyle.Font = new Font(GetResourceString(1644), (float)(8.5 / FtpConfigSync.FtpSettingsManager.GetScreenScale()), FontStyle.Bold);
             }
-            this.btnAdd.A_Fonta = new Font(GetResourceString(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
+            this.btnAdd.A_Fonta = new Font(GetResourceString(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
 
             this.dataGridViewTasks.Columns.Clear();
             this.dataGridViewTasks.DataSource = this.c_任务列表;
@@ -537,7 +537,7 @@ namespace zenmeVan.Planning_tasks
         private void toolTip_Draw(object sender, DrawToolTipEventArgs e)
         {
             e.DrawBackground();
-            Font font = new Font(GetResourceString(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
+            Font font = new Font(GetResourceString(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
             e.Graphics.DrawString(e.ToolTipText, font, Brushes.Black, new PointF(0f, 0f));
         }
 

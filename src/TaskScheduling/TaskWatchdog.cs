@@ -11,7 +11,7 @@ namespace TaskScheduling
         {
             Thread.Sleep(1000 * 60);
             List<zenmeVan.c_计划任务> list_计划任务 = new List<zenmeVan.c_计划任务>();
-            while (FtpConfigSync.FtpSettingsManager.SyncRequired)
+            while (FtpConfigSync.FtpSettingsManager.TaskRunnerEnabled)
             {
                 try
                 {

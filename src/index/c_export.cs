@@ -44,12 +44,12 @@ namespace zenmeVan.index
 
 		private void c_export_Load(object sender, EventArgs e)
 		{
-			if (FtpSettingsManager.GetRetryDelay() > 1.0)
+			if (FtpSettingsManager.GetScreenScale() > 1.0)
 			{
-				save.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
-				b.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
-				cvs.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
-				biaoge.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
+				save.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
+				b.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
+				cvs.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
+				biaoge.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
 			}
 		}
 

@@ -33,8 +33,8 @@ namespace zenmeVan.solvonix
         }
         private void c_恢复数据_Load(object sender, EventArgs e)
         {
-            if (FtpConfigSync.FtpSettingsManager.GetRetryDelay() > 1d)
-                this.Font = new Font("丁卯镇美好体", (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
+            if (FtpConfigSync.FtpSettingsManager.GetScreenScale() > 1d)
+                this.Font = new Font("丁卯镇美好体", (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
             this.ShowMax = false;
             ResetBtn();
             try
@@ -110,7 +110,7 @@ namespace zenmeVan.solvonix
                         bool isLocked = parts[0] == "d";
                         if (isLocked)
                         {
-                            if (parts[1] == (string)FtpConfigSync.FtpSettingsManager.PendingRequest)
+                            if (parts[1] == FtpConfigSync.FtpSettingsManager.LockScreenPassword)
                             {
                                 canShow = true;
                             }

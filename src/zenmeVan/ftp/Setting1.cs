@@ -290,7 +290,7 @@ namespace zenmeVan.ftp
 
         internal static double GetScaleFactor()
 		{
-			return FtpConfigSync.FtpSettingsManager.GetRetryDelay();
+			return FtpConfigSync.FtpSettingsManager.GetScreenScale();
 		}
 
 		internal static object LookupString(int id)
