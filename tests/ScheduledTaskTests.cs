@@ -58,7 +58,7 @@ namespace zenmeVan.Tests
         {
             task.c_执行小时 = DateTime.Now.Hour + "/";
             task.c_执行分钟 = DateTime.Now.Minute.ToString();
-            new TaskRunner().xfUBgLOduv(task);
+            new TaskRunner().Run(task);
         }
 
         private static DataGridView Grid(task_index list) => Get<DataGridView>(list, "dataGridViewTasks");
@@ -250,19 +250,19 @@ namespace zenmeVan.Tests
                 DateTime now = DateTime.Now;
                 // 不到时间：别的分钟、别的小时、明天起、每隔 2 天（昨天起）、按周不含今天
                 t.c_执行分钟 = ((now.Minute + 30) % 60).ToString();
-                new TaskRunner().xfUBgLOduv(t);
+                new TaskRunner().Run(t);
                 t.c_执行分钟 = now.Minute.ToString();
                 t.c_执行小时 = ((now.Hour + 12) % 24) + "/";
-                new TaskRunner().xfUBgLOduv(t);
+                new TaskRunner().Run(t);
                 t.c_执行小时 = now.Hour + "/";
                 t.c_起始时间 = now.AddDays(1).ToString("yyyy-MM-dd");
-                new TaskRunner().xfUBgLOduv(t);
+                new TaskRunner().Run(t);
                 t.c_起始时间 = now.AddDays(-1).ToString("yyyy-MM-dd");
                 t.c_天 = "2";
-                new TaskRunner().xfUBgLOduv(t);
+                new TaskRunner().Run(t);
                 t.c_天周 = "2";
                 t.c_周 = ((int)now.AddDays(1).DayOfWeek) + "/";
-                new TaskRunner().xfUBgLOduv(t);
+                new TaskRunner().Run(t);
                 Assert.Equal("", t.c_最后一次执行时间);
                 Assert.Empty(t.c_执行记录);
 
@@ -271,7 +271,7 @@ namespace zenmeVan.Tests
                 RunNow(t);
                 Assert.Equal(S.GetString(20548), t.c_最后一次是否成功);
                 // 同一分钟不再执行
-                new TaskRunner().xfUBgLOduv(t);
+                new TaskRunner().Run(t);
                 Assert.Single(t.c_执行记录);
 
                 // 密码错：连接失败，记录并显示在行的提示里

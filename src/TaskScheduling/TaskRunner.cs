@@ -11,7 +11,7 @@ namespace TaskScheduling
     /// </summary>
     internal class TaskRunner
     {
-        public void xfUBgLOduv(zenmeVan.c_计划任务 task)
+        public void Run(zenmeVan.c_计划任务 task)
         {
             DateTime now = DateTime.Now;
             if (!c_是否到时间(task, now))

@@ -19,20 +19,20 @@ namespace TaskScheduling
                     Dictionary<string, zenmeVan.c_计划任务> tasks = FtpConfigSync.FtpSettingsManager.ScheduledTasks;
                     lock (tasks)
                     {
-                        foreach (KeyValuePair<string, zenmeVan.c_计划任务> kvp_summary in FtpConfigSync.FtpSettingsManager.ScheduledTasks)
+                        foreach (KeyValuePair<string, zenmeVan.c_计划任务> entry in FtpConfigSync.FtpSettingsManager.ScheduledTasks)
                         {
-                            if (kvp_summary.Value.c_是否启动)
-                                list_计划任务.Add(kvp_summary.Value);
+                            if (entry.Value.c_是否启动)
+                                list_计划任务.Add(entry.Value);
                         }
                     }
                     int int_计数 = 0;
-                    foreach (zenmeVan.c_计划任务 line_jiao in list_计划任务)
+                    foreach (zenmeVan.c_计划任务 task in list_计划任务)
                     {
                         int_计数++;
                         if (!SelectionShared.BitHelper.vIdXIWYpIW(int_计数, false, 1))
                             return;
                         TaskRunner runner = new TaskRunner();
-                        RunTask(runner, line_jiao);
+                        RunTask(runner, task);
                     }
                 }
                 catch { }
@@ -40,19 +40,19 @@ namespace TaskScheduling
             }
         }
 
-        internal static void ClearList(object list_计划任务_param1)
+        internal static void ClearList(object list)
         {
-            ((List<zenmeVan.c_计划任务>)list_计划任务_param1).Clear();
+            ((List<zenmeVan.c_计划任务>)list).Clear();
         }
 
-        internal static void RunTask(object runner_param1, object line_jiao_param2)
+        internal static void RunTask(object runner, object task)
         {
-            ((TaskRunner)runner_param1).xfUBgLOduv((zenmeVan.c_计划任务)line_jiao_param2);
+            ((TaskRunner)runner).Run((zenmeVan.c_计划任务)task);
         }
 
-        internal static void Pause(int int_param1)
+        internal static void Pause(int milliseconds)
         {
-            Thread.Sleep(int_param1);
+            Thread.Sleep(milliseconds);
         }
 
         internal static bool IsInstanceNull()
