@@ -18,7 +18,7 @@ namespace zenmeVan.Planning_tasks
         public string LocaPath = "";//在本地磁盘资源浏览器中被点击的文件夹地址
         public ftp_Link_settings()
         {
-            GetStyle();
+            InitializeComponent();
             localExplorer.c_缩减右键功能 = true;
             ftpExplorer.c_缩减右键功能 = true;
         }
@@ -72,7 +72,7 @@ namespace zenmeVan.Planning_tasks
             base.Dispose(disposing);
         }
 
-        private void GetStyle()
+        private void InitializeComponent()
         {
             Form_Link_settings = new System.Windows.Forms.Panel();
             splitContainer1 = new System.Windows.Forms.SplitContainer();

@@ -72,7 +72,7 @@ namespace zenmeVan.Planning_tasks
             this.txtHostPassword = 放(new _c_textBox(), this.myGroupBox1, "", 70, 48, 200, 22);
             this.txtHostPassword.PasswordChar = '*';
             this.c_textbutton1 = 放(new _c_textbutton(), this.myGroupBox1, "选择", 345, 48, 60, 22);
-            this.c_textbutton1.Click += new EventHandler(this.Lc函数116);
+            this.c_textbutton1.Click += new EventHandler(this.PickServer_Click);
             // 
             // 传输目录
             // 
@@ -82,7 +82,7 @@ namespace zenmeVan.Planning_tasks
             this.label6 = 放(new Label(), this.myGroupBox2, "远程目录", 12, 52, 50, 12);
             this.c_textBox2 = 放(new _c_textBox(), this.myGroupBox2, "", 70, 48, 430, 22);
             this.c_textbutton2 = 放(new _c_textbutton(), this.myGroupBox2, "设置", 515, 20, 60, 22);
-            this.c_textbutton2.Click += new EventHandler(this.OnSaveFtpSettingsClick);
+            this.c_textbutton2.Click += new EventHandler(this.OnLinkSettingsClick);
             this.panel4 = 放(new Panel(), this.myGroupBox2, "", 70, 74, 200, 26);
             this.radioButton1 = 放(new RadioButton(), this.panel4, "上传", 0, 3, 60, 20);
             this.radioButton2 = 放(new RadioButton(), this.panel4, "下载", 70, 3, 60, 20);
@@ -97,8 +97,8 @@ namespace zenmeVan.Planning_tasks
             this.lblTab1.Size = this.lblTab2.Size = new Size(60, 22);
             this.lblTab1.ForeColor = this.lblTab2.ForeColor = Color.White;
             this.lblTab1.TextAlign = this.lblTab2.TextAlign = ContentAlignment.MiddleCenter;
-            this.lblTab1.Click += new EventHandler(this.solvonix_c_comboBox12_SelectedIndexChanged);
-            this.lblTab2.Click += new EventHandler(this.solvonix_c_comboBox13_SelectedIndexChanged);
+            this.lblTab1.Click += new EventHandler(this.lblTab1_Click);
+            this.lblTab2.Click += new EventHandler(this.lblTab2_Click);
             this.label10 = 放(new Label(), this.myGroupBox3, "起始日期", 330, 24, 60, 12);
             this.dateTimePicker1 = 放(new DateTimePicker(), this.myGroupBox3, "", 400, 20, 120, 21);
             this.dateTimePicker1.Format = DateTimePickerFormat.Short;
@@ -107,7 +107,7 @@ namespace zenmeVan.Planning_tasks
             this.radioButton9 = 放(new RadioButton(), this.panelTab1, "每隔", 80, 8, 55, 20);
             this.numericUpDown1 = 放(new NumericUpDown(), this.panelTab1, "", 135, 7, 50, 21);
             this.numericUpDown1.Minimum = 1;
-            this.numericUpDown1.KeyPress += new KeyPressEventHandler(this.LC函数21);
+            this.numericUpDown1.KeyPress += new KeyPressEventHandler(this.numericUpDown1_KeyPress);
             this.label11 = 放(new Label(), this.panelTab1, "天执行一次", 190, 11, 70, 12);
             this.radioButton8.Checked = true;
             this.panelTab2 = 放(new Panel(), this.myGroupBox3, "", 12, 45, 576, 55);
@@ -118,9 +118,9 @@ namespace zenmeVan.Planning_tasks
                 放(星期[i], this.panelTab2, "日一二三四五六".Substring(i, 1), 5 + i * 50, 8, 45, 20).Checked = true;
             }
             this.c_textbutton3 = 放(new _c_textbutton(), this.panelTab2, "全选", 400, 6, 60, 22);
-            this.c_textbutton3.Click += new EventHandler(this.LC函数113);
+            this.c_textbutton3.Click += new EventHandler(this.SelectAllDays_Click);
             this.c_textbutton4 = 放(new _c_textbutton(), this.panelTab2, "反选", 470, 6, 60, 22);
-            this.c_textbutton4.Click += new EventHandler(this.LC函数111);
+            this.c_textbutton4.Click += new EventHandler(this.InvertDays_Click);
             // 
             // 执行时间 小时/分钟
             // 
@@ -132,13 +132,13 @@ namespace zenmeVan.Planning_tasks
                 放(小时[i], this.panelCheckList, i.ToString(), 4 + (i % 12) * 48, 2 + (i / 12) * 24, 46, 22);
             }
             this.c_textbutton5 = 放(new _c_textbutton(), this.myGroupBox4, "全选", 12, 75, 60, 22);
-            this.c_textbutton5.Click += new EventHandler(this.LC函数117);
+            this.c_textbutton5.Click += new EventHandler(this.SelectAllHours_Click);
             this.c_textbutton6 = 放(new _c_textbutton(), this.myGroupBox4, "反选", 80, 75, 60, 22);
-            this.c_textbutton6.Click += new EventHandler(this.LC函数115);
+            this.c_textbutton6.Click += new EventHandler(this.InvertHours_Click);
             this.label12 = 放(new Label(), this.myGroupBox4, "分钟", 300, 79, 40, 12);
             this.comboBox1 = 放(new ComboBox(), this.myGroupBox4, "", 340, 75, 60, 20);
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBox1.KeyPress += new KeyPressEventHandler(this.LC函数19);
+            this.comboBox1.KeyPress += new KeyPressEventHandler(this.comboBox1_KeyPress);
             // 
             // 其他
             // 

@@ -15,9 +15,9 @@ namespace zenmeVan.Planning_tasks
             LocalPathBox2.text = Schedule.c_本地路径;
             LocalPathBox.text = Schedule.c_远程路径;
 
-            c_星期日 = Convert.ToInt32( Schedule.c_天周 );
+            c_天周 = Convert.ToInt32( Schedule.c_天周 );
 
-            if ( c_星期日 == 1 )
+            if ( c_天周 == 1 )
             {
                 if ( Schedule.c_天 == ( string ) GetSettingValue( 0 ) )
                 {
@@ -132,7 +132,7 @@ namespace zenmeVan.Planning_tasks
                 Schedule.c_负责人 = Responsible;
             }
 
-            Schedule.c_天周 = c_星期日.ToString();
+            Schedule.c_天周 = c_天周.ToString();
             Schedule.c_天 = EndRadio.Checked ? ( string ) GetSettingValue( 0 ) : IntervalDays.Value.ToString();
 
             CheckBox [] _星期 = { EveryMinuteBox, HourOption04, EveryHourBox, HourOption06, HourOption07, HourOption05, EveryDayBox };
@@ -165,7 +165,7 @@ namespace zenmeVan.Planning_tasks
                 key = Schedule.c_ip端口 + Schedule.c_用户名 + Schedule.c_负责人;
                 FtpConfigSync.FtpSettingsManager.ScheduledTasks[key] = Schedule;
             }
-            ResetSettings();
+            SaveSettings();
             CloseForm( this );
         }
 

@@ -48,7 +48,7 @@ namespace zenmeVan.Planning_tasks
 		internal static decimal GetNumericValue(object numeric)=>((NumericUpDown)numeric).Value;
 		internal static object GetControlText(object control)=>((Control)control).Text;
 		internal static object ConcatThreeStrings(object first,object second,object third){return (string)first+(string)second+(string)third;}
-		internal static void ResetSettings(){FtpSettingsManager.SaveFtpSettings();}
+		internal static void SaveSettings(){FtpSettingsManager.SaveFtpSettings();}
 		internal static void CloseForm(object form)=>((Form)form).Close();
 		internal static void SuspendControlLayout(object control)=>((Control)control).SuspendLayout();
 		internal static void BeginInitialize(object component)=>((System.ComponentModel.ISupportInitialize)component).BeginInit();

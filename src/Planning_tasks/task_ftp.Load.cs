@@ -4,7 +4,7 @@ namespace zenmeVan.Planning_tasks
 {
     public partial class task_ftp : FWinc
     {
-        private void OnSaveFtpSettingsClick(object sender, EventArgs e)
+        private void OnLinkSettingsClick(object sender, EventArgs e)
         {
             if (AreStringsEqual(GetTextBoxText(PortBox), "") && AreStringsEqual(GetTextBoxText(UserBox), "") && AreStringsEqual(PasswordBox.text, ""))
             {
@@ -97,7 +97,7 @@ namespace zenmeVan.Planning_tasks
             }
 
             if (AreStringsDifferent(Schedule.c_ip端口, "")) c_写入窗体数据();
-            ComboSelection(c_星期日);
+            ApplyScheduleMode(c_天周);
 
             ClearComboBoxItems(GetComboBoxItems(UnitCombo));
             AddComboBoxItem(GetComboBoxItems(UnitCombo), c_当前分钟.ToString());

@@ -36,8 +36,8 @@ namespace zenmeVan.Planning_tasks
 		// c_ftpPath用于记录远程地址
 		public  string c_ftpPath = "";
 		
-		// c_星期日用于记录星期
-		public  int c_星期日 = 2;
+		// c_天周用于记录按天(1)还是按周(2)
+		public  int c_天周 = 2;
 		
 		// c_日期用于记录选择的日期
 		public  string c_日期 = "";
@@ -207,7 +207,7 @@ namespace zenmeVan.Planning_tasks
 			}
 		}				
 		
-		private void LC函数19(object a, System.Windows.Forms.KeyPressEventArgs b)
+		private void comboBox1_KeyPress(object a, System.Windows.Forms.KeyPressEventArgs b)
 		{
 			while(true)
 			{
@@ -216,7 +216,7 @@ namespace zenmeVan.Planning_tasks
 			}
 		}
 		
-		private void LC函数21(object a, System.Windows.Forms.KeyPressEventArgs b)
+		private void numericUpDown1_KeyPress(object a, System.Windows.Forms.KeyPressEventArgs b)
 		{
 			while(true)
 			{
@@ -234,11 +234,11 @@ namespace zenmeVan.Planning_tasks
 			}
 		}
 		
-		private void ComboSelection(int a)
+		private void ApplyScheduleMode(int a)
 		{
 			while(true)
 			{
-				this.c_星期日 = a;
+				this.c_天周 = a;
 				this.lblTab1.BackColor = Color.FromArgb(44, 173, 78);
 				this.lblTab2.BackColor = Color.FromArgb(44, 173, 78);
 				this.panelTab1.Visible = false;
@@ -257,20 +257,20 @@ namespace zenmeVan.Planning_tasks
 			}
 		}
 		
-		private void solvonix_c_comboBox12_SelectedIndexChanged(object a, System.EventArgs b)
+		private void lblTab1_Click(object a, System.EventArgs b)
 		{
 			while(true)
 			{
-				ComboSelection(1);
+				ApplyScheduleMode(1);
 				break;
 			}
 		}
 		
-		private void solvonix_c_comboBox13_SelectedIndexChanged(object a, System.EventArgs b)
+		private void lblTab2_Click(object a, System.EventArgs b)
 		{
 			while(true)
 			{
-				ComboSelection(2);
+				ApplyScheduleMode(2);
 				break;
 			}
 		}
@@ -284,7 +284,7 @@ namespace zenmeVan.Planning_tasks
 			}
 		}
 		
-		private void LC函数111(object a, System.EventArgs b)
+		private void InvertDays_Click(object a, System.EventArgs b)
 		{
 			while(true)
 			{
@@ -327,7 +327,7 @@ namespace zenmeVan.Planning_tasks
 			}
 		}
 		
-		private void LC函数113(object a, System.EventArgs b)
+		private void SelectAllDays_Click(object a, System.EventArgs b)
 		{
 			while(true)
 			{
@@ -370,7 +370,7 @@ namespace zenmeVan.Planning_tasks
 			}
 		}
 		
-		private void LC函数115(object a, System.EventArgs b)
+		private void InvertHours_Click(object a, System.EventArgs b)
 		{
 			while(true)
 			{
@@ -413,7 +413,7 @@ namespace zenmeVan.Planning_tasks
 			}
 		}
 		
-		private void LC函数117(object a, System.EventArgs b)
+		private void SelectAllHours_Click(object a, System.EventArgs b)
 		{
 			while(true)
 			{
@@ -456,7 +456,7 @@ namespace zenmeVan.Planning_tasks
 			}
 		}
 		
-		private void Lc函数116(object a, System.EventArgs b)
+		private void PickServer_Click(object a, System.EventArgs b)
 		{
 			while(true)
 			{

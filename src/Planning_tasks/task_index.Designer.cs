@@ -92,7 +92,7 @@ namespace zenmeVan.Planning_tasks
             this.pictureBoxHeader.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
             this.pictureBoxHeader.TabIndex = 0;
             this.pictureBoxHeader.TabStop = false;
-            this.pictureBoxHeader.Paint += new System.Windows.Forms.PaintEventHandler(this.panel3_Paint);
+            this.pictureBoxHeader.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBoxHeader_Paint);
             // 
             // panelMain
             // 
@@ -160,7 +160,7 @@ namespace zenmeVan.Planning_tasks
             this.dataGridViewTasks.CellDoubleClick += new System.Windows.Forms.DataGridViewCellEventHandler(this.dataGridViewTasks_CellDoubleClick);
             this.dataGridViewTasks.CellMouseMove += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.dataGridViewTasks_CellMouseMove);
             this.dataGridViewTasks.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dataGridViewTasks_CellPainting);
-            this.dataGridViewTasks.Paint += new System.Windows.Forms.PaintEventHandler(this.pictureBox1_Paint);
+            this.dataGridViewTasks.Paint += new System.Windows.Forms.PaintEventHandler(this.dataGridViewTasks_Paint);
             this.dataGridViewTasks.MouseEnter += new System.EventHandler(this.dataGridViewTasks_MouseEnter);
             this.dataGridViewTasks.MouseHover += new System.EventHandler(this.dataGridViewTasks_MouseHover);
             // 

@@ -176,12 +176,12 @@ namespace zenmeVan.Planning_tasks
 
         }
 
-        private void pictureBox1_Paint(object sender, PaintEventArgs e)
+        private void dataGridViewTasks_Paint(object sender, PaintEventArgs e)
         {
 
         }
 
-        private void panel3_Paint(object sender, PaintEventArgs e)
+        private void pictureBoxHeader_Paint(object sender, PaintEventArgs e)
         {
 
             ControlPaint.DrawBorder(e.Graphics, pictureBoxHeader.ClientRectangle,
