@@ -8,12 +8,12 @@ namespace zenmeVan.Planning_tasks
     {
         public void c_写入窗体数据()
         {
-            FtpPathBox.text = Schedule.c_备注;
-            PortBox.text = Schedule.c_ip端口;
+            c_textBox3.text = Schedule.c_备注;
+            txtServer.text = Schedule.c_ip端口;
             UserBox.text = Schedule.c_用户名;
             PasswordBox.text = Schedule.c_密码;
-            LocalPathBox2.text = Schedule.c_本地路径;
-            LocalPathBox.text = Schedule.c_远程路径;
+            c_textBox1.text = Schedule.c_本地路径;
+            c_textBox2.text = Schedule.c_远程路径;
 
             c_天周 = Convert.ToInt32( Schedule.c_天周 );
 
@@ -21,11 +21,11 @@ namespace zenmeVan.Planning_tasks
             {
                 if ( Schedule.c_天 == ( string ) GetSettingValue( 0 ) )
                 {
-                    EndRadio.Checked = true;
+                    radioButton8.Checked = true;
                 }
                 else
                 {
-                    OnceRadio.Checked = true;
+                    radioButton9.Checked = true;
                     IntervalDays.Value = Convert.ToDecimal( Schedule.c_天 );
                 }
             }
@@ -44,25 +44,25 @@ namespace zenmeVan.Planning_tasks
                     switch ( Convert.ToInt32( _天[i] ) )
                     {
                         case 0:
-                            EveryMinuteBox.Checked = true;
+                            checkBox32.Checked = true;
                             break;
                         case 1:
-                            HourOption04.Checked = true;
+                            checkBox33.Checked = true;
                             break;
                         case 2:
-                            EveryHourBox.Checked = true;
+                            checkBox34.Checked = true;
                             break;
                         case 3:
-                            HourOption06.Checked = true;
+                            checkBox35.Checked = true;
                             break;
                         case 4:
-                            HourOption07.Checked = true;
+                            checkBox36.Checked = true;
                             break;
                         case 5:
-                            HourOption05.Checked = true;
+                            checkBox37.Checked = true;
                             break;
                         default:
-                            EveryDayBox.Checked = true;
+                            checkBox38.Checked = true;
                             break;
                     }
                 }
@@ -82,35 +82,35 @@ namespace zenmeVan.Planning_tasks
 
             if ( Schedule.c_上传下载 == ( string ) GetSettingValue( 13924 ) )
             {
-                DailyRadio.Checked = true;
+                radioButton1.Checked = true;
             }
             else
             {
-                DailyRadio2.Checked = true;
+                radioButton2.Checked = true;
             }
 
             if ( Schedule.c_传输处理 == ( string ) GetSettingValue( 17074 ) )
             {
-                HourlyRadio.Checked = true;
+                radioButton5.Checked = true;
             }
             else if ( Schedule.c_传输处理 == ( string ) GetSettingValue( 10716 ) )
             {
-                MinuteRadio.Checked = true;
+                radioButton6.Checked = true;
             }
             else if ( Schedule.c_传输处理 == ResourceStrings.StringLookup.GetString( 20548 ) )
             {
-                MonthRadio.Checked = true;
+                radioButton7.Checked = true;
             }
 
-            IntervalTextBox.Text = Schedule.c_屏蔽文件;
+            textBox1.Text = Schedule.c_屏蔽文件;
 
             if ( Schedule.c_是否启动 )
             {
-                SundayRadio.Checked = true;
+                radioButton3.Checked = true;
             }
             else
             {
-                CustomRadio.Checked = true;
+                radioButton4.Checked = true;
             }
         }
 
@@ -121,21 +121,21 @@ namespace zenmeVan.Planning_tasks
         {
             string 旧key = Schedule.c_ip端口 + Schedule.c_用户名 + Schedule.c_负责人;
 
-            Schedule.c_备注 = FtpPathBox.text;
-            Schedule.c_ip端口 = PortBox.text;
+            Schedule.c_备注 = c_textBox3.text;
+            Schedule.c_ip端口 = txtServer.text;
             Schedule.c_用户名 = UserBox.text;
             Schedule.c_密码 = PasswordBox.text;
-            Schedule.c_本地路径 = LocalPathBox2.text;
-            Schedule.c_远程路径 = LocalPathBox.text;
+            Schedule.c_本地路径 = c_textBox1.text;
+            Schedule.c_远程路径 = c_textBox2.text;
             if ( Responsible != "" )
             {
                 Schedule.c_负责人 = Responsible;
             }
 
             Schedule.c_天周 = c_天周.ToString();
-            Schedule.c_天 = EndRadio.Checked ? ( string ) GetSettingValue( 0 ) : IntervalDays.Value.ToString();
+            Schedule.c_天 = radioButton8.Checked ? ( string ) GetSettingValue( 0 ) : IntervalDays.Value.ToString();
 
-            CheckBox [] _星期 = { EveryMinuteBox, HourOption04, EveryHourBox, HourOption06, HourOption07, HourOption05, EveryDayBox };
+            CheckBox [] _星期 = { checkBox32, checkBox33, checkBox34, checkBox35, checkBox36, checkBox37, checkBox38 };
             Schedule.c_周 = "";
             for ( int i = 0; i < _星期.Length; i++ )
             {
@@ -144,7 +144,7 @@ namespace zenmeVan.Planning_tasks
             }
 
             Schedule.c_起始时间 = StartDatePicker.Value.ToString( "yyyy-MM-dd" );
-            Schedule.c_执行分钟 = UnitCombo.Text;
+            Schedule.c_执行分钟 = comboBox1.Text;
 
             Schedule.c_执行小时 = "";
             foreach ( Control item in HoursPanel.Controls )
@@ -153,10 +153,10 @@ namespace zenmeVan.Planning_tasks
                     Schedule.c_执行小时 += item.Text + "/";
             }
 
-            Schedule.c_上传下载 = ( string ) GetSettingValue( DailyRadio.Checked ? 13924 : 13912 );
-            Schedule.c_传输处理 = HourlyRadio.Checked ? ( string ) GetSettingValue( 17074 ) : MinuteRadio.Checked ? ( string ) GetSettingValue( 10716 ) : MonthRadio.Checked ? ResourceStrings.StringLookup.GetString( 20548 ) : "";
-            Schedule.c_屏蔽文件 = IntervalTextBox.Text;
-            Schedule.c_是否启动 = SundayRadio.Checked;
+            Schedule.c_上传下载 = ( string ) GetSettingValue( radioButton1.Checked ? 13924 : 13912 );
+            Schedule.c_传输处理 = radioButton5.Checked ? ( string ) GetSettingValue( 17074 ) : radioButton6.Checked ? ( string ) GetSettingValue( 10716 ) : radioButton7.Checked ? ResourceStrings.StringLookup.GetString( 20548 ) : "";
+            Schedule.c_屏蔽文件 = textBox1.Text;
+            Schedule.c_是否启动 = radioButton3.Checked;
 
             lock ( FtpConfigSync.FtpSettingsManager.ScheduledTasks )
             {

@@ -6,29 +6,29 @@ namespace zenmeVan.Planning_tasks
     {
         private void OnLinkSettingsClick(object sender, EventArgs e)
         {
-            if (AreStringsEqual(GetTextBoxText(PortBox), "") && AreStringsEqual(GetTextBoxText(UserBox), "") && AreStringsEqual(PasswordBox.text, ""))
+            if (AreStringsEqual(GetTextBoxText(txtServer), "") && AreStringsEqual(GetTextBoxText(UserBox), "") && AreStringsEqual(PasswordBox.text, ""))
             {
                 ShowMessage(GetSettingValue(23180));
                 return;
             }
 
             ftp_Link_settings ini = new ftp_Link_settings();
-            ini._Server = PortBox.text;
+            ini._Server = txtServer.text;
             ini._HostUser = UserBox.text;
             ini._HostPassword = (string)GetTextBoxText(PasswordBox);
             ShowFormDialog(ini);
 
             if (ini.LocaPath == (string)GetSettingValue(8246))
             {
-                if (AreStringsEqual(GetTextBoxText(LocalPathBox2), "")) ShowMessage(GetSettingValue(23198));
+                if (AreStringsEqual(GetTextBoxText(c_textBox1), "")) ShowMessage(GetSettingValue(23198));
             }
-            else SetTextBoxText(LocalPathBox2, ini.LocaPath);
+            else SetTextBoxText(c_textBox1, ini.LocaPath);
 
             if (ini.ftpPath == "")//没有历史记录
             {
-                if (AreStringsEqual(GetTextBoxText(LocalPathBox), "")) LocalPathBox.text = (string)GetSettingValue(90);
+                if (AreStringsEqual(GetTextBoxText(c_textBox2), "")) c_textBox2.text = (string)GetSettingValue(90);
             }
-            else SetTextBoxText(LocalPathBox, ini.ftpPath);
+            else SetTextBoxText(c_textBox2, ini.ftpPath);
         }
 
         private void OnPlanFormLoad(object sender, EventArgs e)
@@ -36,35 +36,35 @@ namespace zenmeVan.Planning_tasks
             if (GetMeasuredValue() > 1d)
             {
                 AddButton.A_Fonta = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
-                SetControlFont(OptionsGroup, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                RangeGroup.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
-                SetControlFont(FrequencyGroup, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ModeGroup, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(DetailGroup, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(FtpPathBox, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
-                DailyRadio2.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                SetControlFont(myGroupBox1, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                myGroupBox2.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                SetControlFont(myGroupBox3, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(myGroupBox4, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(myGroupBox5, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(c_textBox3, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
+                radioButton2.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 BrowseButton.A_Fonta = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
-                EditButton.A_Fonta = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                c_textbutton4.A_Fonta = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 SetTextButtonFont(PickButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
-                SetControlFont(DetailPanel, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(panel2, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 DaysPanel.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular);
-                SetTextButtonFont(RemoveButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetTextButtonFont(c_textbutton6, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
 
-                SetControlFont(DayStatusLabel, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ModeStatusLabel, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetTextButtonFont(DaysActionButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetTextButtonFont(TimeActionButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(lblTab1, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(lblTab2, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetTextButtonFont(c_textbutton3, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetTextButtonFont(c_textbutton5, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetTextButtonFont(SaveButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetTextButtonFont(CancelButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetTextButtonFont(MoveDownButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 MoveUpButton.A_Fonta = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 SetTextButtonFont(ApplyButton, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1632), (float)(12d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
 
-                SetControlFont(TimeOfDayLabel, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(label11, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(StartDatePicker, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(DateLabel, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(EndRadio, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(OnceRadio, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(radioButton8, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(radioButton9, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(IntervalDays, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
 
                 SetControlFont(ScopeOption23, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
@@ -91,21 +91,21 @@ namespace zenmeVan.Planning_tasks
                 SetControlFont(ScopeOption02, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(ScopeOption01, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
 
-                SetControlFont(EnableCheck, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ComboLabel, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(UnitCombo, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox62, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(label12, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(comboBox1, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
             }
 
             if (AreStringsDifferent(Schedule.c_ip端口, "")) c_写入窗体数据();
             ApplyScheduleMode(c_天周);
 
-            ClearComboBoxItems(GetComboBoxItems(UnitCombo));
-            AddComboBoxItem(GetComboBoxItems(UnitCombo), c_当前分钟.ToString());
+            ClearComboBoxItems(GetComboBoxItems(comboBox1));
+            AddComboBoxItem(GetComboBoxItems(comboBox1), c_当前分钟.ToString());
             for (int i = 0; i < 60; i++)
             {
-                AddComboBoxItem(GetComboBoxItems(UnitCombo), i.ToString());
+                AddComboBoxItem(GetComboBoxItems(comboBox1), i.ToString());
             }
-            SetListSelectedIndex(UnitCombo, 0);
+            SetListSelectedIndex(comboBox1, 0);
         }
     }
 }
