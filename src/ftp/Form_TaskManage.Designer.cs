@@ -22,18 +22,18 @@ namespace zenmeVan.ftp
             this.btnAdd = new System.Windows.Forms.Button();
             this.btnSave = new System.Windows.Forms.Button();
             this.btnDelete = new System.Windows.Forms.Button();
-            this.btnRefresh = new System.Windows.Forms.Button();
+            this.btnHostList = new System.Windows.Forms.Button();
             this.taskGrid = new System.Windows.Forms.DataGridView();
             this.gridContextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.menuItemEdit = new System.Windows.Forms.ToolStripMenuItem();
             this.menuItemDelete = new System.Windows.Forms.ToolStripMenuItem();
             this.nameLabel = new System.Windows.Forms.Label();
             this.nameTextBox = new System.Windows.Forms.TextBox();
-            this.radioStart = new System.Windows.Forms.RadioButton();
-            this.radioStop = new System.Windows.Forms.RadioButton();
+            this.radioUpload = new System.Windows.Forms.RadioButton();
+            this.radioDownload = new System.Windows.Forms.RadioButton();
             this.descriptionLabel = new System.Windows.Forms.Label();
             this.remarkTextBox = new System.Windows.Forms.TextBox();
-            this.loadingPanel = new System.Windows.Forms.Panel();
+            this.hostListPanel = new System.Windows.Forms.Panel();
             this.sideLabel01 = new System.Windows.Forms.Label();
             this.connectionGroup = new System.Windows.Forms.GroupBox();
             this.connectionGrid = new System.Windows.Forms.DataGridView();
@@ -44,7 +44,7 @@ namespace zenmeVan.ftp
             this.headerPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.taskGrid)).BeginInit();
             this.gridContextMenu.SuspendLayout();
-            this.loadingPanel.SuspendLayout();
+            this.hostListPanel.SuspendLayout();
             this.connectionGroup.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.connectionGrid)).BeginInit();
             this.SuspendLayout();
@@ -55,7 +55,7 @@ namespace zenmeVan.ftp
             this.headerPanel.Controls.Add(this.btnAdd);
             this.headerPanel.Controls.Add(this.btnSave);
             this.headerPanel.Controls.Add(this.btnDelete);
-            this.headerPanel.Controls.Add(this.btnRefresh);
+            this.headerPanel.Controls.Add(this.btnHostList);
             this.headerPanel.Dock = DockStyle.Top;
             this.headerPanel.Name = "headerPanel";
             this.headerPanel.Size = new Size(760, 38);
@@ -99,18 +99,18 @@ namespace zenmeVan.ftp
             this.btnDelete.UseVisualStyleBackColor = false;
             this.btnDelete.Click += new EventHandler(this.HandleDeleteClick);
             // 
-            // btnRefresh 服务器列表
+            // btnHostList 服务器列表
             // 
-            this.btnRefresh.BackColor = Color.FromArgb(44, 173, 78);
-            this.btnRefresh.FlatStyle = FlatStyle.Flat;
-            this.btnRefresh.ForeColor = Color.White;
-            this.btnRefresh.Location = new Point(265, 7);
-            this.btnRefresh.Name = "btnRefresh";
-            this.btnRefresh.Size = new Size(90, 25);
-            this.btnRefresh.TabIndex = 3;
-            this.btnRefresh.Text = "服务器列表";
-            this.btnRefresh.UseVisualStyleBackColor = false;
-            this.btnRefresh.Click += new EventHandler(this.ShowLoadingAndReload);
+            this.btnHostList.BackColor = Color.FromArgb(44, 173, 78);
+            this.btnHostList.FlatStyle = FlatStyle.Flat;
+            this.btnHostList.ForeColor = Color.White;
+            this.btnHostList.Location = new Point(265, 7);
+            this.btnHostList.Name = "btnRefresh";
+            this.btnHostList.Size = new Size(90, 25);
+            this.btnHostList.TabIndex = 3;
+            this.btnHostList.Text = "服务器列表";
+            this.btnHostList.UseVisualStyleBackColor = false;
+            this.btnHostList.Click += new EventHandler(this.ShowHostList);
             // 
             // taskGrid 任务列表
             // 
@@ -157,20 +157,20 @@ namespace zenmeVan.ftp
             this.nameTextBox.Size = new Size(300, 21);
             this.nameTextBox.TabIndex = 5;
             // 
-            // radioStart / radioStop 任务状态（上传 / 下载）
+            // radioUpload / radioDownload 任务状态（上传 / 下载）
             // 
-            this.radioStart.Checked = true;
-            this.radioStart.Location = new Point(380, 331);
-            this.radioStart.Name = "radioStart";
-            this.radioStart.Size = new Size(60, 16);
-            this.radioStart.TabIndex = 6;
-            this.radioStart.TabStop = true;
-            this.radioStart.Text = (string)LookupByIndex(9676);
-            this.radioStop.Location = new Point(450, 331);
-            this.radioStop.Name = "radioStop";
-            this.radioStop.Size = new Size(60, 16);
-            this.radioStop.TabIndex = 7;
-            this.radioStop.Text = (string)LookupByIndex(9732);
+            this.radioUpload.Checked = true;
+            this.radioUpload.Location = new Point(380, 331);
+            this.radioUpload.Name = "radioStart";
+            this.radioUpload.Size = new Size(60, 16);
+            this.radioUpload.TabIndex = 6;
+            this.radioUpload.TabStop = true;
+            this.radioUpload.Text = (string)LookupByIndex(9676);
+            this.radioDownload.Location = new Point(450, 331);
+            this.radioDownload.Name = "radioStop";
+            this.radioDownload.Size = new Size(60, 16);
+            this.radioDownload.TabIndex = 7;
+            this.radioDownload.Text = (string)LookupByIndex(9732);
             // 
             // descriptionLabel / remarkTextBox 备注
             // 
@@ -186,23 +186,23 @@ namespace zenmeVan.ftp
             this.remarkTextBox.Size = new Size(690, 100);
             this.remarkTextBox.TabIndex = 8;
             // 
-            // loadingPanel 服务器列表（浮层）
+            // hostListPanel 服务器列表（浮层）
             // 
-            this.loadingPanel.BackColor = Color.White;
-            this.loadingPanel.BorderStyle = BorderStyle.FixedSingle;
-            this.loadingPanel.Controls.Add(this.connectionGroup);
-            this.loadingPanel.Controls.Add(this.sideLabel01);
-            this.loadingPanel.Location = new Point(60, 26);
-            this.loadingPanel.Name = "loadingPanel";
-            this.loadingPanel.Size = new Size(640, 330);
-            this.loadingPanel.Visible = false;
+            this.hostListPanel.BackColor = Color.White;
+            this.hostListPanel.BorderStyle = BorderStyle.FixedSingle;
+            this.hostListPanel.Controls.Add(this.connectionGroup);
+            this.hostListPanel.Controls.Add(this.sideLabel01);
+            this.hostListPanel.Location = new Point(60, 26);
+            this.hostListPanel.Name = "loadingPanel";
+            this.hostListPanel.Size = new Size(640, 330);
+            this.hostListPanel.Visible = false;
             this.sideLabel01.Cursor = Cursors.Hand;
             this.sideLabel01.Dock = DockStyle.Top;
             this.sideLabel01.Name = "sideLabel01";
             this.sideLabel01.Size = new Size(638, 22);
             this.sideLabel01.Text = "关闭";
             this.sideLabel01.TextAlign = ContentAlignment.MiddleRight;
-            this.sideLabel01.Click += new EventHandler(this.HideLoadingPanel);
+            this.sideLabel01.Click += new EventHandler(this.HideHostList);
             this.connectionGroup.Controls.Add(this.connectionGrid);
             this.connectionGroup.Dock = DockStyle.Fill;
             this.connectionGroup.Name = "connectionGroup";
@@ -239,26 +239,26 @@ namespace zenmeVan.ftp
             this.Controls.Add(this.taskGrid);
             this.Controls.Add(this.nameLabel);
             this.Controls.Add(this.nameTextBox);
-            this.Controls.Add(this.radioStart);
-            this.Controls.Add(this.radioStop);
+            this.Controls.Add(this.radioUpload);
+            this.Controls.Add(this.radioDownload);
             this.Controls.Add(this.descriptionLabel);
             this.Controls.Add(this.remarkTextBox);
             this.Controls.Add(this.deletePanel);
             this.Controls.Add(this.detailPanelOne);
             this.Controls.Add(this.detailPanelTwo);
             this.Controls.Add(this.detailPanelFour);
-            this.Controls.Add(this.loadingPanel);
+            this.Controls.Add(this.hostListPanel);
             this.Name = "Form_TaskManage";
             this.ShowBorderColor = Color.FromArgb(0, 125, 0);
             this.StartPosition = FormStartPosition.CenterParent;
             this.Text = "FTP推送任务";
             this.Load += new EventHandler(this.Form_TaskManage_Load);
             this.Controls.SetChildIndex(this.headerPanel, 0);
-            this.Controls.SetChildIndex(this.loadingPanel, 0);
+            this.Controls.SetChildIndex(this.hostListPanel, 0);
             this.headerPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.taskGrid)).EndInit();
             this.gridContextMenu.ResumeLayout(false);
-            this.loadingPanel.ResumeLayout(false);
+            this.hostListPanel.ResumeLayout(false);
             this.connectionGroup.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)(this.connectionGrid)).EndInit();
             this.ResumeLayout(false);

@@ -113,7 +113,7 @@ namespace zenmeVan.ftp
 
         internal static int GetControlWidth(object a) => ((Control)a).Width;
 
-        internal static object GetFtpHost3(object a) => ((ClsData)a).GetFtpHost();
+        internal static object GetFtpHost(object a) => ((ClsData)a).GetFtpHost();
 
         internal static object SplitStringByStrings(object a, object b, StringSplitOptions c) => ((string)a).Split((string[])b, c);
 

@@ -30,7 +30,7 @@ namespace zenmeVan.ftp
           DataTable dtb = default(DataTable);
             
 
-            string aes;
+            string hostText;
             string[] fields;
             string[] datafields;
             int i;
@@ -46,8 +46,8 @@ namespace zenmeVan.ftp
             dtb.Columns.Add(ResourceStrings.StringLookup.GetString(19940));
             dtb.Columns.Add(ResourceStrings.StringLookup.GetString(26184));
 
-            aes = (string)GetFtpHost3(SELDABEX.AppGlobals.DB);
-            fields = aes.Split(new string[] {(string)LookupByIndex(846) }, StringSplitOptions.RemoveEmptyEntries);
+            hostText = (string)GetFtpHost(SELDABEX.AppGlobals.DB);
+            fields = hostText.Split(new string[] {(string)LookupByIndex(846) }, StringSplitOptions.RemoveEmptyEntries);
             i = 0;
             foreach (var field in fields)
             {
@@ -196,12 +196,12 @@ namespace zenmeVan.ftp
           this.AdjustLayout(); 
         }
 
-        private void HideLoadingPanel(object sender,EventArgs e){
-            loadingPanel.Visible=false; 
+        private void HideHostList(object sender,EventArgs e){
+            hostListPanel.Visible=false; 
         }
 
-        private void ShowLoadingAndReload(object sender,EventArgs e){
-            loadingPanel.Visible=true; this.LoadHostGrid(); 
+        private void ShowHostList(object sender,EventArgs e){
+            hostListPanel.Visible=true; this.LoadHostGrid(); 
         }
 
     }

@@ -23,7 +23,7 @@ namespace zenmeVan.ftp
         private Button btnAdd;
         private Button btnSave;
         private Button btnDelete;
-        private Button btnRefresh;
+        private Button btnHostList;
         private DataGridView taskGrid;
         private TextBox nameTextBox;
         private Label nameLabel;
@@ -31,8 +31,8 @@ namespace zenmeVan.ftp
         private ContextMenuStrip gridContextMenu;
         private ToolStripMenuItem menuItemEdit;
         private ToolStripMenuItem menuItemDelete;
-        private RadioButton radioStart;
-        private RadioButton radioStop;
+        private RadioButton radioUpload;
+        private RadioButton radioDownload;
         private DataGridView connectionGrid;
         private CheckBox optionCheckBox01;
         private CheckBox optionCheckBox02;
@@ -72,7 +72,7 @@ namespace zenmeVan.ftp
         private CheckBox optionCheckBox36;
         private CheckBox optionCheckBox37;
         private CheckBox optionCheckBox38;
-        private Panel loadingPanel;
+        private Panel hostListPanel;
         private Panel headerPanel;
         private Label sideLabel01;
         private Panel sidePanel02;
@@ -192,7 +192,7 @@ namespace zenmeVan.ftp
             SetControlLocation(this.detailPanelOne, new Point(110, 230));
             SetControlLocation(this.detailPanelTwo, new Point(110, 230));
             SetControlLocation(this.detailPanelFour, new Point(110, 230));
-            this.loadingPanel.Location = new Point(60, 26);
+            this.hostListPanel.Location = new Point(60, 26);
 
             RefreshTaskTable();
             LoadTasks();
@@ -219,10 +219,10 @@ namespace zenmeVan.ftp
 
         private void HandleRemoveSelected(object sender, EventArgs e)
         {
-            RemoveCheckedRows();
+            RemoveSelectedRows();
         }
 
-        private void RemoveCheckedRows()
+        private void RemoveSelectedRows()
         {
             foreach (DataGridViewRow row in (IEnumerable)GetSelectedRows(taskGrid))
             {
@@ -238,7 +238,7 @@ namespace zenmeVan.ftp
             if (DialogHelper.ShowYesNo((string)LookupByIndex(27636), (string)LookupByIndex(27648), (Form)GetControlForm(this)) == DialogResult.No)
                 return;
 
-            RemoveCheckedRows();
+            RemoveSelectedRows();
         }
 
         private void HandleSaveClick(object sender, EventArgs e)
@@ -261,9 +261,9 @@ namespace zenmeVan.ftp
             }
 
             if (AreStringsEqual(GetTaskState(currentTask), LookupByIndex(9676)))
-                SetRadioChecked(radioStart, true);
+                SetRadioChecked(radioUpload, true);
             else
-                SetRadioChecked(radioStop, true);
+                SetRadioChecked(radioDownload, true);
 
             SetControlText(nameTextBox, GetTaskName(currentTask));
             SetControlText(remarkTextBox, GetTaskMemo(currentTask));
@@ -280,7 +280,7 @@ namespace zenmeVan.ftp
             }
 
             SetTaskState(currentTask, ResourceStrings.StringLookup.GetString(9732));
-            if (IsRadioChecked(radioStart))
+            if (IsRadioChecked(radioUpload))
                 SetTaskState(currentTask, LookupByIndex(9676));
 
             currentTask.IsRun = true;
