@@ -140,8 +140,8 @@ namespace zenmeVan.Tests
                 Assert.True(export.WriteTextFile(dir + "/plain.txt"));
                 Assert.Equal(Servers, File.ReadAllText(dir + "/plain.txt", Encoding.GetEncoding("gb2312")));
 
-                // 加密保存（按钮 加密保存 设 dosave）：文件里没有明文，主窗口的导入读回两个服务器
-                typeof(c_export).GetField("dosave", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(export, true);
+                // 加密保存（按钮 加密保存 设 jiami）：文件里没有明文，主窗口的导入读回两个服务器
+                typeof(c_export).GetField("jiami", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(export, true);
                 Assert.True(export.WriteTextFile(dir + "/enc.txt"));
                 Assert.DoesNotContain("127.0.0.1", File.ReadAllText(dir + "/enc.txt"));
                 form.LoadCsvFile(dir + "/enc.txt");

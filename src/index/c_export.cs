@@ -19,7 +19,7 @@ namespace zenmeVan.index
 	{
 		public string SourceText = "";
 
-		private bool dosave = false;
+		private bool jiami = false;
 
 		public string HeaderList = "";
 
@@ -53,7 +53,7 @@ namespace zenmeVan.index
 			}
 		}
 
-		public void daoru(string houzui, string DefaultFileName)
+		public void daochu(string houzui, string DefaultFileName)
 		{
 			// 创建文件对话框
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -94,25 +94,25 @@ namespace zenmeVan.index
 				return;
 			}
 
-			bool a2 = false;
+			bool saved = false;
 			if (houzui == ".txt")
 			{
-				a2 = WriteTextFile(saveFileDialog.FileName);
+				saved = WriteTextFile(saveFileDialog.FileName);
 			}
 			else
 			{
-				a2 = exportExcel(saveFileDialog.FileName, houzui);
+				saved = exportExcel(saveFileDialog.FileName, houzui);
 			}
 			saveFileDialog.Dispose();
 
-			if (a2)
+			if (saved)
 			{
 				Process.Start("explorer.exe", "/select,\"" + saveFileDialog.FileName + "\"");
 				Close();
 			}
 		}
 
-		public bool exportExcel(string lj, string mc)
+		public bool exportExcel(string lj, string houzui)
 		{
 			try
 			{
@@ -130,7 +130,7 @@ namespace zenmeVan.index
 				ISheet sheet = null;
 				FileStream fs = null;
 
-				if (mc == ".xls")
+				if (houzui == ".xls")
 				{
 					//创建工作簿
 					workbook = new HSSFWorkbook();
@@ -267,7 +267,7 @@ namespace zenmeVan.index
 			try
 			{
 				string text = "";
-				if (dosave)
+				if (jiami)
 				{
 					text = FtpSettingsManager.EncryptDes(SourceText, "KEY_HERE", "IV_HERE_");
 				}
@@ -292,26 +292,26 @@ namespace zenmeVan.index
 			}
 		}
 
-		private void save_Click(object sender, EventArgs e)
+		private void b_Click(object sender, EventArgs e)
 		{
-			dosave = true;
-			daoru(".txt", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
+			jiami = true;
+			daochu(".txt", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
 		}
 
-		private void bb1_Click(object sender, EventArgs e)
+		private void save_Click(object sender, EventArgs e)
 		{
-			dosave = false;
-			daoru(".txt", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
+			jiami = false;
+			daochu(".txt", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
 		}
 
 		private void biaoge_Click(object sender, EventArgs e)
 		{
-			daoru(".xlsx", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
+			daochu(".xlsx", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
 		}
 
-		private void ce_Click(object sender, EventArgs e)
+		private void cvs_Click(object sender, EventArgs e)
 		{
-			daoru(".xls", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
+			daochu(".xls", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -379,7 +379,7 @@ namespace zenmeVan.index
 			cvs.Name = "CVS";
 			cvs.Size = new System.Drawing.Size(117, 21);
 			cvs.TabIndex = 9;
-			cvs.Click += ce_Click;
+			cvs.Click += cvs_Click;
 			b.A_circular = false;
 			b.A_Colora = System.Drawing.Color.FromArgb(255, 255, 255);
 			b.A_Fonta = new System.Drawing.Font("Microsoft YaHei UI Light", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
@@ -398,7 +398,7 @@ namespace zenmeVan.index
 			b.Name = "保存脚本";
 			b.Size = new System.Drawing.Size(117, 21);
 			b.TabIndex = 8;
-			b.Click += save_Click;
+			b.Click += b_Click;
 			save.A_circular = false;
 			save.A_Colora = System.Drawing.Color.FromArgb(255, 255, 255);
 			save.A_Fonta = new System.Drawing.Font("Microsoft YaHei UI Light", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
@@ -417,7 +417,7 @@ namespace zenmeVan.index
 			save.Name = "保存配置";
 			save.Size = new System.Drawing.Size(84, 21);
 			save.TabIndex = 7;
-			save.Click += bb1_Click;
+			save.Click += save_Click;
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			base.ClientSize = new System.Drawing.Size(216, 210);
