@@ -12,8 +12,8 @@ namespace SpreadsheetConversion {
         {
               IWorkbook workbook = null;
               
-              string TempPath = string.Empty;
-              string Temp = string.Empty;
+              string opened = string.Empty;
+              string tempCopy = string.Empty;
               
               int i = 3; 
               
@@ -23,7 +23,7 @@ namespace SpreadsheetConversion {
                   result.Clear();//重试时清空上一次读到的行
                   using (FileStream file = File.OpenRead((string)filePath))
                   {                     
-                     TempPath = StringLookup.GetString(6400);
+                     opened = StringLookup.GetString(6400);
                      if (file.Name.ToLower().Contains(StringLookup.GetString(6418))){
                          try{
                            workbook=new XSSFWorkbook(file);
@@ -42,8 +42,8 @@ namespace SpreadsheetConversion {
                                 IRow row = sheet.GetRow(j);
                                 if (row != null)
                                 {
-                                      int a = row.LastCellNum;
-                                      for (int c = 0; c < a; c++)
+                                      int cellCount = row.LastCellNum;
+                                      for (int c = 0; c < cellCount; c++)
                                       {
                                             ICell cell = row.GetCell(c);
                                             string CellToStr = string.Empty;
@@ -92,20 +92,20 @@ namespace SpreadsheetConversion {
                           }
                        }
                   }
-                  if (((string)filePath).Contains(StringLookup.GetString(6432))&&Temp!="") {
+                  if (((string)filePath).Contains(StringLookup.GetString(6432))&&tempCopy!="") {
                       try{File.Delete((string)filePath);
                       }catch { } //如果已建立temp文件并且修复成功，删除临时文件
                   }
                   return result;
                 }catch (Exception)
                 {
-                   if (TempPath == ""){//读取不正常创建临时文件
+                   if (opened == ""){//读取不正常创建临时文件
                        try{
                           string sFile = Path.GetFileName((string)filePath);
                           string strName =((string)filePath).Replace(sFile, StringLookup.GetString(6432)+ sFile);
                           File.Copy((string)filePath,strName,true);
                           filePath = strName;
-                          Temp = StringLookup.GetString(6450);//如果修改成功 temp不为空，删除临时文件
+                          tempCopy = StringLookup.GetString(6450);//如果修改成功 temp不为空，删除临时文件
                           continue;
                         }catch{
                         }
