@@ -109,14 +109,13 @@ namespace FtpConfigSync
         public static Encoding DetectFileEncoding(object path)
         {
             FileStream fileStream = new FileStream((string)path, FileMode.Open, FileAccess.Read);
-            Encoding result = (Encoding)DetectStreamEncoding(fileStream);
+            Encoding result = DetectStreamEncoding(fileStream);
             fileStream.Close();
             return result;
         }
 
-        private static object DetectStreamEncoding(object stream)
+        private static Encoding DetectStreamEncoding(Stream fileStream)
         {
-            Stream fileStream = (Stream)stream;
             byte[] bytes = new byte[fileStream.Length];
             fileStream.Read(bytes, 0, bytes.Length);
             return ClsSecurity.GetByteEncoding(bytes);

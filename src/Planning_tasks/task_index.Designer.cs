@@ -21,7 +21,6 @@ namespace zenmeVan.Planning_tasks
             System.Windows.Forms.DataGridViewCellStyle rowHeaderCellStyle = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle rowsCellStyle = new System.Windows.Forms.DataGridViewCellStyle();
             System.Windows.Forms.DataGridViewCellStyle column1CellStyle = new System.Windows.Forms.DataGridViewCellStyle();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(task_index));
             this.panelTop = new System.Windows.Forms.Panel();
             this.btnAdd = new zenmeVan.solvonix._c_textbutton();
             this.pictureBoxHeader = new System.Windows.Forms.PictureBox();
@@ -239,7 +238,7 @@ namespace zenmeVan.Planning_tasks
             // 
             // imageListIcons
             // 
-            this.imageListIcons.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });//资源文件缺失：空白占位图
+            this.imageListIcons.Images.AddRange(new System.Drawing.Image[] { new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16), new System.Drawing.Bitmap(16, 16) });
             this.imageListIcons.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListIcons.Images.SetKeyName(0, GetResourceString(13902));
             this.imageListIcons.Images.SetKeyName(1, GetResourceString(13924));
@@ -254,7 +253,7 @@ namespace zenmeVan.Planning_tasks
             // 
             // imageListStatus
             // 
-            this.imageListStatus.Images.Add(new System.Drawing.Bitmap(16, 16));//资源文件缺失：空白占位图
+            this.imageListStatus.Images.Add(new System.Drawing.Bitmap(16, 16));
             this.imageListStatus.TransparentColor = System.Drawing.Color.Transparent;
             this.imageListStatus.Images.SetKeyName(0, GetResourceString(23440));
             // 

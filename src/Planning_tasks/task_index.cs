@@ -80,12 +80,12 @@ namespace zenmeVan.Planning_tasks
                     }
 
                     width = Convert.ToInt32(double.Parse(this.dataGridViewTasks.Width.ToString()) * double.Parse(GetResourceString(26286) + text));
-                    this.dataGridViewTasks.Columns[i].HeaderText = (string)task.HederTexts[i];
+                    this.dataGridViewTasks.Columns[i].HeaderText = task.HederTexts[i];
                     this.dataGridViewTasks.Columns[i].Width = width;
                 }
                 else
                 {
-                    this.dataGridViewTasks.Columns[i].HeaderText = (string)task.HederTexts[i];
+                    this.dataGridViewTasks.Columns[i].HeaderText = task.HederTexts[i];
                     this.dataGridViewTasks.Columns[i].Width = task.widths[i];
                 }
             }
@@ -172,7 +172,7 @@ namespace zenmeVan.Planning_tasks
                 img = this.imageListIcons.Images[GetResourceString(13890)];
             }
 
-            return (System.Drawing.Image)img;
+            return img;
 
         }
 

@@ -126,18 +126,17 @@ namespace SpreadsheetConversion {
                 string str = "";
                 foreach (string[] array in list)
                 {
-                     bool flag = (str != "");
-                     if (flag)
+                     if (str != "")
                      {
                          str += StringLookup.GetString(846);
                      }
                      if (array.Length > 0)
                      {
-                         str += array[0].ToString();
+                         str += array[0];
                      }
                      for (int i = 1; i < array.Length; i++)
                      {
-                           str = str + StringLookup.GetString(6460) + array[i].ToString();
+                           str = str + StringLookup.GetString(6460) + array[i];
                      }
                 }
                 return str;

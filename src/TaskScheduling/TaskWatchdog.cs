@@ -16,8 +16,7 @@ namespace TaskScheduling
                 try
                 {
                     ClearList(list_计划任务);
-                    Dictionary<string, zenmeVan.c_计划任务> tasks = FtpConfigSync.FtpSettingsManager.ScheduledTasks;
-                    lock (tasks)
+                    lock (FtpConfigSync.FtpSettingsManager.ScheduledTasks)
                     {
                         foreach (KeyValuePair<string, zenmeVan.c_计划任务> entry in FtpConfigSync.FtpSettingsManager.ScheduledTasks)
                         {

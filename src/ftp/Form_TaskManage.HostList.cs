@@ -27,7 +27,7 @@ namespace zenmeVan.ftp
    
         public DataTable GetHostTable()
         {
-          DataTable dtb = default(DataTable);
+          DataTable dtb = new DataTable();
             
 
             string hostText;
@@ -37,7 +37,6 @@ namespace zenmeVan.ftp
             DataRow dr;
             int n;
 
-            dtb = new DataTable();
             dtb.Columns.Add((string)LookupByIndex(27604));
             dtb.Columns.Add(ResourceStrings.StringLookup.GetString(19888));
             dtb.Columns.Add((string)LookupByIndex(19896));

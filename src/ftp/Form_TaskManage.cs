@@ -200,11 +200,7 @@ namespace zenmeVan.ftp
 
         public static void Show(IWin32Window parent = null)
         {
-            Form_TaskManage form = null;
-            if (form == null)
-            {
-                form = new Form_TaskManage();
-            }
+            Form_TaskManage form = new Form_TaskManage();
 
             ShowFormDialog(form, parent);
         }

@@ -80,12 +80,7 @@ namespace zenmeVan.index
 			saveFileDialog.FileName = DefaultFileName;
 
 			// 打开文件对话框
-			DialogResult dialogResult = saveFileDialog.ShowDialog();
-
-			// 获取选择状态
-			bool flag = dialogResult == DialogResult.OK;
-
-			if (!flag)
+			if (saveFileDialog.ShowDialog() != DialogResult.OK)
 			{
 				return;
 			}
@@ -170,7 +165,7 @@ namespace zenmeVan.index
 					{
 						cell = row.CreateCell(i);
 						//z赋值
-						cell.SetCellValue(i < fields.Length ? fields[i].ToString() : "");
+						cell.SetCellValue(i < fields.Length ? fields[i] : "");
 					}
 				}
 
@@ -241,7 +236,7 @@ namespace zenmeVan.index
 							// 每行根据逗号拆分
 							string[] items2 = items[i].Split(new char[] { ',' });
 							// 获取每列的值
-							cell.SetCellValue(items2.Length > j ? items2[j].ToString() : "");
+							cell.SetCellValue(items2.Length > j ? items2[j] : "");
 						}
 					}
 					using (fs = File.Create(path)) // 打开一个xls文件

@@ -29,7 +29,7 @@ namespace zenmeVan.solvonix
         class FileEntry
         {
             public int SortKey = 0;
-            public object FileInfo = null;
+            public FileInfo FileInfo = null;
         }
         private void c_恢复数据_Load(object sender, EventArgs e)
         {
@@ -62,7 +62,7 @@ namespace zenmeVan.solvonix
                         dateToFileName.Clear();
                         foreach (var pair in sortedEntries)
                         {
-                            FileInfo backup = (FileInfo)pair.Value.FileInfo;
+                            FileInfo backup = pair.Value.FileInfo;
                             if (backup.Extension != ".zip") continue;
                             try
                             {
@@ -101,10 +101,10 @@ namespace zenmeVan.solvonix
                 {
                     string fileName= dateToFileName[date];
                     ClsData data = new ClsData(path, fileName);
-                    string host = (string)data.GetFtpHost();
+                    string host = data.GetFtpHost();
                     if (host != "")
                     {
-                        string ftpInfo = (string)data.GetNodeString("ftpInfo");
+                        string ftpInfo = data.GetNodeString("ftpInfo");
                         String[] parts = ftpInfo.Split(new char[1]);
                         bool canShow = false;
                         bool isLocked = parts[0] == "d";
