@@ -197,37 +197,10 @@ namespace zenmeVan.Planning_tasks
         private _c_textbutton BrowseButton => c_textbutton2;
         private _c_textbutton SaveButton => c_textbutton7;
         private new _c_textbutton CancelButton => c_textbutton8;
-        private _c_textbutton AddButton => c_textbutton9;
-        private _c_textbutton MoveUpButton => c_textbutton10;
-        private _c_textbutton MoveDownButton => c_textbutton11;
-        private _c_textbutton ApplyButton => c_textbutton12;
         private Panel DaysPanel => panelTab2;
         private Panel HoursPanel => panelCheckList;
         private Label DateLabel => label10;
         private NumericUpDown IntervalDays => numericUpDown1;
         private DateTimePicker StartDatePicker => dateTimePicker1;
-        private CheckBox ScopeOption01 => checkBox39;
-        private CheckBox ScopeOption02 => checkBox40;
-        private CheckBox ScopeOption03 => checkBox41;
-        private CheckBox ScopeOption04 => checkBox42;
-        private CheckBox ScopeOption05 => checkBox43;
-        private CheckBox ScopeOption06 => checkBox44;
-        private CheckBox ScopeOption07 => checkBox45;
-        private CheckBox ScopeOption08 => checkBox46;
-        private CheckBox ScopeOption09 => checkBox47;
-        private CheckBox ScopeOption10 => checkBox48;
-        private CheckBox ScopeOption11 => checkBox49;
-        private CheckBox ScopeOption12 => checkBox50;
-        private CheckBox ScopeOption13 => checkBox51;
-        private CheckBox ScopeOption14 => checkBox52;
-        private CheckBox ScopeOption15 => checkBox53;
-        private CheckBox ScopeOption16 => checkBox54;
-        private CheckBox ScopeOption17 => checkBox55;
-        private CheckBox ScopeOption18 => checkBox56;
-        private CheckBox ScopeOption19 => checkBox57;
-        private CheckBox ScopeOption20 => checkBox58;
-        private CheckBox ScopeOption21 => checkBox59;
-        private CheckBox ScopeOption22 => checkBox60;
-        private CheckBox ScopeOption23 => checkBox61;
     }
 }

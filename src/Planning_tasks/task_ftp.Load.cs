@@ -35,7 +35,7 @@ namespace zenmeVan.Planning_tasks
         {
             if (GetMeasuredValue() > 1d)
             {
-                AddButton.A_Fonta = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                c_textbutton9.A_Fonta = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 SetControlFont(myGroupBox1, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 myGroupBox2.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
                 SetControlFont(myGroupBox3, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
@@ -56,9 +56,9 @@ namespace zenmeVan.Planning_tasks
                 SetTextButtonFont(c_textbutton5, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetTextButtonFont(SaveButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetTextButtonFont(CancelButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetTextButtonFont(MoveDownButton, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                MoveUpButton.A_Fonta = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
-                SetTextButtonFont(ApplyButton, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1632), (float)(12d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetTextButtonFont(c_textbutton11, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                c_textbutton10.A_Fonta = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                SetTextButtonFont(c_textbutton12, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1632), (float)(12d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
 
                 SetControlFont(label11, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(StartDatePicker, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
@@ -67,29 +67,29 @@ namespace zenmeVan.Planning_tasks
                 SetControlFont(radioButton9, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(IntervalDays, new System.Drawing.Font((string)GetSettingValue(1632), (float)(10d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
 
-                SetControlFont(ScopeOption23, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption22, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption21, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption20, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption19, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption18, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption17, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption16, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                ScopeOption15.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
-                ScopeOption14.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular);
-                SetControlFont(ScopeOption13, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption12, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                ScopeOption11.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
-                ScopeOption10.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
-                SetControlFont(ScopeOption09, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption08, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption07, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption06, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                ScopeOption05.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular);
-                SetControlFont(ScopeOption04, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption03, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption02, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
-                SetControlFont(ScopeOption01, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox61, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox60, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox59, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox58, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox57, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox56, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox55, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox54, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                checkBox53.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                checkBox52.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular);
+                SetControlFont(checkBox51, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox50, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                checkBox49.Font = new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                checkBox48.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular);
+                SetControlFont(checkBox47, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox46, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox45, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox44, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                checkBox43.Font = new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), System.Drawing.FontStyle.Regular);
+                SetControlFont(checkBox42, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox41, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox40, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
+                SetControlFont(checkBox39, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
 
                 SetControlFont(checkBox62, new System.Drawing.Font(ResourceStrings.StringLookup.GetString(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
                 SetControlFont(label12, new System.Drawing.Font((string)GetSettingValue(1644), (float)(9d / GetMeasuredValue()), System.Drawing.FontStyle.Regular));
