@@ -19,7 +19,7 @@ namespace zenmeVan.index
 	{
 		public string SourceText = "";
 
-		private bool dosave = false;
+		private bool jiami = false;
 
 		public string HeaderList = "";
 
@@ -44,16 +44,16 @@ namespace zenmeVan.index
 
 		private void c_export_Load(object sender, EventArgs e)
 		{
-			if (FtpSettingsManager.GetRetryDelay() > 1.0)
+			if (FtpSettingsManager.GetScreenScale() > 1.0)
 			{
-				save.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
-				b.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
-				cvs.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
-				biaoge.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
+				save.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
+				b.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
+				cvs.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
+				biaoge.A_Fonta = new Font("Microsoft YaHei UI Light", (float)(9.0 / FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
 			}
 		}
 
-		public void daoru(string houzui, string DefaultFileName)
+		public void daochu(string houzui, string DefaultFileName)
 		{
 			// 创建文件对话框
 			SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -80,12 +80,7 @@ namespace zenmeVan.index
 			saveFileDialog.FileName = DefaultFileName;
 
 			// 打开文件对话框
-			DialogResult dialogResult = saveFileDialog.ShowDialog();
-
-			// 获取选择状态
-			bool flag = dialogResult == DialogResult.OK;
-
-			if (!flag)
+			if (saveFileDialog.ShowDialog() != DialogResult.OK)
 			{
 				return;
 			}
@@ -94,25 +89,25 @@ namespace zenmeVan.index
 				return;
 			}
 
-			bool a2 = false;
+			bool saved = false;
 			if (houzui == ".txt")
 			{
-				a2 = WriteTextFile(saveFileDialog.FileName);
+				saved = WriteTextFile(saveFileDialog.FileName);
 			}
 			else
 			{
-				a2 = exportExcel(saveFileDialog.FileName, houzui);
+				saved = exportExcel(saveFileDialog.FileName, houzui);
 			}
 			saveFileDialog.Dispose();
 
-			if (a2)
+			if (saved)
 			{
 				Process.Start("explorer.exe", "/select,\"" + saveFileDialog.FileName + "\"");
 				Close();
 			}
 		}
 
-		public bool exportExcel(string lj, string mc)
+		public bool exportExcel(string lj, string houzui)
 		{
 			try
 			{
@@ -130,7 +125,7 @@ namespace zenmeVan.index
 				ISheet sheet = null;
 				FileStream fs = null;
 
-				if (mc == ".xls")
+				if (houzui == ".xls")
 				{
 					//创建工作簿
 					workbook = new HSSFWorkbook();
@@ -170,7 +165,7 @@ namespace zenmeVan.index
 					{
 						cell = row.CreateCell(i);
 						//z赋值
-						cell.SetCellValue(i < fields.Length ? fields[i].ToString() : "");
+						cell.SetCellValue(i < fields.Length ? fields[i] : "");
 					}
 				}
 
@@ -241,7 +236,7 @@ namespace zenmeVan.index
 							// 每行根据逗号拆分
 							string[] items2 = items[i].Split(new char[] { ',' });
 							// 获取每列的值
-							cell.SetCellValue(items2.Length > j ? items2[j].ToString() : "");
+							cell.SetCellValue(items2.Length > j ? items2[j] : "");
 						}
 					}
 					using (fs = File.Create(path)) // 打开一个xls文件
@@ -267,7 +262,7 @@ namespace zenmeVan.index
 			try
 			{
 				string text = "";
-				if (dosave)
+				if (jiami)
 				{
 					text = FtpSettingsManager.EncryptDes(SourceText, "KEY_HERE", "IV_HERE_");
 				}
@@ -292,26 +287,26 @@ namespace zenmeVan.index
 			}
 		}
 
-		private void save_Click(object sender, EventArgs e)
+		private void b_Click(object sender, EventArgs e)
 		{
-			dosave = true;
-			daoru(".txt", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
+			jiami = true;
+			daochu(".txt", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
 		}
 
-		private void bb1_Click(object sender, EventArgs e)
+		private void save_Click(object sender, EventArgs e)
 		{
-			dosave = false;
-			daoru(".txt", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
+			jiami = false;
+			daochu(".txt", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
 		}
 
 		private void biaoge_Click(object sender, EventArgs e)
 		{
-			daoru(".xlsx", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
+			daochu(".xlsx", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
 		}
 
-		private void ce_Click(object sender, EventArgs e)
+		private void cvs_Click(object sender, EventArgs e)
 		{
-			daoru(".xls", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
+			daochu(".xls", (string)FtpSettingsManager.ActiveProtocol + defaultpath);
 		}
 
 		protected override void Dispose(bool disposing)
@@ -379,7 +374,7 @@ namespace zenmeVan.index
 			cvs.Name = "CVS";
 			cvs.Size = new System.Drawing.Size(117, 21);
 			cvs.TabIndex = 9;
-			cvs.Click += ce_Click;
+			cvs.Click += cvs_Click;
 			b.A_circular = false;
 			b.A_Colora = System.Drawing.Color.FromArgb(255, 255, 255);
 			b.A_Fonta = new System.Drawing.Font("Microsoft YaHei UI Light", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
@@ -398,7 +393,7 @@ namespace zenmeVan.index
 			b.Name = "保存脚本";
 			b.Size = new System.Drawing.Size(117, 21);
 			b.TabIndex = 8;
-			b.Click += save_Click;
+			b.Click += b_Click;
 			save.A_circular = false;
 			save.A_Colora = System.Drawing.Color.FromArgb(255, 255, 255);
 			save.A_Fonta = new System.Drawing.Font("Microsoft YaHei UI Light", 9f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 134);
@@ -417,7 +412,7 @@ namespace zenmeVan.index
 			save.Name = "保存配置";
 			save.Size = new System.Drawing.Size(84, 21);
 			save.TabIndex = 7;
-			save.Click += bb1_Click;
+			save.Click += save_Click;
 			base.AutoScaleDimensions = new System.Drawing.SizeF(6f, 12f);
 			base.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			base.ClientSize = new System.Drawing.Size(216, 210);

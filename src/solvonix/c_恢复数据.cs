@@ -29,12 +29,12 @@ namespace zenmeVan.solvonix
         class FileEntry
         {
             public int SortKey = 0;
-            public object FileInfo = null;
+            public FileInfo FileInfo = null;
         }
         private void c_恢复数据_Load(object sender, EventArgs e)
         {
-            if (FtpConfigSync.FtpSettingsManager.GetRetryDelay() > 1d)
-                this.Font = new Font("丁卯镇美好体", (float)(9d / FtpConfigSync.FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
+            if (FtpConfigSync.FtpSettingsManager.GetScreenScale() > 1d)
+                this.Font = new Font("丁卯镇美好体", (float)(9d / FtpConfigSync.FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
             this.ShowMax = false;
             ResetBtn();
             try
@@ -62,7 +62,7 @@ namespace zenmeVan.solvonix
                         dateToFileName.Clear();
                         foreach (var pair in sortedEntries)
                         {
-                            FileInfo backup = (FileInfo)pair.Value.FileInfo;
+                            FileInfo backup = pair.Value.FileInfo;
                             if (backup.Extension != ".zip") continue;
                             try
                             {
@@ -101,16 +101,16 @@ namespace zenmeVan.solvonix
                 {
                     string fileName= dateToFileName[date];
                     ClsData data = new ClsData(path, fileName);
-                    string host = (string)data.GetFtpHost();
+                    string host = data.GetFtpHost();
                     if (host != "")
                     {
-                        string ftpInfo = (string)data.GetNodeString("ftpInfo");
+                        string ftpInfo = data.GetNodeString("ftpInfo");
                         String[] parts = ftpInfo.Split(new char[1]);
                         bool canShow = false;
                         bool isLocked = parts[0] == "d";
                         if (isLocked)
                         {
-                            if (parts[1] == (string)FtpConfigSync.FtpSettingsManager.PendingRequest)
+                            if (parts[1] == FtpConfigSync.FtpSettingsManager.LockScreenPassword)
                             {
                                 canShow = true;
                             }

@@ -18,16 +18,16 @@ namespace zenmeVan.Planning_tasks
         public string LocaPath = "";//在本地磁盘资源浏览器中被点击的文件夹地址
         public ftp_Link_settings()
         {
-            GetStyle();
+            InitializeComponent();
             localExplorer.c_缩减右键功能 = true;
             ftpExplorer.c_缩减右键功能 = true;
         }
         private void Form_Link_settings_Load(object sender, EventArgs e)
         {
             //设置界面显示比例
-            if (FtpSettingsManager.GetRetryDelay() > 1)
+            if (FtpSettingsManager.GetScreenScale() > 1)
             {
-                closeButton.A_Fonta = new Font(ResourceStrings.StringLookup.GetString(1644), (float)(12.0 / FtpSettingsManager.GetRetryDelay()), FontStyle.Regular);
+                closeButton.A_Fonta = new Font(ResourceStrings.StringLookup.GetString(1644), (float)(12.0 / FtpSettingsManager.GetScreenScale()), FontStyle.Regular);
             }
             //连接FTP
             ftpExplorer.connect(_Server, _HostUser, _HostPassword);
@@ -72,7 +72,7 @@ namespace zenmeVan.Planning_tasks
             base.Dispose(disposing);
         }
 
-        private void GetStyle()
+        private void InitializeComponent()
         {
             Form_Link_settings = new System.Windows.Forms.Panel();
             splitContainer1 = new System.Windows.Forms.SplitContainer();

@@ -72,7 +72,7 @@ namespace zenmeVan.Planning_tasks
             this.txtHostPassword = 放(new _c_textBox(), this.myGroupBox1, "", 70, 48, 200, 22);
             this.txtHostPassword.PasswordChar = '*';
             this.c_textbutton1 = 放(new _c_textbutton(), this.myGroupBox1, "选择", 345, 48, 60, 22);
-            this.c_textbutton1.Click += new EventHandler(this.Lc函数116);
+            this.c_textbutton1.Click += new EventHandler(this.PickServer_Click);
             // 
             // 传输目录
             // 
@@ -82,7 +82,7 @@ namespace zenmeVan.Planning_tasks
             this.label6 = 放(new Label(), this.myGroupBox2, "远程目录", 12, 52, 50, 12);
             this.c_textBox2 = 放(new _c_textBox(), this.myGroupBox2, "", 70, 48, 430, 22);
             this.c_textbutton2 = 放(new _c_textbutton(), this.myGroupBox2, "设置", 515, 20, 60, 22);
-            this.c_textbutton2.Click += new EventHandler(this.OnSaveFtpSettingsClick);
+            this.c_textbutton2.Click += new EventHandler(this.OnLinkSettingsClick);
             this.panel4 = 放(new Panel(), this.myGroupBox2, "", 70, 74, 200, 26);
             this.radioButton1 = 放(new RadioButton(), this.panel4, "上传", 0, 3, 60, 20);
             this.radioButton2 = 放(new RadioButton(), this.panel4, "下载", 70, 3, 60, 20);
@@ -97,8 +97,8 @@ namespace zenmeVan.Planning_tasks
             this.lblTab1.Size = this.lblTab2.Size = new Size(60, 22);
             this.lblTab1.ForeColor = this.lblTab2.ForeColor = Color.White;
             this.lblTab1.TextAlign = this.lblTab2.TextAlign = ContentAlignment.MiddleCenter;
-            this.lblTab1.Click += new EventHandler(this.solvonix_c_comboBox12_SelectedIndexChanged);
-            this.lblTab2.Click += new EventHandler(this.solvonix_c_comboBox13_SelectedIndexChanged);
+            this.lblTab1.Click += new EventHandler(this.lblTab1_Click);
+            this.lblTab2.Click += new EventHandler(this.lblTab2_Click);
             this.label10 = 放(new Label(), this.myGroupBox3, "起始日期", 330, 24, 60, 12);
             this.dateTimePicker1 = 放(new DateTimePicker(), this.myGroupBox3, "", 400, 20, 120, 21);
             this.dateTimePicker1.Format = DateTimePickerFormat.Short;
@@ -107,7 +107,7 @@ namespace zenmeVan.Planning_tasks
             this.radioButton9 = 放(new RadioButton(), this.panelTab1, "每隔", 80, 8, 55, 20);
             this.numericUpDown1 = 放(new NumericUpDown(), this.panelTab1, "", 135, 7, 50, 21);
             this.numericUpDown1.Minimum = 1;
-            this.numericUpDown1.KeyPress += new KeyPressEventHandler(this.LC函数21);
+            this.numericUpDown1.KeyPress += new KeyPressEventHandler(this.numericUpDown1_KeyPress);
             this.label11 = 放(new Label(), this.panelTab1, "天执行一次", 190, 11, 70, 12);
             this.radioButton8.Checked = true;
             this.panelTab2 = 放(new Panel(), this.myGroupBox3, "", 12, 45, 576, 55);
@@ -118,9 +118,9 @@ namespace zenmeVan.Planning_tasks
                 放(星期[i], this.panelTab2, "日一二三四五六".Substring(i, 1), 5 + i * 50, 8, 45, 20).Checked = true;
             }
             this.c_textbutton3 = 放(new _c_textbutton(), this.panelTab2, "全选", 400, 6, 60, 22);
-            this.c_textbutton3.Click += new EventHandler(this.LC函数113);
+            this.c_textbutton3.Click += new EventHandler(this.SelectAllDays_Click);
             this.c_textbutton4 = 放(new _c_textbutton(), this.panelTab2, "反选", 470, 6, 60, 22);
-            this.c_textbutton4.Click += new EventHandler(this.LC函数111);
+            this.c_textbutton4.Click += new EventHandler(this.InvertDays_Click);
             // 
             // 执行时间 小时/分钟
             // 
@@ -132,13 +132,13 @@ namespace zenmeVan.Planning_tasks
                 放(小时[i], this.panelCheckList, i.ToString(), 4 + (i % 12) * 48, 2 + (i / 12) * 24, 46, 22);
             }
             this.c_textbutton5 = 放(new _c_textbutton(), this.myGroupBox4, "全选", 12, 75, 60, 22);
-            this.c_textbutton5.Click += new EventHandler(this.LC函数117);
+            this.c_textbutton5.Click += new EventHandler(this.SelectAllHours_Click);
             this.c_textbutton6 = 放(new _c_textbutton(), this.myGroupBox4, "反选", 80, 75, 60, 22);
-            this.c_textbutton6.Click += new EventHandler(this.LC函数115);
+            this.c_textbutton6.Click += new EventHandler(this.InvertHours_Click);
             this.label12 = 放(new Label(), this.myGroupBox4, "分钟", 300, 79, 40, 12);
             this.comboBox1 = 放(new ComboBox(), this.myGroupBox4, "", 340, 75, 60, 20);
             this.comboBox1.DropDownStyle = ComboBoxStyle.DropDownList;
-            this.comboBox1.KeyPress += new KeyPressEventHandler(this.LC函数19);
+            this.comboBox1.KeyPress += new KeyPressEventHandler(this.comboBox1_KeyPress);
             // 
             // 其他
             // 
@@ -190,81 +190,17 @@ namespace zenmeVan.Planning_tasks
             this.ResumeLayout(false);
         }
 
-        //新版代码里的名字：与上面的旧名字是同一批控件
-        private MyGroupBox OptionsGroup => myGroupBox1;
-        private MyGroupBox RangeGroup => myGroupBox2;
-        private MyGroupBox FrequencyGroup => myGroupBox3;
-        private MyGroupBox ModeGroup => myGroupBox4;
-        private MyGroupBox DetailGroup => myGroupBox5;
-        private _c_textBox PortBox => txtServer;
+        //同一批控件的第二个名字
         private _c_textBox UserBox => txtHostUser;
         private _c_textBox PasswordBox => txtHostPassword;
-        private _c_textBox LocalPathBox2 => c_textBox1;
-        private _c_textBox LocalPathBox => c_textBox2;
-        private _c_textBox FtpPathBox => c_textBox3;
         private _c_textbutton PickButton => c_textbutton1;
         private _c_textbutton BrowseButton => c_textbutton2;
-        private _c_textbutton DaysActionButton => c_textbutton3;
-        private _c_textbutton EditButton => c_textbutton4;
-        private _c_textbutton TimeActionButton => c_textbutton5;
-        private _c_textbutton RemoveButton => c_textbutton6;
         private _c_textbutton SaveButton => c_textbutton7;
         private new _c_textbutton CancelButton => c_textbutton8;
-        private _c_textbutton AddButton => c_textbutton9;
-        private _c_textbutton MoveUpButton => c_textbutton10;
-        private _c_textbutton MoveDownButton => c_textbutton11;
-        private _c_textbutton ApplyButton => c_textbutton12;
-        private Panel DetailPanel => panel2;
         private Panel DaysPanel => panelTab2;
         private Panel HoursPanel => panelCheckList;
-        private Label DayStatusLabel => lblTab1;
-        private Label ModeStatusLabel => lblTab2;
         private Label DateLabel => label10;
-        private Label TimeOfDayLabel => label11;
-        private Label ComboLabel => label12;
-        private RadioButton DailyRadio => radioButton1;
-        private RadioButton DailyRadio2 => radioButton2;
-        private RadioButton SundayRadio => radioButton3;
-        private RadioButton CustomRadio => radioButton4;
-        private RadioButton HourlyRadio => radioButton5;
-        private RadioButton MinuteRadio => radioButton6;
-        private RadioButton MonthRadio => radioButton7;
-        private RadioButton EndRadio => radioButton8;
-        private RadioButton OnceRadio => radioButton9;
         private NumericUpDown IntervalDays => numericUpDown1;
         private DateTimePicker StartDatePicker => dateTimePicker1;
-        private ComboBox UnitCombo => comboBox1;
-        private TextBox IntervalTextBox => textBox1;
-        private CheckBox EveryMinuteBox => checkBox32;
-        private CheckBox HourOption04 => checkBox33;
-        private CheckBox EveryHourBox => checkBox34;
-        private CheckBox HourOption06 => checkBox35;
-        private CheckBox HourOption07 => checkBox36;
-        private CheckBox HourOption05 => checkBox37;
-        private CheckBox EveryDayBox => checkBox38;
-        private CheckBox EnableCheck => checkBox62;
-        private CheckBox ScopeOption01 => checkBox39;
-        private CheckBox ScopeOption02 => checkBox40;
-        private CheckBox ScopeOption03 => checkBox41;
-        private CheckBox ScopeOption04 => checkBox42;
-        private CheckBox ScopeOption05 => checkBox43;
-        private CheckBox ScopeOption06 => checkBox44;
-        private CheckBox ScopeOption07 => checkBox45;
-        private CheckBox ScopeOption08 => checkBox46;
-        private CheckBox ScopeOption09 => checkBox47;
-        private CheckBox ScopeOption10 => checkBox48;
-        private CheckBox ScopeOption11 => checkBox49;
-        private CheckBox ScopeOption12 => checkBox50;
-        private CheckBox ScopeOption13 => checkBox51;
-        private CheckBox ScopeOption14 => checkBox52;
-        private CheckBox ScopeOption15 => checkBox53;
-        private CheckBox ScopeOption16 => checkBox54;
-        private CheckBox ScopeOption17 => checkBox55;
-        private CheckBox ScopeOption18 => checkBox56;
-        private CheckBox ScopeOption19 => checkBox57;
-        private CheckBox ScopeOption20 => checkBox58;
-        private CheckBox ScopeOption21 => checkBox59;
-        private CheckBox ScopeOption22 => checkBox60;
-        private CheckBox ScopeOption23 => checkBox61;
     }
 }
