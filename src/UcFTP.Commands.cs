@@ -317,7 +317,7 @@ namespace zenmeVan
         public void Transportdelete()
         {
             Thread tc_soundThread;           
-            tc_soundThread = new Thread(new ThreadStart(RunDeleteWorker));
+            tc_soundThread = new Thread(new ThreadStart(CancelAllTransfers));
             tc_soundThread.IsBackground = true;
             tc_soundThread.Start();
         }
@@ -343,7 +343,7 @@ namespace zenmeVan
                 threadd.IsBackground = true;
                 threadd.Start();
             }
-            if (!IsPaused)
+            if (!IsUploading)
             {
                 Thread threadd1;
                 threadd1 = new Thread(new ThreadStart(StartUpload));

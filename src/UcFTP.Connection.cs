@@ -224,9 +224,9 @@ namespace zenmeVan
             ItemHolder holder = new ItemHolder();
             holder.Owner = this;
             holder.Text = Path;
-            CleanupThread = new Thread(holder.RefreshDirectory);
-            CleanupThread.IsBackground = true;
-            CleanupThread.Start();
+            RefreshThread = new Thread(holder.RefreshDirectory);
+            RefreshThread.IsBackground = true;
+            RefreshThread.Start();
         }
 
         /// <summary>

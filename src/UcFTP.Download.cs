@@ -38,20 +38,20 @@ namespace zenmeVan
 					if (flag2)
 					{
 						this.IsActive = true;
-						bool flag13 = this.Owner.FailureCount != 2 && this.Owner.FailureCount != 4 && this.Owner.FailureCount != 6 && this.Owner.FailureCount != 8;
+						bool flag13 = this.Owner.DownloadConflictChoice != 2 && this.Owner.DownloadConflictChoice != 4 && this.Owner.DownloadConflictChoice != 6 && this.Owner.DownloadConflictChoice != 8;
 						if (flag13)
 						{
 							zenmeVan.solvonix.c_传输提示 c_传输提示 = new zenmeVan.solvonix.c_传输提示();
 							c_传输提示.label = ResourceStrings.StringLookup.GetString(35054) + pregress.item.localpath;
 							c_传输提示.ShowDialog();
-							this.Owner.FailureCount = c_传输提示.jieguoa;
+							this.Owner.DownloadConflictChoice = c_传输提示.jieguoa;
 						}
-						bool flag12 = this.Owner.FailureCount == 2 || this.Owner.FailureCount == 1;
+						bool flag12 = this.Owner.DownloadConflictChoice == 2 || this.Owner.DownloadConflictChoice == 1;
 						if (flag12)
 						{
 							this.Owner.c_existsModeb = FtpLocalExists.Overwrite;
 						}
-						flag12 = (this.Owner.FailureCount == 4 || this.Owner.FailureCount == 3);
+						flag12 = (this.Owner.DownloadConflictChoice == 4 || this.Owner.DownloadConflictChoice == 3);
 						if (flag12)
 						{
 							SetItemState(pregress.item, ResourceStrings.StringLookup.GetString(1688));
@@ -72,12 +72,12 @@ namespace zenmeVan
 							}
 							return;
 						}
-						flag12 = (this.Owner.FailureCount == 6 || this.Owner.FailureCount == 5);
+						flag12 = (this.Owner.DownloadConflictChoice == 6 || this.Owner.DownloadConflictChoice == 5);
 						if (flag12)
 						{
 							this.Owner.c_existsModeb = FtpLocalExists.Append;
 						}
-						flag12 = (this.Owner.FailureCount == 7 || this.Owner.FailureCount == 8);
+						flag12 = (this.Owner.DownloadConflictChoice == 7 || this.Owner.DownloadConflictChoice == 8);
 						if (flag12)
 						{
 							this.Owner.c_existsModeb = FtpLocalExists.rename;

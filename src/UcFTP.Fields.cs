@@ -50,9 +50,9 @@ namespace zenmeVan
 
         public Dictionary<string, string> filerdir;
 
-        public int InternetStatusCode;
+        public int UploadConflictChoice;
 
-        public int FailureCount;
+        public int DownloadConflictChoice;
 
         public object c_重名提示锁;
 
@@ -99,7 +99,7 @@ namespace zenmeVan
 
         private FtpSettings SessionSettings;
 
-        private Thread CleanupThread;
+        private Thread RefreshThread;
 
         private IContainer Components;
 
@@ -117,13 +117,13 @@ namespace zenmeVan
 
         public Dictionary<string, string> c_ftpDel;
 
-        private bool IsPaused;
+        private bool IsUploading;
 
-        private bool IsDeleteRunning;
+        private bool UploadAdded;
 
-        private int ActiveCount;
+        private int IdleSeconds;
 
-        private bool IsInitialized;
+        private bool UploadRefreshPending;
 
         [Description("上传文件")]
         [Browsable(true)]

@@ -47,7 +47,7 @@ namespace zenmeVan
 
 		private void StartUpload()
 		{
-			this.IsPaused = true;
+			this.IsUploading = true;
 			this.c_上传第一步();
 		}
 

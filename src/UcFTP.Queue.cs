@@ -20,7 +20,7 @@ namespace zenmeVan
         /// <summary>
         /// 取消删除并结束操作
         /// </summary>
-        private void RunDeleteWorker()
+        private void CancelAllTransfers()
         {
             c_删除执行 = true;
             Thread.Sleep(500);
@@ -110,7 +110,7 @@ namespace zenmeVan
                 DialogHelper.ShowOk("提示", "未连接到FTP服务器！\r\n 是否选择【创建】左侧列表栏中的模板？", FindForm());
                 return;
             }
-            IsInitialized = true;
+            UploadRefreshPending = true;
             c_删除执行 = false;//清理取消删除标记 
             String remotePath = "";
 
@@ -120,13 +120,13 @@ namespace zenmeVan
             th.IsBackground = true;
             th.Start(); 
             //--启动此线程 第二步---找到任务并执行
-            if (!IsPaused)
+            if (!IsUploading)
             {
                 Thread th1 = new Thread(job.StartUpload);
                 th1.IsBackground = true; 
                 th1.Start();
             }
-            IsDeleteRunning = true;//有数据 了  
+            UploadAdded = true;//有数据 了  
         }
 
         /// <summary>
@@ -200,21 +200,21 @@ namespace zenmeVan
                     continue;
                 }
 
-                bool y = IsDeleteRunning && !c_暂停执行 && ActiveCount > 2;
+                bool y = UploadAdded && !c_暂停执行 && IdleSeconds > 2;
                 if (y)
                 {
-                    IsDeleteRunning = false;
+                    UploadAdded = false;
                     RefreshDir(CurPath);
                 }
-                if (IsInitialized && ActiveCount > 2)
+                if (UploadRefreshPending && IdleSeconds > 2)
                 {
                     if (!ucPregress.get_有无数据(enumUpDownDel.Up))
                     {
-                        IsInitialized = false;
+                        UploadRefreshPending = false;
                         RefreshDir(CurPath);
                     }
                 }
-                ActiveCount++;
+                IdleSeconds++;
                 Thread.Sleep(1000);
             }
         }

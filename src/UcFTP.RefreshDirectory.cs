@@ -41,7 +41,7 @@ namespace zenmeVan
                     if (!Owner._ftpClient.DirectoryExists(Text))
                     {
                         SELDABEX.DialogHelper.ShowOk("错误", "目录不存在:" + Text + ResourceStrings.StringLookup.GetString(34792), Owner.FindForm());
-                        Owner.CleanupThread = null;
+                        Owner.RefreshThread = null;
                         return;
                     }
                     Index = 0;
@@ -49,7 +49,7 @@ namespace zenmeVan
                     bool isRoot = Text == "/" || Text == "";
                     if (isRoot && Owner.c_ftp所在位置 != "" && Owner.c_ftp所在位置 != "/")
                     {
-                        Owner.CleanupThread = null;
+                        Owner.RefreshThread = null;
                         Owner.CurPath = Owner.c_ftp所在位置;
                         return;
                     }
@@ -85,11 +85,11 @@ namespace zenmeVan
                     Index = 4;
 
                     Owner.RefreshList();
-                    Owner.CleanupThread = null;
+                    Owner.RefreshThread = null;
                 }
                 catch (Exception ex)
                 {
-                    Owner.CleanupThread = null;
+                    Owner.RefreshThread = null;
                     if (!ex.Message.Contains("226null")) SELDABEX.DialogHelper.ShowOk("错误", ex.Message, Owner.FindForm());
                 }
                 finally

@@ -52,18 +52,18 @@ namespace zenmeVan
                         }
                         //若有重复文件
                         IsActive = true;
-                        if (Owner.InternetStatusCode != 2 && Owner.InternetStatusCode != 4 && Owner.InternetStatusCode != 6 && Owner.InternetStatusCode != 8)
+                        if (Owner.UploadConflictChoice != 2 && Owner.UploadConflictChoice != 4 && Owner.UploadConflictChoice != 6 && Owner.UploadConflictChoice != 8)
                         {
                             zenmeVan.solvonix.c_传输提示 s = new zenmeVan.solvonix.c_传输提示();
                             s.label = ResourceStrings.StringLookup.GetString(35278) + cPItem.Remotepath;
                             s.ShowDialog();
-                            Owner.InternetStatusCode = s.jieguoa;
+                            Owner.UploadConflictChoice = s.jieguoa;
                         }
-                        if (Owner.InternetStatusCode == 2 || Owner.InternetStatusCode == 1)//覆盖
+                        if (Owner.UploadConflictChoice == 2 || Owner.UploadConflictChoice == 1)//覆盖
                         {
                             Owner.c_existsMode = FtpRemoteExists.Overwrite;
                         }
-                        if (Owner.InternetStatusCode == 4 || Owner.InternetStatusCode == 3)//跳过
+                        if (Owner.UploadConflictChoice == 4 || Owner.UploadConflictChoice == 3)//跳过
                         {
                             cPItem.State = "已跳过。";
                             Owner.ucPregress.RemoveItem(cPItem, true);
@@ -74,11 +74,11 @@ namespace zenmeVan
                             }
                             return;
                         }
-                        if (Owner.InternetStatusCode == 6 || Owner.InternetStatusCode == 5)//恢复
+                        if (Owner.UploadConflictChoice == 6 || Owner.UploadConflictChoice == 5)//恢复
                         {
                             Owner.c_existsMode = FtpRemoteExists.Append;
                         }
-                        if (Owner.InternetStatusCode == 7 || Owner.InternetStatusCode == 8)//上传另一个名字
+                        if (Owner.UploadConflictChoice == 7 || Owner.UploadConflictChoice == 8)//上传另一个名字
                         {
                             Owner.c_existsMode = FtpRemoteExists.rename;
                         }

@@ -81,7 +81,7 @@ namespace zenmeVan
             {
                 try
                 {
-                    Owner.ActiveCount = 0;
+                    Owner.IdleSeconds = 0;
                     foreach (DirFileInfo item in Items)
                     {
                         if (!Owner.c_是否在打开状态) break;
@@ -159,7 +159,7 @@ namespace zenmeVan
 
             internal void StartUpload()
             {
-                Owner.IsPaused = true;
+                Owner.IsUploading = true;
                 Owner.c_上传第一步();
             }
         }

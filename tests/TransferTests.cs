@@ -44,7 +44,7 @@ namespace zenmeVan.Tests
                 Local = Get<UcLocal>(ex, "ucLocal");
                 Ftp = Get<UcFTP>(ex, "ucFtp");
                 Queue = Get<UcProgress>(ex, "ucProgress");
-                Assert.True(Pump(() => Ftp.ConnectedState && Get<Thread>(Ftp, "CleanupThread") == null));
+                Assert.True(Pump(() => Ftp.ConnectedState && Get<Thread>(Ftp, "RefreshThread") == null));
                 Local.CurPath = Dir;
             }
 
@@ -86,7 +86,7 @@ namespace zenmeVan.Tests
             // 而 Mono 的 X11 驱动在两个线程同时处理窗口消息时会卡死
             public void Dispose()
             {
-                Pump(() => !Get<bool>(Ftp, "IsInitialized") && !Get<bool>(Ftp, "IsDeleteRunning"));
+                Pump(() => !Get<bool>(Ftp, "UploadRefreshPending") && !Get<bool>(Ftp, "UploadAdded"));
                 Pump(() => false, 2);
                 Form.Close();
             }
