@@ -24,9 +24,9 @@ namespace zenmeVan
         ///<param name="File"></param>
         protected override void DoNewFolderFile(string Folder = "",string File = "")
         {
-            //在当前目录下新建（新连接），完成后刷新：FolderFileRequest.UploadFile2
+            //在当前目录下新建（新连接），完成后刷新：FolderFileRequest.CreateFolderOrFile
             FolderFileRequest request = new FolderFileRequest { Panel = this, remotePath = Folder, targetName = File };
-            Task.Factory.StartNew(request.UploadFile2);
+            Task.Factory.StartNew(request.CreateFolderOrFile);
         }
         /// <summary>
         /// 重命名文件或文件夹

@@ -221,7 +221,7 @@ namespace zenmeVan
         {
             if (_ftpClient == null)
                 return;
-            ItemHolder holder = new ItemHolder();
+            RefreshJob holder = new RefreshJob();
             holder.Owner = this;
             holder.Text = Path;
             RefreshThread = new Thread(holder.RefreshDirectory);
@@ -314,10 +314,10 @@ namespace zenmeVan
                 {
                     有数据 = true;
                     c_添加新线程(item);
-                    ClientHelpers helpers = new ClientHelpers();
+                    DownloadWorker helpers = new DownloadWorker();
                     helpers.Owner = this;
-                    helpers.IsActive = false;
-                    helpers.Counter = 10;
+                    helpers.NameExists = false;
+                    helpers.RetriesLeft = 10;
                     Thread th = new Thread(helpers.down);
                     th.IsBackground = true;
                     item.TaskThread = th;
@@ -336,14 +336,14 @@ namespace zenmeVan
         }
         #endregion
 
-        private sealed partial class Helpers
+        private sealed partial class UploadWorker
         {
-            internal static Helpers CachedInstance;
+            internal static UploadWorker CachedInstance;
         }
 
-        private sealed partial class ClientHelpers
+        private sealed partial class DownloadWorker
         {
-            internal static ClientHelpers Instance;
+            internal static DownloadWorker Instance;
 
             internal static void SetItemMemo(object item, object memo) => ((clsPregressdgvItem)item).Memo = (string)memo;
 

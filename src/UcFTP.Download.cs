@@ -9,11 +9,11 @@ namespace zenmeVan
 {
 	public partial class UcFTP : UcExplorer
 	{
-		private sealed partial class ClientHelpers
+		private sealed partial class DownloadWorker
 		{
 			internal void down(object Rtss)
 			{
-				TransferState pregress = new TransferState();
+				DownloadTransfer pregress = new DownloadTransfer();
 				pregress.helpers = this;
 				pregress.item = (clsPregressdgvItem)Rtss;
 				bool flag = !this.Owner.c_是否在打开状态;
@@ -37,7 +37,7 @@ namespace zenmeVan
 					bool flag2 = File.Exists(pregress.item.localpath);
 					if (flag2)
 					{
-						this.IsActive = true;
+						this.NameExists = true;
 						bool flag13 = this.Owner.DownloadConflictChoice != 2 && this.Owner.DownloadConflictChoice != 4 && this.Owner.DownloadConflictChoice != 6 && this.Owner.DownloadConflictChoice != 8;
 						if (flag13)
 						{
@@ -94,7 +94,7 @@ namespace zenmeVan
 				bool flag10 = this.Owner.c_existsModeb == FtpLocalExists.rename;
 				if (flag10)
 				{
-					bool isActive = this.IsActive;
+					bool isActive = this.NameExists;
 					if (isActive)
 					{
 						int num = 1;
@@ -166,14 +166,14 @@ namespace zenmeVan
 				pregress.lastSampleTime = DateTime.Now;
 				pregress.lastProgress = 0d;
 				Action<FtpProgress> progress = new Action<FtpProgress>(pregress.ReportProgress);
-				Thread thread = new Thread(new ParameterizedThreadStart(pregress.RunWorker));
+				Thread thread = new Thread(new ParameterizedThreadStart(pregress.ResumeTransfer));
 				thread.IsBackground = true;
 				thread.Start(pregress.item);
 				pregress.logPending = true;
 				pregress.logText = "";
 				FtpClient ftpClient = pregress.client;
 				ftpClient.OnLogEvent = (Action<FtpTraceLevel, string>)Delegate.Combine(ftpClient.OnLogEvent, new Action<FtpTraceLevel, string>(pregress.AppendTrace));
-				this.Counter = 10;
+				this.RetriesLeft = 10;
 				FtpLocalExists existsMode = this.Owner.c_existsModeb;
 				while (true)
 				{
@@ -194,10 +194,10 @@ namespace zenmeVan
 								SetItemState(pregress.item, ResourceStrings.StringLookup.GetString(14048));
 								this.Owner.ucPregress.RemoveItem(pregress.item, false);
 							}
-							else if (this.Counter > 0)
+							else if (this.RetriesLeft > 0)
 							{
-								int num2 = this.Counter;
-								this.Counter = num2 - 1;
+								int num2 = this.RetriesLeft;
+								this.RetriesLeft = num2 - 1;
 								Thread.Sleep(2000);
 								existsMode = FtpLocalExists.Append;
 								continue;
@@ -262,7 +262,7 @@ namespace zenmeVan
 
 			internal static bool InstanceIsNull() => Instance == null;
 
-			internal static ClientHelpers GetInstance() => Instance;
+			internal static DownloadWorker GetInstance() => Instance;
 
 			internal static object SplitString(object text, object separators) => ((string)text).Split((char[])separators);
 

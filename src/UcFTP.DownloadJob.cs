@@ -153,13 +153,13 @@ namespace zenmeVan
             }
         }
 
-        private sealed partial class ClientHelpers
+        private sealed partial class DownloadWorker
         {
             public UcFTP Owner;
 
-            public bool IsActive;
+            public bool NameExists;
 
-            public int Counter;
+            public int RetriesLeft;
         }
     }
 }

@@ -19,7 +19,7 @@ namespace zenmeVan
 {
     public partial class UcFTP : UcExplorer
     {
-        private sealed class TransferState
+        private sealed class DownloadTransfer
         {
             /// <summary>
             /// ftp连接
@@ -42,13 +42,13 @@ namespace zenmeVan
             /// </summary>
             public string logText;
             public bool logPending;
-            public ClientHelpers helpers;
+            public DownloadWorker helpers;
 
             /// <summary>
             /// 监视暂停后的恢复
             /// </summary>
             /// <param name="rrr"></param>
-            internal void RunWorker(object rrr)
+            internal void ResumeTransfer(object rrr)
             {
                 var x = (clsPregressdgvItem)rrr;
 
@@ -141,7 +141,7 @@ namespace zenmeVan
                     {
                         if (logPending)
                         {
-                            helpers.Counter = 30;
+                            helpers.RetriesLeft = 30;
                             logPending = false;
                         }
                     }

@@ -156,7 +156,7 @@ namespace zenmeVan
                 }
 
                 //待上传的对象 
-                ScanJob job = new ScanJob();
+                UploadItemJob job = new UploadItemJob();
                 job.Owner = this;
                 job.Item = c_暂停执行 ? null : ucPregress.get_一条数据(enumUpDownDel.Up); 
 
@@ -226,10 +226,10 @@ namespace zenmeVan
         public void UploadFile(clsPregressdgvItem Rts)
         {
             Thread th = null;
-            Helpers fpw = new Helpers();
+            UploadWorker fpw = new UploadWorker();
             fpw.Owner = this; 
-            fpw.IsActive = false;
-            fpw.ItemCount = 10;
+            fpw.NameExists = false;
+            fpw.RetriesLeft = 10;
             th = new Thread(fpw.RunUpload); 
             th.IsBackground = true;
             Rts.TaskThread = th; 

@@ -27,7 +27,7 @@ namespace zenmeVan
 {
     public partial class UcFTP : UcExplorer
     {
-        private sealed partial class ItemHolder
+        private sealed partial class RefreshJob
         {
             internal void RefreshDirectory()
             {
@@ -117,7 +117,7 @@ namespace zenmeVan
             public string remotePath;
             public string targetName;
 
-            internal void UploadFile2()
+            internal void CreateFolderOrFile()
             {
                 using FtpClient client = (FtpClient)FtpClientCopyAndConnect(Panel._ftpClient);
                 if (client == null) return;

@@ -9,11 +9,11 @@ namespace zenmeVan
 {
     public partial class UcFTP : UcExplorer
     {
-        private sealed partial class Helpers
+        private sealed partial class UploadWorker
         {
             internal void RunUpload(object Rtss)
             {
-                TransferState2 state = new TransferState2();
+                UploadTransfer state = new UploadTransfer();
                 state.Helper = this;
                 clsPregressdgvItem cPItem = (clsPregressdgvItem)Rtss;
                 state.Item = cPItem;
@@ -51,7 +51,7 @@ namespace zenmeVan
                             continue;
                         }
                         //若有重复文件
-                        IsActive = true;
+                        NameExists = true;
                         if (Owner.UploadConflictChoice != 2 && Owner.UploadConflictChoice != 4 && Owner.UploadConflictChoice != 6 && Owner.UploadConflictChoice != 8)
                         {
                             zenmeVan.solvonix.c_传输提示 s = new zenmeVan.solvonix.c_传输提示();
@@ -88,7 +88,7 @@ namespace zenmeVan
 
                 if (Owner.c_existsMode == FtpRemoteExists.rename)
                 {
-                    if (IsActive)
+                    if (NameExists)
                     {
                         int 序号 = 1;
                         string file名 = "";
@@ -146,7 +146,7 @@ namespace zenmeVan
                 state.IsTracing = true;
                 state.TraceLog = "";
                 state.Client.OnLogEvent += new Action<FtpTraceLevel, string>(state.WriteTrace);
-                ItemCount = 10;
+                RetriesLeft = 10;
                 FtpRemoteExists existsMode = Owner.c_existsMode;
 
                 try
@@ -171,9 +171,9 @@ namespace zenmeVan
                             Owner.ucPregress.RemoveItem(cPItem, false);
                             break;
                         }
-                        if (ItemCount > 0)//若失败,且尝试次数不为0，则减尝试次数
+                        if (RetriesLeft > 0)//若失败,且尝试次数不为0，则减尝试次数
                         {
-                            ItemCount = ItemCount - 1;
+                            RetriesLeft = RetriesLeft - 1;
                             Thread.Sleep(2000);
                             existsMode = FtpRemoteExists.Append;
                             continue;

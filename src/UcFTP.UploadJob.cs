@@ -164,7 +164,7 @@ namespace zenmeVan
             }
         }
 
-        private sealed class ScanJob
+        private sealed class UploadItemJob
         {
             public clsPregressdgvItem Item;
             public UcFTP Owner;
@@ -176,11 +176,11 @@ namespace zenmeVan
             }
         }
 
-        private sealed partial class Helpers
+        private sealed partial class UploadWorker
         {
             public UcFTP Owner;
-            public bool IsActive;
-            public int ItemCount;
+            public bool NameExists;
+            public int RetriesLeft;
         }
     }
 }

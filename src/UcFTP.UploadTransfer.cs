@@ -7,11 +7,11 @@ namespace zenmeVan
 {
     public partial class UcFTP : UcExplorer
     {
-        private sealed partial class Helpers
+        private sealed partial class UploadWorker
         {
             internal static bool IsInstanceNull() => CachedInstance == null;
 
-            internal static Helpers GetInstance() => CachedInstance;
+            internal static UploadWorker GetInstance() => CachedInstance;
 
             internal static object SplitString(object text, object separators) => ((string)text).Split((char[])separators);
 
@@ -84,7 +84,7 @@ namespace zenmeVan
             internal static void AbortThread(object thread) => ((Thread)thread).Abort();
         }
 
-        private sealed class TransferState2
+        private sealed class UploadTransfer
         {
             public FtpClient Client;
             public clsPregressdgvItem Item;
@@ -92,7 +92,7 @@ namespace zenmeVan
             public double LastProgress;
             public string TraceLog;
             public bool IsTracing;
-            public Helpers Helper;
+            public UploadWorker Helper;
 
             internal void HandleProgress(FtpProgress p)
             {
@@ -176,7 +176,7 @@ namespace zenmeVan
                         || message.Contains(ResourceStrings.StringLookup.GetString(35320));
                     if (dataStreamClosed && IsTracing)
                     {
-                        Helper.ItemCount = 30;
+                        Helper.RetriesLeft = 30;
                         IsTracing = false;
                     }
                 }
@@ -238,12 +238,12 @@ namespace zenmeVan
             }
         }
 
-        private sealed partial class ItemHolder
+        private sealed partial class RefreshJob
         {
             public UcFTP Owner;
             public int Index;
             public string Text;
-            internal static ItemHolder Instance;
+            internal static RefreshJob Instance;
         }
     }
 }
