@@ -24,8 +24,8 @@ namespace zenmeVan
         /// <summary>
         /// 设置的权限值
         /// </summary>
-        private string OperateAllValues = "7";//与窗体初始的勾选（全部勾选，777）一致
-        private string OperateUserValues = "7";
+        private string OperateOwnerValues = "7";//与窗体初始的勾选（全部勾选，777）一致
+        private string OperateGroupValues = "7";
         private string OperateOtherValues = "7";
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace zenmeVan
         /// <summary>
         /// 修改权限线程运行标志
         /// </summary>
-        private bool ini = false;
+        private bool modifying = false;
 
         private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Button button关闭;
@@ -91,7 +91,7 @@ namespace zenmeVan
         private System.Windows.Forms.CheckBox checkBox组读取;
         private System.Windows.Forms.Label label组;
         private System.Windows.Forms.CheckBox checkBox所有者执行;
-        private System.Windows.Forms.TextBox textBox控件其他用户;
+        private System.Windows.Forms.TextBox textBox权限值;
         private System.Windows.Forms.Label label权限值;
 
         public Form_Perpety()
@@ -313,7 +313,7 @@ namespace zenmeVan
 
             foreach (var item in filesinfo)
             {
-                client.SetFilePermissions(item.FullName, Convert.ToInt32(textBox控件其他用户.Text));
+                client.SetFilePermissions(item.FullName, Convert.ToInt32(textBox权限值.Text));
             }
 
             mbdialogresult = System.Windows.Forms.DialogResult.Yes;
@@ -327,23 +327,23 @@ namespace zenmeVan
         /// <param name="e"></param>
         private void Button修改_Click(object sender, EventArgs e)
         {
-            if (ini)
+            if (modifying)
             {
                 MessageBox.Show(GetText(6866));
                 return;
             }
 
-            ini = true;
-            Thread thread = new Thread(new ParameterizedThreadStart(BangdingThread));
+            modifying = true;
+            Thread thread = new Thread(new ParameterizedThreadStart(ModifyPermissionsThread));
             thread.IsBackground = true;
-            thread.Start(textBox控件其他用户.Text);
+            thread.Start(textBox权限值.Text);
         }
 
         /// <summary>
         /// 循环线程用
         /// </summary>
         /// <param name="obj">权限值（界面线程上读出的文本框内容）</param>
-        private void BangdingThread(object obj)
+        private void ModifyPermissionsThread(object obj)
         {
             string 错误 = "";
             try
@@ -354,7 +354,7 @@ namespace zenmeVan
                 ftp.Connect();
                 if (ftp.IsConnected == false)
                 {
-                    ini = false;
+                    modifying = false;
                     return;
                 }
 
@@ -372,7 +372,7 @@ namespace zenmeVan
             }
 
             //执行完毕清除运行标志
-            ini = false;
+            modifying = false;
 
             //有失败时提示并留在窗体上；窗体已关闭时不再显示
             try
@@ -424,8 +424,8 @@ namespace zenmeVan
                 value += 2;
             if (checkBox所有者执行.Checked)
                 value++;
-            OperateAllValues = value.ToString();
-            textBox控件其他用户.Text = OperateAllValues + OperateUserValues + OperateOtherValues;
+            OperateOwnerValues = value.ToString();
+            textBox权限值.Text = OperateOwnerValues + OperateGroupValues + OperateOtherValues;
         }
 
         private void checkBox组读取_MouseUp(object sender, MouseEventArgs e)
@@ -455,8 +455,8 @@ namespace zenmeVan
                 value += 2;
             if (checkBox组执行.Checked)
                 value++;
-            OperateUserValues = value.ToString();
-            textBox控件其他用户.Text = OperateAllValues + OperateUserValues + OperateOtherValues;
+            OperateGroupValues = value.ToString();
+            textBox权限值.Text = OperateOwnerValues + OperateGroupValues + OperateOtherValues;
         }
 
         private void checkBox其他读取_MouseUp(object sender, MouseEventArgs e)
@@ -487,7 +487,7 @@ namespace zenmeVan
             if (checkBox其他执行.Checked)
                 value++;
             OperateOtherValues = value.ToString();
-            textBox控件其他用户.Text = OperateAllValues + OperateUserValues + OperateOtherValues;
+            textBox权限值.Text = OperateOwnerValues + OperateGroupValues + OperateOtherValues;
         }
 
         internal static string GetText(int id)
@@ -513,7 +513,7 @@ namespace zenmeVan
             this.button同步修改 = new System.Windows.Forms.Button();
             this.tabControl属性 = new System.Windows.Forms.TabControl();
             this.tabPage常规 = new System.Windows.Forms.TabPage();
-            this.textBox控件其他用户 = new System.Windows.Forms.TextBox();
+            this.textBox权限值 = new System.Windows.Forms.TextBox();
             this.label权限值 = new System.Windows.Forms.Label();
             this.checkBox其他执行 = new System.Windows.Forms.CheckBox();
             this.checkBox其他写入 = new System.Windows.Forms.CheckBox();
@@ -626,7 +626,7 @@ namespace zenmeVan
             // tabPage常规
             // 
             this.tabPage常规.BackColor = System.Drawing.Color.FromArgb(44, 173, 78);
-            this.tabPage常规.Controls.Add(this.textBox控件其他用户);
+            this.tabPage常规.Controls.Add(this.textBox权限值);
             this.tabPage常规.Controls.Add(this.label权限值);
             this.tabPage常规.Controls.Add(this.checkBox其他执行);
             this.tabPage常规.Controls.Add(this.checkBox其他写入);
@@ -670,13 +670,13 @@ namespace zenmeVan
             this.tabPage常规.TabIndex = 0;
             this.tabPage常规.Text = GetText(7024);
             // 
-            // textBox控件其他用户
+            // textBox权限值
             // 
-            this.textBox控件其他用户.Location = new System.Drawing.Point(93, 383);
-            this.textBox控件其他用户.Name = GetText(7032);
-            this.textBox控件其他用户.Size = new System.Drawing.Size(73, 21);
-            this.textBox控件其他用户.TabIndex = 16;
-            this.textBox控件其他用户.Text = GetText(7052);
+            this.textBox权限值.Location = new System.Drawing.Point(93, 383);
+            this.textBox权限值.Name = GetText(7032);
+            this.textBox权限值.Size = new System.Drawing.Size(73, 21);
+            this.textBox权限值.TabIndex = 16;
+            this.textBox权限值.Text = GetText(7052);
             // 
             // label权限值
             // 
