@@ -53,14 +53,14 @@ namespace zenmeVan.ftp
             SHGFI_SMALLICON = 0x000000001,
             SHGFI_USEFILEATTRIBUTES = 0x000000010
         }
-        string currentPath = "";
+        string serverAddress = "";
         public string hostAddress = "";
 
         public FtpExplorer()
         {
             InitializeComponent();
         }
-        private void FtpExplorer_Load(object a, EventArgs b)
+        private void FtpExplorer_Load(object sender, EventArgs e)
         {
             ucLocal.ucPregress = ucProgress;
             ucLocal.ucInfo = ucInfo;
@@ -74,9 +74,9 @@ namespace zenmeVan.ftp
             ucProgress.Errorcontinues += new UcProgress.ParocessDelegate(Errorcontinues);
             ucProgress.Transportdelete += new UcProgress.ParocessDelegate(Transportdelete);
             ucProgress.Deleteerror += new UcProgress.ParocessDelegate(Deleteerror);
-            currentPath = GetCellValue(((DataGridViewCellCollection)GetRowCells(row))[(string)GetResourceString(12736)]).ToString();
+            serverAddress = GetCellValue(((DataGridViewCellCollection)GetRowCells(row))[(string)GetResourceString(12736)]).ToString();
             ucFtp.sj = hostAddress;
-            if (NotEqualStrings(currentPath, ""))
+            if (NotEqualStrings(serverAddress, ""))
             {
                 ucFtp.connecta(row);
             }
@@ -115,7 +115,7 @@ namespace zenmeVan.ftp
         public static Icon GetFileIcon(string p_Path)
         {
             var shFileInfo = new SHFILEINFO();
-            const uint flags = (uint)(0x000000100);
+            const uint flags = (uint)SHGFI.SHGFI_ICON;
             var p_Return = SHGetFileInfo(p_Path, 0, ref shFileInfo, (uint)Marshal.SizeOf(shFileInfo), flags);
             if (!p_Return.Equals(IntPtr.Zero))
             {
@@ -132,7 +132,7 @@ namespace zenmeVan.ftp
         public static Icon GetDirectoryIcon()
         {
             var shFileInfo = new SHFILEINFO();
-            const uint flags = (uint)(0x00000001 + 0x000000100);
+            const uint flags = (uint)(SHGFI.SHGFI_SMALLICON | SHGFI.SHGFI_ICON);
             var p_Return = (SHGetFileInfo("", 0, ref shFileInfo,
                 (uint)Marshal.SizeOf(shFileInfo), flags));
 
@@ -147,10 +147,10 @@ namespace zenmeVan.ftp
                 return null;
             }
         }
-        private void localPanel_Paint(object a, PaintEventArgs b)
+        private void localPanel_Paint(object sender, PaintEventArgs e)
         {
         }
-        private void remotePanel1_Paint(object a, PaintEventArgs b)
+        private void remotePanel1_Paint(object sender, PaintEventArgs e)
         {
         }
         public void close()
@@ -167,14 +167,14 @@ namespace zenmeVan.ftp
         {
             CallUpload(text);
         }
-        private void remotePanel2_Resize(object a, EventArgs b)
+        private void remotePanel2_Resize(object sender, EventArgs e)
         {
             SetControlSize(ucInfo, GetSplitterPanelSize(GetPanel2(remoteSplitContainer)));
         }
-        private void ucLocal_Resize(object a, EventArgs b)
+        private void ucLocal_Resize(object sender, EventArgs e)
         {
         }
-        private void FtpExplorer_Resize(object a, EventArgs b)
+        private void FtpExplorer_Resize(object sender, EventArgs e)
         {
         }
         protected override void CreateHandle()
@@ -250,9 +250,9 @@ namespace zenmeVan.ftp
             mainSplitContainer.Location = new Point(0, 0);
             SetMargin(mainSplitContainer, new Padding(4, 2, 4, 2));
             SetControlName(mainSplitContainer, GetResourceString(15972));
-            ((Control.ControlCollection)GetControls(mainSplitContainer.Panel1)).Add((Control)localSplitContainer);
+            ((Control.ControlCollection)GetControls(mainSplitContainer.Panel1)).Add(localSplitContainer);
             SetBackColor(GetPanel2(mainSplitContainer), GetTransparentColor());
-            mainSplitContainer.Panel2.Controls.Add((Control)remoteSplitContainer);
+            mainSplitContainer.Panel2.Controls.Add(remoteSplitContainer);
             SetControlSize(mainSplitContainer, new Size(1281, 752));
             SetSplitterDistance(mainSplitContainer, 636);
             mainSplitContainer.SplitterWidth = 1;
@@ -266,7 +266,7 @@ namespace zenmeVan.ftp
             SetControlName(localSplitContainer, GetResourceString(18750));
             SetOrientation(localSplitContainer, Orientation.Horizontal);
             SetBackColor(localSplitContainer.Panel1, Color.Transparent);
-            ((Control.ControlCollection)GetControls(GetPanel1(localSplitContainer))).Add((Control)localPanel);
+            ((Control.ControlCollection)GetControls(GetPanel1(localSplitContainer))).Add(localPanel);
             AddControl(((Control)GetPanel2(localSplitContainer)).Controls, ucProgress);
             localSplitContainer.Size = new Size(636, 752);
             SetSplitterDistance(localSplitContainer, 554);
@@ -322,7 +322,7 @@ namespace zenmeVan.ftp
             SetMargin(remoteSplitContainer, new Padding(4, 2, 4, 2));
             SetControlName(remoteSplitContainer, GetResourceString(19514));
             SetOrientation(remoteSplitContainer, Orientation.Horizontal);
-            ((Control.ControlCollection)GetControls(GetPanel1(remoteSplitContainer))).Add((Control)ucFtp);
+            ((Control.ControlCollection)GetControls(GetPanel1(remoteSplitContainer))).Add(ucFtp);
             AddPaintHandler(GetPanel1(remoteSplitContainer), new PaintEventHandler(remotePanel1_Paint));
             SetBackColor(GetPanel2(remoteSplitContainer), GetTransparentColor());
             AddControl(GetControls(GetPanel2(remoteSplitContainer)), ucInfo);
