@@ -16,12 +16,10 @@ namespace zenmeVan
 				DownloadTransfer pregress = new DownloadTransfer();
 				pregress.helpers = this;
 				pregress.item = (clsPregressdgvItem)Rtss;
-				bool flag = !this.Owner.c_是否在打开状态;
-				if (flag)
+				if (!this.Owner.c_是否在打开状态)
 				{
 					return;
 				}
-				pregress.client = null;
 				pregress.client = this.Owner.c_获取新的ftp连接();
 				pregress.client.stop = false;
 				string[] array = pregress.item.Remotepath.Split(new char[]
@@ -34,25 +32,21 @@ namespace zenmeVan
 				try
 				{
 					Monitor.Enter(lockObject, ref lockTaken);
-					bool flag2 = File.Exists(pregress.item.localpath);
-					if (flag2)
+					if (File.Exists(pregress.item.localpath))
 					{
 						this.NameExists = true;
-						bool flag13 = this.Owner.DownloadConflictChoice != 2 && this.Owner.DownloadConflictChoice != 4 && this.Owner.DownloadConflictChoice != 6 && this.Owner.DownloadConflictChoice != 8;
-						if (flag13)
+						if (this.Owner.DownloadConflictChoice != 2 && this.Owner.DownloadConflictChoice != 4 && this.Owner.DownloadConflictChoice != 6 && this.Owner.DownloadConflictChoice != 8)
 						{
 							zenmeVan.solvonix.c_传输提示 c_传输提示 = new zenmeVan.solvonix.c_传输提示();
 							c_传输提示.label = ResourceStrings.StringLookup.GetString(35054) + pregress.item.localpath;
 							c_传输提示.ShowDialog();
 							this.Owner.DownloadConflictChoice = c_传输提示.jieguoa;
 						}
-						bool flag12 = this.Owner.DownloadConflictChoice == 2 || this.Owner.DownloadConflictChoice == 1;
-						if (flag12)
+						if (this.Owner.DownloadConflictChoice == 2 || this.Owner.DownloadConflictChoice == 1)
 						{
 							this.Owner.c_existsModeb = FtpLocalExists.Overwrite;
 						}
-						flag12 = (this.Owner.DownloadConflictChoice == 4 || this.Owner.DownloadConflictChoice == 3);
-						if (flag12)
+						if (this.Owner.DownloadConflictChoice == 4 || this.Owner.DownloadConflictChoice == 3)
 						{
 							SetItemState(pregress.item, ResourceStrings.StringLookup.GetString(1688));
 							this.Owner.ucPregress.RemoveItem(pregress.item, true);
@@ -72,13 +66,11 @@ namespace zenmeVan
 							}
 							return;
 						}
-						flag12 = (this.Owner.DownloadConflictChoice == 6 || this.Owner.DownloadConflictChoice == 5);
-						if (flag12)
+						if (this.Owner.DownloadConflictChoice == 6 || this.Owner.DownloadConflictChoice == 5)
 						{
 							this.Owner.c_existsModeb = FtpLocalExists.Append;
 						}
-						flag12 = (this.Owner.DownloadConflictChoice == 7 || this.Owner.DownloadConflictChoice == 8);
-						if (flag12)
+						if (this.Owner.DownloadConflictChoice == 7 || this.Owner.DownloadConflictChoice == 8)
 						{
 							this.Owner.c_existsModeb = FtpLocalExists.rename;
 						}
@@ -91,29 +83,24 @@ namespace zenmeVan
 						Monitor.Exit(lockObject);
 					}
 				}
-				bool flag10 = this.Owner.c_existsModeb == FtpLocalExists.rename;
-				if (flag10)
+				if (this.Owner.c_existsModeb == FtpLocalExists.rename)
 				{
-					bool isActive = this.NameExists;
-					if (isActive)
+					if (this.NameExists)
 					{
 						int num = 1;
 						string text = "";
 						string text2 = "";
-						bool flag5 = text3.Contains(ResourceStrings.StringLookup.GetString(8692));
-						if (flag5)
+						if (text3.Contains(ResourceStrings.StringLookup.GetString(8692)))
 						{
 							string[] array2 = text3.Split(new char[]
 							{
 								'.'
 							});
-							bool flag4 = array2.Length > 2;
-							if (flag4)
+							if (array2.Length > 2)
 							{
 								for (int i = 0; i < array2.Length - 1; i++)
 								{
-									bool flag6 = text2 == "";
-									if (flag6)
+									if (text2 == "")
 									{
 										text2 = array2[i];
 									}
@@ -133,8 +120,7 @@ namespace zenmeVan
 						{
 							text2 = text3;
 						}
-						bool flag3 = text != "";
-						if (flag3)
+						if (text != "")
 						{
 							text = ResourceStrings.StringLookup.GetString(8692) + text;
 						}
@@ -171,33 +157,28 @@ namespace zenmeVan
 				thread.Start(pregress.item);
 				pregress.logPending = true;
 				pregress.logText = "";
-				FtpClient ftpClient = pregress.client;
-				ftpClient.OnLogEvent = (Action<FtpTraceLevel, string>)Delegate.Combine(ftpClient.OnLogEvent, new Action<FtpTraceLevel, string>(pregress.AppendTrace));
+				pregress.client.OnLogEvent += pregress.AppendTrace;
 				this.RetriesLeft = 10;
 				FtpLocalExists existsMode = this.Owner.c_existsModeb;
 				while (true)
 				{
 					try
 					{
-						bool flag9 = !this.Owner.c_是否在打开状态;
-						if (flag9)
+						if (!this.Owner.c_是否在打开状态)
 						{
 							return;
 						}
 						FtpStatus ftpStatus = pregress.client.DownloadFile(pregress.item.localpath, pregress.item.Remotepath, existsMode, FtpVerify.None, progress);
-						bool flag17 = ftpStatus == FtpStatus.Failed;
-						if (flag17)
+						if (ftpStatus == FtpStatus.Failed)
 						{
-							bool stop = pregress.client.stop;
-							if (stop)
+							if (pregress.client.stop)
 							{
 								SetItemState(pregress.item, ResourceStrings.StringLookup.GetString(14048));
 								this.Owner.ucPregress.RemoveItem(pregress.item, false);
 							}
 							else if (this.RetriesLeft > 0)
 							{
-								int num2 = this.RetriesLeft;
-								this.RetriesLeft = num2 - 1;
+								this.RetriesLeft--;
 								Thread.Sleep(2000);
 								existsMode = FtpLocalExists.Append;
 								continue;
