@@ -242,8 +242,7 @@ namespace zenmeVan
         private void Form_FormClosing(object sender, FormClosingEventArgs e)
         {
             //中止大小统计
-            bool bk = clsDF != null;
-            if (bk)
+            if (clsDF != null)
             {
                 clsDF.ForceStop = true;
             }

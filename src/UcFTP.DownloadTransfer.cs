@@ -100,8 +100,7 @@ namespace zenmeVan
                         client.NoopInterval = 500;
                     }
 
-                    TimeSpan ti = (DateTime.Now - lastSampleTime);
-                    double num = ti.TotalMilliseconds;
+                    double num = (DateTime.Now - lastSampleTime).TotalMilliseconds;
 
                     if (num < 200 && p.Progress - lastProgress < 1 && p.Progress < 100)
                     {

@@ -68,8 +68,7 @@ namespace zenmeVan
             SetLastAccessTime(Df, di.RawModified.ToString((string)GetLocalizedText2(8298)));
             Df.FullName = di.FullName;
             Df.Type = DirFileInfo.DiskItemType.File;
-            bool isDir = di.Type == FtpFileSystemObjectType.Directory;
-            if (isDir)
+            if (di.Type == FtpFileSystemObjectType.Directory)
             {
                 Df.Type = DirFileInfo.DiskItemType.Directory;
             }

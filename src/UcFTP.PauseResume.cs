@@ -12,17 +12,14 @@ namespace zenmeVan
 		{
 			try
 			{
-				object obj = this.TransferLock;
-				lock (obj)
+				lock (this.TransferLock)
 				{
-					foreach (KeyValuePair<string, UcFTP.FileItem> keyValuePair in this.failfileLista)
+					foreach (KeyValuePair<string, FileItem> keyValuePair in this.failfileLista)
 					{
-						bool flag2 = !this.fileLista.ContainsKey(keyValuePair.Key);
-						if (flag2)
+						if (!this.fileLista.ContainsKey(keyValuePair.Key))
 						{
-							object obj2 = this.PendingLock;
 							DataGridViewRow lostItem;
-							lock (obj2)
+							lock (this.PendingLock)
 							{
 								lostItem = this.ucPregress.AddItem1(enumUpDownDel.Del, keyValuePair.Key, keyValuePair.Value.info.Length.ToString(), "正在启动下载..", "0-0", null, null, "");
 							}
@@ -68,8 +65,7 @@ namespace zenmeVan
 		private void DisconnectAllClients()
 		{
 			this.c_是否在打开状态 = false;
-			Dictionary<FtpClient, bool> dictionary = this.ftpClientDi;
-			lock (dictionary)
+			lock (this.ftpClientDi)
 			{
 				try
 				{

@@ -112,7 +112,6 @@ namespace zenmeVan
             }
             UploadRefreshPending = true;
             c_删除执行 = false;//清理取消删除标记 
-            String remotePath = "";
 
             job.Finished = false;
             //--启动此线程 第一步---遍历上传
@@ -140,8 +139,7 @@ namespace zenmeVan
                 if (!c_是否在打开状态)
                     return;
 
-                bool x = c_是否可以添加新线程();  
-                if (!x)
+                if (!c_是否可以添加新线程())
                 {
                     Thread.Sleep(50);
                     x2 = x2 + 1;
@@ -174,8 +172,7 @@ namespace zenmeVan
                             {
                                 foreach (var d in filerdir)
                                 {
-                                    bool u = !ftp.DirectoryExists(d.Value);
-                                    if (u)
+                                    if (!ftp.DirectoryExists(d.Value))
                                         ftp.CreateDirectory(d.Value);
                                 }
                             }
@@ -200,8 +197,7 @@ namespace zenmeVan
                     continue;
                 }
 
-                bool y = UploadAdded && !c_暂停执行 && IdleSeconds > 2;
-                if (y)
+                if (UploadAdded && !c_暂停执行 && IdleSeconds > 2)
                 {
                     UploadAdded = false;
                     RefreshDir(CurPath);

@@ -119,7 +119,7 @@ namespace zenmeVan
 
             internal void CreateFolderOrFile()
             {
-                using FtpClient client = (FtpClient)FtpClientCopyAndConnect(Panel._ftpClient);
+                using FtpClient client = FtpClientCopyAndConnect(Panel._ftpClient);
                 if (client == null) return;
 
                 if (remotePath != "")

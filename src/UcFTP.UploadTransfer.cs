@@ -157,8 +157,7 @@ namespace zenmeVan
                         return;
                     }
 
-                    bool resume = !item.suspend && Client.suspend;
-                    if (resume)
+                    if (!item.suspend && Client.suspend)
                     {
                         item.State = ResourceStrings.StringLookup.GetString(13712);
                         Client.suspend = false;
