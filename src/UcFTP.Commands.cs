@@ -262,7 +262,7 @@ namespace zenmeVan
 
             if (CurPath != "" && CurPath != null)
             {
-                //远程路径的上一级（按 / 截取，不经本地 DirectoryInfo）
+                //远程路径的上一级（按 / 截取）
                 string p = CurPath.TrimEnd('/');
                 
 

@@ -140,7 +140,7 @@ namespace zenmeVan
                     }
                 }
             }
-            FtpClient c = new FtpClientb(_ftpClient.Host, _ftpClient.Port, _ftpClient.Credentials);
+            FtpClient c = new SuspendableFtpClient(_ftpClient.Host, _ftpClient.Port, _ftpClient.Credentials);
             c.Encoding = _ftpClient.Encoding;
             c.EncryptionMode = _ftpClient.EncryptionMode;
             c.DataConnectionType = _ftpClient.DataConnectionType;

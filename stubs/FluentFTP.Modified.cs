@@ -1,6 +1,6 @@
-// 代替：程序原用的修改版 FluentFTP（无法取得）多出的成员：FtpClient.stop / suspend / DeleteDirectorya、
+// 程序所用的修改版 FluentFTP 多出的成员：FtpClient.stop / suspend / DeleteDirectorya、
 // FtpLocalExists.rename / FtpRemoteExists.rename。这里架在 NuGet 的 FluentFTP 33.0.3 之上。
-// 传输用的连接是 FtpClientb：它包装 OpenRead/OpenWrite/OpenAppend 返回的数据流，suspend 时原地等待，stop 时中断传输。
+// 传输用的连接是 SuspendableFtpClient：它包装 OpenRead/OpenWrite/OpenAppend 返回的数据流，suspend 时原地等待，stop 时中断传输。
 using System.IO;
 using System.Runtime.CompilerServices;
 using System.Threading;
@@ -37,9 +37,9 @@ public static class FtpRemoteExistsModified
 
 namespace FluentFTP
 {
-    public class FtpClientb : FtpClient
+    public class SuspendableFtpClient : FtpClient
     {
-        public FtpClientb(string host, int port, System.Net.NetworkCredential credentials) : base(host, port, credentials) { }
+        public SuspendableFtpClient(string host, int port, System.Net.NetworkCredential credentials) : base(host, port, credentials) { }
         public override Stream OpenRead(string path, FtpDataType type, long restart, bool checkIfFileExists) => new 传输流(base.OpenRead(path, type, restart, checkIfFileExists), this);
         public override Stream OpenWrite(string path, FtpDataType type, bool checkIfFileExists) => new 传输流(base.OpenWrite(path, type, checkIfFileExists), this);
         public override Stream OpenAppend(string path, FtpDataType type, bool checkIfFileExists) => new 传输流(base.OpenAppend(path, type, checkIfFileExists), this);
