@@ -316,10 +316,10 @@ namespace zenmeVan
         /// </summary>
         public void Transportdelete()
         {
-            Thread tc_soundThread;           
-            tc_soundThread = new Thread(new ThreadStart(CancelAllTransfers));
-            tc_soundThread.IsBackground = true;
-            tc_soundThread.Start();
+            Thread thread;           
+            thread = new Thread(new ThreadStart(CancelAllTransfers));
+            thread.IsBackground = true;
+            thread.Start();
         }
         /// <summary>
         /// 开始

@@ -37,10 +37,10 @@ namespace zenmeVan
 						this.NameExists = true;
 						if (this.Owner.DownloadConflictChoice != 2 && this.Owner.DownloadConflictChoice != 4 && this.Owner.DownloadConflictChoice != 6 && this.Owner.DownloadConflictChoice != 8)
 						{
-							zenmeVan.solvonix.c_传输提示 c_传输提示 = new zenmeVan.solvonix.c_传输提示();
-							c_传输提示.label = ResourceStrings.StringLookup.GetString(35054) + pregress.item.localpath;
-							c_传输提示.ShowDialog();
-							this.Owner.DownloadConflictChoice = c_传输提示.jieguoa;
+							zenmeVan.solvonix.c_传输提示 prompt = new zenmeVan.solvonix.c_传输提示();
+							prompt.label = ResourceStrings.StringLookup.GetString(35054) + pregress.item.localpath;
+							prompt.ShowDialog();
+							this.Owner.DownloadConflictChoice = prompt.jieguoa;
 						}
 						if (this.Owner.DownloadConflictChoice == 2 || this.Owner.DownloadConflictChoice == 1)
 						{

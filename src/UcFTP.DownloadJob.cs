@@ -80,7 +80,7 @@ namespace zenmeVan
 
             internal void DownloadDirectory(string pattern, string current_path, string Desta, FluentFTP.FtpClient UploadFileftpClient = null)
             {
-                bool flag = false;
+                bool ownsClient = false;
                 if (!Owner.c_是否在打开状态)
                 {
                     return;
@@ -95,7 +95,7 @@ namespace zenmeVan
                 {
                     UploadFileftpClient = Owner.c_获取新的ftp连接();
                     UploadFileftpClient.stop = false;
-                    flag = true;
+                    ownsClient = true;
                 }
 
                 FluentFTP.FtpListItem[] array = UploadFileftpClient.GetListing(pattern, FluentFTP.FtpListOption.ForceList);
@@ -137,7 +137,7 @@ namespace zenmeVan
                 }
 
                 System.IO.Directory.CreateDirectory(Desta);
-                if (flag)
+                if (ownsClient)
                 {
                     lock (Owner.ftpClientDi)
                     {

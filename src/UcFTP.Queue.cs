@@ -133,7 +133,7 @@ namespace zenmeVan
         /// </summary>
         public void c_上传第一步()
         {
-            int x2 = 0;
+            int busyWaits = 0;
             while (true)
             {
                 if (!c_是否在打开状态)
@@ -142,14 +142,14 @@ namespace zenmeVan
                 if (!c_是否可以添加新线程())
                 {
                     Thread.Sleep(50);
-                    x2 = x2 + 1;
-                    if (x2 == 100)
+                    busyWaits = busyWaits + 1;
+                    if (busyWaits == 100)
                     {
-                        x2 = 101;
+                        busyWaits = 101;
                         RefreshDir(CurPath);
                     }
-                    if (x2 > 101)
-                        x2 = 101;
+                    if (busyWaits > 101)
+                        busyWaits = 101;
                     continue;
                 }
 
@@ -222,11 +222,11 @@ namespace zenmeVan
         public void UploadFile(clsPregressdgvItem Rts)
         {
             Thread th = null;
-            UploadWorker fpw = new UploadWorker();
-            fpw.Owner = this; 
-            fpw.NameExists = false;
-            fpw.RetriesLeft = 10;
-            th = new Thread(fpw.RunUpload); 
+            UploadWorker worker = new UploadWorker();
+            worker.Owner = this; 
+            worker.NameExists = false;
+            worker.RetriesLeft = 10;
+            th = new Thread(worker.RunUpload); 
             th.IsBackground = true;
             Rts.TaskThread = th; 
             th.Start(Rts);
