@@ -22,11 +22,11 @@ namespace zenmeVan
 				}
 				pregress.client = this.Owner.c_获取新的ftp连接();
 				pregress.client.stop = false;
-				string[] array = pregress.item.Remotepath.Split(new char[]
+				string[] pathParts = pregress.item.Remotepath.Split(new char[]
 				{
 					'/'
 				});
-				string text3 = array[array.Length - 1];
+				string fileName = pathParts[pathParts.Length - 1];
 				object lockObject = this.Owner.c_重名提示锁;
 				bool lockTaken = false;
 				try
@@ -87,65 +87,65 @@ namespace zenmeVan
 				{
 					if (this.NameExists)
 					{
-						int num = 1;
-						string text = "";
-						string text2 = "";
-						if (text3.Contains(ResourceStrings.StringLookup.GetString(8692)))
+						int copyNumber = 1;
+						string extension = "";
+						string baseName = "";
+						if (fileName.Contains(ResourceStrings.StringLookup.GetString(8692)))
 						{
-							string[] array2 = text3.Split(new char[]
+							string[] names = fileName.Split(new char[]
 							{
 								'.'
 							});
-							if (array2.Length > 2)
+							if (names.Length > 2)
 							{
-								for (int i = 0; i < array2.Length - 1; i++)
+								for (int i = 0; i < names.Length - 1; i++)
 								{
-									if (text2 == "")
+									if (baseName == "")
 									{
-										text2 = array2[i];
+										baseName = names[i];
 									}
 									else
 									{
-										text2 = text2 + ResourceStrings.StringLookup.GetString(8692) + array2[i];
+										baseName = baseName + ResourceStrings.StringLookup.GetString(8692) + names[i];
 									}
 								}
 							}
 							else
 							{
-								text2 = array2[0];
+								baseName = names[0];
 							}
-							text = array2[array2.Length - 1];
+							extension = names[names.Length - 1];
 						}
 						else
 						{
-							text2 = text3;
+							baseName = fileName;
 						}
-						if (text != "")
+						if (extension != "")
 						{
-							text = ResourceStrings.StringLookup.GetString(8692) + text;
+							extension = ResourceStrings.StringLookup.GetString(8692) + extension;
 						}
-						string text5 = string.Concat(new string[]
+						string newName = string.Concat(new string[]
 						{
-							text2,
+							baseName,
 							ResourceStrings.StringLookup.GetString(35066),
-							num.ToString(),
+							copyNumber.ToString(),
 							ResourceStrings.StringLookup.GetString(6816),
-							text
+							extension
 						});
-						string text4 = pregress.item.localpath.Substring(0, pregress.item.localpath.Length - text3.Length);
-						while (File.Exists(text4 + text5))
+						string folder = pregress.item.localpath.Substring(0, pregress.item.localpath.Length - fileName.Length);
+						while (File.Exists(folder + newName))
 						{
-							num++;
-							text5 = string.Concat(new string[]
+							copyNumber++;
+							newName = string.Concat(new string[]
 							{
-								text2,
+								baseName,
 								ResourceStrings.StringLookup.GetString(35066),
-								num.ToString(),
+								copyNumber.ToString(),
 								ResourceStrings.StringLookup.GetString(6816),
-								text
+								extension
 							});
 						}
-						pregress.item.localpath = text4 + text5;
+						pregress.item.localpath = folder + newName;
 					}
 					this.Owner.c_existsModeb = FtpLocalExists.Overwrite;
 				}
