@@ -146,25 +146,25 @@ namespace zenmeVan
         /// <summary>
         /// 显示属性信息
         /// </summary>
-        /// <param name="a"></param>
-        void SetInfo(List<DirFileInfo> a)
+        /// <param name="fs"></param>
+        void SetInfo(List<DirFileInfo> fs)
         {
             try
             {
-                String ma = "";
+                String countLabel = "";
 
-                if (a.Count > 1)
+                if (fs.Count > 1)
                 {
                     textBox控件文件名.ReadOnly = true;
                     textBox控件文件名.BorderStyle = System.Windows.Forms.BorderStyle.None;
-                    ma = "文件数量:";
+                    countLabel = "文件数量:";
                 }
 
 
-                DirFileInfo one = a[0];
+                DirFileInfo one = fs[0];
 
 
-                textBox控件文件名.Text = DirFileInfo.GetListSimpleName(a);
+                textBox控件文件名.Text = DirFileInfo.GetListSimpleName(fs);
 
 
                 Label控件创建时间.Text = one.CreateTime;
@@ -176,7 +176,7 @@ namespace zenmeVan
 
 
 
-                Label控件最近访问.Text = one.FullName + ma;
+                Label控件最近访问.Text = one.FullName + countLabel;
                 Label控件大小.Text = one.Size + "（" + one.longSize.ToString() + " 字节" + "）";
                 if (one.IsDisc)
                 {

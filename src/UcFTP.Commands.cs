@@ -141,16 +141,16 @@ namespace zenmeVan
 
         }
 
-        private System.Windows.Forms.DialogResult ConfirmFtpOverwrite(List<DirFileInfo> a, string b)
+        private System.Windows.Forms.DialogResult ConfirmFtpOverwrite(List<DirFileInfo> lst, string dest)
         {
 
             string str = "";
             string str1 = "";
             string str2 = "";
-            foreach (DirFileInfo m in a)
+            foreach (DirFileInfo m in lst)
             {
                 string name = m.Name;
-                name = AppGlobals.CombinePath(b, name);
+                name = AppGlobals.CombinePath(dest, name);
                 if (m.ItemType == DirFileInfo.DiskItemType.Directory)
                 {
                     if (_ftpClient.DirectoryExists(name))
