@@ -223,7 +223,7 @@ namespace zenmeVan
                 return;
             RefreshJob holder = new RefreshJob();
             holder.Owner = this;
-            holder.Text = Path;
+            holder.Folder = Path;
             RefreshThread = new Thread(holder.RefreshDirectory);
             RefreshThread.IsBackground = true;
             RefreshThread.Start();

@@ -38,15 +38,15 @@ namespace zenmeVan
                     Index = -1;
                     List<DirFileInfo> f = new List<DirFileInfo>();
 
-                    if (!Owner._ftpClient.DirectoryExists(Text))
+                    if (!Owner._ftpClient.DirectoryExists(Folder))
                     {
-                        SELDABEX.DialogHelper.ShowOk("错误", "目录不存在:" + Text + ResourceStrings.StringLookup.GetString(34792), Owner.FindForm());
+                        SELDABEX.DialogHelper.ShowOk("错误", "目录不存在:" + Folder + ResourceStrings.StringLookup.GetString(34792), Owner.FindForm());
                         Owner.RefreshThread = null;
                         return;
                     }
                     Index = 0;
 
-                    bool isRoot = Text == "/" || Text == "";
+                    bool isRoot = Folder == "/" || Folder == "";
                     if (isRoot && Owner.c_ftp所在位置 != "" && Owner.c_ftp所在位置 != "/")
                     {
                         Owner.RefreshThread = null;
@@ -54,7 +54,7 @@ namespace zenmeVan
                         return;
                     }
 
-                    var listings = Owner._ftpClient.GetListing(Text, FtpListOption.ForceList);
+                    var listings = Owner._ftpClient.GetListing(Folder, FtpListOption.ForceList);
                     Index = 2;
 
                     List<string> dir_root = new List<string>();

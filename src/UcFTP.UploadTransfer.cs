@@ -241,7 +241,7 @@ namespace zenmeVan
         {
             public UcFTP Owner;
             public int Index;
-            public string Text;
+            public string Folder;
             internal static RefreshJob Instance;
         }
     }
