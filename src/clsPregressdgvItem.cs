@@ -12,13 +12,13 @@ using SELDABEX;
 
 namespace zenmeVan {
     public class clsPregressdgvItem : BindingBase {
-        private Image SuYFROUHYU;
-        private string hqUFxTqqgQ;
+        private Image _icon;
+        private string _name;
         public long _size;
-        private string B0gFGUJY4p;
-        private string O8vFHyqG9m;
-        private string CH4Fbc141W;
-        private string YhSFuOWmo7;
+        private string _state;
+        private string _speed;
+        private string _progress;
+        private string _memo;
         public string ToolTip;
         public int Id;
         public Control BandControl;
@@ -32,13 +32,13 @@ namespace zenmeVan {
         public bool suspend = false;
 
         public Image Icon {
-            get => SuYFROUHYU;
-            set => SetProperty(ref SuYFROUHYU, value, ResourceStrings.StringLookup.GetString(15650).ToString());
+            get => _icon;
+            set => SetProperty(ref _icon, value, ResourceStrings.StringLookup.GetString(15650).ToString());
         }
 
         public string Name {
-            get => hqUFxTqqgQ;
-            set => SetProperty(ref hqUFxTqqgQ, value, ResourceStrings.StringLookup.GetString(15662).ToString());
+            get => _name;
+            set => SetProperty(ref _name, value, ResourceStrings.StringLookup.GetString(15662).ToString());
         }
 
         public long Size {
@@ -47,23 +47,23 @@ namespace zenmeVan {
         }
 
         public string State {
-            get => B0gFGUJY4p;
-            set => SetProperty(ref B0gFGUJY4p, value, ResourceStrings.StringLookup.GetString(15686).ToString());
+            get => _state;
+            set => SetProperty(ref _state, value, ResourceStrings.StringLookup.GetString(15686).ToString());
         }
 
         public string Speed {
-            get => O8vFHyqG9m;
-            set => SetProperty(ref O8vFHyqG9m, value, ResourceStrings.StringLookup.GetString(15700).ToString());
+            get => _speed;
+            set => SetProperty(ref _speed, value, ResourceStrings.StringLookup.GetString(15700).ToString());
         }
 
         public string Progress {
-            get => CH4Fbc141W;
-            set => SetProperty(ref CH4Fbc141W, value, ResourceStrings.StringLookup.GetString(15714).ToString());
+            get => _progress;
+            set => SetProperty(ref _progress, value, ResourceStrings.StringLookup.GetString(15714).ToString());
         }
 
         public string Memo {
-            get => YhSFuOWmo7;
-            set => SetProperty(ref YhSFuOWmo7, value, ResourceStrings.StringLookup.GetString(15734).ToString());
+            get => _memo;
+            set => SetProperty(ref _memo, value, ResourceStrings.StringLookup.GetString(15734).ToString());
         }
 
         [field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
