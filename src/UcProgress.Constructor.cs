@@ -12,7 +12,7 @@ namespace zenmeVan
         public UcProgress()
         {
             Items = new BindingList<clsPregressdgvItem>();
-            PendingItems = new BindingList<clsPregressdgvItem>();
+            DoneItems = new BindingList<clsPregressdgvItem>();
             FailedItems = new BindingList<clsPregressdgvItem>();
             ActiveThreads = new List<Thread>();
             activeFtpClients = new List<FtpClient>();
@@ -20,7 +20,7 @@ namespace zenmeVan
             inactiveColor = ColorFromRgb(224, 224, 224);
             UseMultiThread = true;
             WaitForThread = false;
-            maxThreads = 1000;
+            refreshInterval = 1000;
             InitializeComponent();
             UpdateStatusLabels();
         }

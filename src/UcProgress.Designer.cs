@@ -11,9 +11,9 @@ namespace zenmeVan
         {
             this.components = new Container();
             this.Icons = new ImageList(this.components);
-            this.toolbarPanel = new Panel();
+            this.mainPanel = new Panel();
             this.AllButton = new Button();
-            this.PendingButton = new Button();
+            this.DoneButton = new Button();
             this.FailedButton = new Button();
             this.StatusLabel = new Label();
             this.Grid = new DataGridView();
@@ -54,7 +54,7 @@ namespace zenmeVan
             BeginInit2(this.Grid);
             BeginInit2(this.HistoryGrid);
             BeginInit2(this.ErrorGrid);
-            SuspendLayout2(this.toolbarPanel);
+            SuspendLayout2(this.mainPanel);
             SuspendLayout2(this);
             // 
             // Icons  图片资源缺失：空白占位图
@@ -64,10 +64,10 @@ namespace zenmeVan
                 ((ImageList.ImageCollection)GetImages(this.Icons)).Add(key, new Bitmap(16, 16));
             }
             // 
-            // AllButton / PendingButton / FailedButton  全部 / 完成 / 失败
+            // AllButton / DoneButton / FailedButton  全部 / 完成 / 失败
             // 
             int x = 0;
-            foreach (Button b in new Button[] { this.AllButton, this.PendingButton, this.FailedButton })
+            foreach (Button b in new Button[] { this.AllButton, this.DoneButton, this.FailedButton })
             {
                 SetFlatStyle(b, FlatStyle.Flat);
                 SetLocation(b, new Point(x, 0));
@@ -75,14 +75,14 @@ namespace zenmeVan
                 SetMargin(b, new Padding(0));
                 SetTextAlign(b, ContentAlignment.MiddleCenter);
                 SetUseVisualStyleBackColor(b, false);
-                AddControl(GetControls(this.toolbarPanel), b);
+                AddControl(GetControls(this.mainPanel), b);
                 x += 90;
             }
             SetControlName(this.AllButton, "AllButton");
-            SetControlName(this.PendingButton, "PendingButton");
+            SetControlName(this.DoneButton, "PendingButton");
             SetControlName(this.FailedButton, "FailedButton");
             AddClickHandler(this.AllButton, new EventHandler((s, e) => SelectList(0)));
-            AddClickHandler(this.PendingButton, new EventHandler((s, e) => SelectList(1)));
+            AddClickHandler(this.DoneButton, new EventHandler((s, e) => SelectList(1)));
             AddClickHandler(this.FailedButton, new EventHandler((s, e) => SelectList(2)));
             // 
             // StatusLabel
@@ -92,7 +92,7 @@ namespace zenmeVan
             SetSize(this.StatusLabel, new Size(636 - x, 24));
             SetLabelTextAlign(this.StatusLabel, ContentAlignment.MiddleRight);
             SetControlName(this.StatusLabel, "StatusLabel");
-            AddControl(GetControls(this.toolbarPanel), this.StatusLabel);
+            AddControl(GetControls(this.mainPanel), this.StatusLabel);
             // 
             // 网格列（载入时 ReBandTable 换成绑定列，三个网格都可见时才生成列，载入后 SelectList(0) 只显示全部）
             // 
@@ -142,20 +142,20 @@ namespace zenmeVan
             AddToolStripItems(GetToolStripItems(this.listMenu), new ToolStripItem[] { this.moveDownMenuItem, this.clearMenuItem });
             SetControlName(this.listMenu, "listMenu");
             // 
-            // toolbarPanel
+            // mainPanel
             // 
-            this.toolbarPanel.Dock = DockStyle.Fill;
-            SetLocation(this.toolbarPanel, new Point(0, 0));
-            SetMargin(this.toolbarPanel, new Padding(0));
-            SetControlName(this.toolbarPanel, "toolbarPanel");
-            SetSize(this.toolbarPanel, new Size(636, 197));
-            SetTabIndex(this.toolbarPanel, 0);
+            this.mainPanel.Dock = DockStyle.Fill;
+            SetLocation(this.mainPanel, new Point(0, 0));
+            SetMargin(this.mainPanel, new Padding(0));
+            SetControlName(this.mainPanel, "toolbarPanel");
+            SetSize(this.mainPanel, new Size(636, 197));
+            SetTabIndex(this.mainPanel, 0);
             // 
             // UcProgress
             // 
             SetAutoScaleDimensions(this, new SizeF(6F, 12F));
             SetAutoScaleMode(this, AutoScaleMode.Font);
-            AddControl(GetControls2(this), this.toolbarPanel);
+            AddControl(GetControls2(this), this.mainPanel);
             SetControlName2(this, "UcProgress");
             SetControlSize(this, new Size(636, 197));
             AddLoadHandler(this, new EventHandler(this.RefreshLayout));
@@ -165,7 +165,7 @@ namespace zenmeVan
             EndSupportInit(this.Grid);
             EndSupportInit(this.HistoryGrid);
             EndSupportInit(this.ErrorGrid);
-            ResumeControlLayout(this.toolbarPanel, false);
+            ResumeControlLayout(this.mainPanel, false);
             ResumeContainerLayout(this, false);
         }
 
@@ -202,7 +202,7 @@ namespace zenmeVan
             SetControlName(g, name);
             SetTabIndex(g, tab);
             AddDataErrorHandler(g, new DataGridViewDataErrorEventHandler(this.TaskGridDataError));
-            AddControl(GetControls(this.toolbarPanel), g);
+            AddControl(GetControls(this.mainPanel), g);
         }
 
         private static void InitMenuItem(ToolStripMenuItem item, string name, string text, EventHandler click)

@@ -95,7 +95,7 @@ namespace zenmeVan
 						{
 							this.Item.State = ResourceStrings.StringLookup.GetString(14040);
 						}
-						this.Host.PendingItems.Add(this.Item);
+						this.Host.DoneItems.Add(this.Item);
 					}
 					else
 					{

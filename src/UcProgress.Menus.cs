@@ -124,7 +124,7 @@ namespace zenmeVan
 
 		private void OnClearHistoryClick(object sender, EventArgs e)
 		{
-			this.PendingItems.Clear();
+			this.DoneItems.Clear();
 		}
 
 		private void RefreshGridAsync(object sender, EventArgs e)
@@ -194,7 +194,7 @@ namespace zenmeVan
 			}
 			this.StatusLabel.Text = text;
 			this.AllButton.Text = ResourceStrings.StringLookup.GetString(14032) + (this.Items.Count > 0 ? ResourceStrings.StringLookup.GetString(6810) + this.Items.Count.ToString() + ResourceStrings.StringLookup.GetString(6816) : "");
-			this.PendingButton.Text = ResourceStrings.StringLookup.GetString(14040) + (this.PendingItems.Count > 0 ? ResourceStrings.StringLookup.GetString(6810) + this.PendingItems.Count.ToString() + ResourceStrings.StringLookup.GetString(6816) : "");
+			this.DoneButton.Text = ResourceStrings.StringLookup.GetString(14040) + (this.DoneItems.Count > 0 ? ResourceStrings.StringLookup.GetString(6810) + this.DoneItems.Count.ToString() + ResourceStrings.StringLookup.GetString(6816) : "");
 			this.FailedButton.Text = ResourceStrings.StringLookup.GetString(14048) + (this.FailedItems.Count > 0 ? ResourceStrings.StringLookup.GetString(6810) + this.FailedItems.Count.ToString() + ResourceStrings.StringLookup.GetString(6816) : "");
 		}
 

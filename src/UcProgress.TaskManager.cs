@@ -62,7 +62,7 @@ namespace zenmeVan
                         }
                         if (isFinished)
                             break;
-                        if (sw.ElapsedMilliseconds > Host.maxThreads && started)
+                        if (sw.ElapsedMilliseconds > Host.refreshInterval && started)
                         {
                             if (Explorer != null)
                                 Explorer.RefreshCurPath(CurrentPath);

@@ -63,7 +63,7 @@ namespace zenmeVan
         private List<string> errorMessages;
         private List<int> selectedIndices;
         private BindingList<clsPregressdgvItem> Items;
-        private BindingList<clsPregressdgvItem> PendingItems;
+        private BindingList<clsPregressdgvItem> DoneItems;
         private BindingList<clsPregressdgvItem> FailedItems;
         private Color activeColor;
         private Color inactiveColor;
@@ -72,14 +72,14 @@ namespace zenmeVan
         protected FluentFTP.FtpClient _webClient;
         private bool UseMultiThread;
         private bool WaitForThread;
-        private int maxThreads;
+        private int refreshInterval;
         private Task managerTask;
         private List<Thread> ActiveThreads;
         private List<FtpClient> activeFtpClients;
         private IContainer components;
         private ImageList Icons;
         private Button AllButton;
-        private Button PendingButton;
+        private Button DoneButton;
         private Button FailedButton;
         private DataGridView Grid;
         private DataGridView HistoryGrid;
@@ -117,7 +117,7 @@ namespace zenmeVan
         private ToolStripSeparator menuSeparator2;
         private ToolStripMenuItem selectAllMenuItem;
         private ToolStripSeparator menuSeparator3;
-        private Panel toolbarPanel;
+        private Panel mainPanel;
 
         #endregion
         #region "UI函数"
@@ -143,8 +143,8 @@ namespace zenmeVan
         private void ResizeGrids()
         {
             {
-                Grid.Width = toolbarPanel.Width;
-                Grid.Height = toolbarPanel.Height - AllButton.Height;
+                Grid.Width = mainPanel.Width;
+                Grid.Height = mainPanel.Height - AllButton.Height;
                 ErrorGrid.Location = Grid.Location;
                 HistoryGrid.Location = Grid.Location;
                 ErrorGrid.Size = Grid.Size;
@@ -171,7 +171,7 @@ namespace zenmeVan
                 HistoryGrid.Columns.Clear();
                 Grid.DataSource = Items;
                 ErrorGrid.DataSource = FailedItems;
-                HistoryGrid.DataSource = PendingItems;
+                HistoryGrid.DataSource = DoneItems;
 
                 var item = new clsPregressdgvItem();
                 for (int i = 0; i < 3; i++)
@@ -232,7 +232,7 @@ namespace zenmeVan
                 HistoryGrid.Visible = false;
                 FailedButton.BackColor = inactiveColor;
                 AllButton.BackColor = inactiveColor;
-                PendingButton.BackColor = inactiveColor;
+                DoneButton.BackColor = inactiveColor;
                 switch (index)
                 {
                     case 0:
@@ -244,7 +244,7 @@ namespace zenmeVan
 
                     case 1:
                     {
-                        PendingButton.BackColor = activeColor;
+                        DoneButton.BackColor = activeColor;
                         HistoryGrid.Visible = true;
                         break;
                     }

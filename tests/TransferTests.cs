@@ -126,15 +126,15 @@ namespace zenmeVan.Tests
                 File.WriteAllText(Path.Combine(s.Dir, "tree", "a.txt"), "hello");
                 File.WriteAllBytes(Path.Combine(s.Dir, "tree", "sub", "deep", "c.bin"), Bytes(70000));
                 s.Transfer(s.Local, "one.bin", "tree");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 3 && s.List("Items").Count == 0));
+                Assert.True(Pump(() => s.List("DoneItems").Count == 3 && s.List("Items").Count == 0));
                 Assert.True(Pump(() => Directory.Exists(s.Remote("tree/empty"))));
                 AssertSame(Path.Combine(s.Dir, "one.bin"), s.Remote("one.bin"));
                 AssertSame(Path.Combine(s.Dir, "tree/a.txt"), s.Remote("tree/a.txt"));
                 AssertSame(Path.Combine(s.Dir, "tree/sub/deep/c.bin"), s.Remote("tree/sub/deep/c.bin"));
-                clsPregressdgvItem one = s.Row("one.bin", "PendingItems");
+                clsPregressdgvItem one = s.Row("one.bin", "DoneItems");
                 Assert.Equal(new[] { S.GetString(14040), "100.0 %", "到：/one.bin" }, new[] { one.State, one.Progress, one.Memo });
                 Assert.EndsWith("/s", one.Speed);
-                Assert.Equal(S.GetString(14040) + "(3)", Get<Button>(s.Queue, "PendingButton").Text);
+                Assert.Equal(S.GetString(14040) + "(3)", Get<Button>(s.Queue, "DoneButton").Text);
             }
         }
 
@@ -150,7 +150,7 @@ namespace zenmeVan.Tests
                 Assert.True(Pump(() => Rows(s.Local).Contains("gone") && Rows(s.Local).Contains("one.txt")));
                 Directory.Delete(Path.Combine(s.Dir, "gone"));
                 s.Transfer(s.Local, "gone", "one.txt");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 1));
+                Assert.True(Pump(() => s.List("DoneItems").Count == 1));
                 AssertSame(Path.Combine(s.Dir, "one.txt"), s.Remote("one.txt"));
             }
         }
@@ -165,11 +165,11 @@ namespace zenmeVan.Tests
                 File.WriteAllText(s.Remote("tree/a.txt"), "hello");
                 File.WriteAllBytes(s.Remote("tree/sub/b.bin"), Bytes(70000));
                 s.Transfer(s.Ftp, "one.bin", "tree");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 3 && s.List("Items").Count == 0));
+                Assert.True(Pump(() => s.List("DoneItems").Count == 3 && s.List("Items").Count == 0));
                 AssertSame(s.Remote("one.bin"), Path.Combine(s.Dir, "one.bin"));
                 AssertSame(s.Remote("tree/a.txt"), Path.Combine(s.Dir, "tree/a.txt"));
                 AssertSame(s.Remote("tree/sub/b.bin"), Path.Combine(s.Dir, "tree/sub/b.bin"));
-                Assert.Equal("100.00%", s.Row("one.bin", "PendingItems").Progress);
+                Assert.Equal("100.00%", s.Row("one.bin", "DoneItems").Progress);
                 // 不带“到：”备注加入的下载行（单线程下载的那一行）也进队列
                 Assert.Contains(s.Queue.AddItem(enumUpDownDel.Down, "/one.bin", 300000), s.List("Items"));
             }
@@ -191,7 +191,7 @@ namespace zenmeVan.Tests
                 Assert.True(held < data.Length);
                 Assert.Equal(S.GetString(13704), s.Row("small.bin").State);
                 s.Menu("taskMenu", "继续传输");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 2));
+                Assert.True(Pump(() => s.List("DoneItems").Count == 2));
                 Assert.Equal(data, File.ReadAllBytes(target));
                 AssertSame(Path.Combine(s.Dir, "small.bin"), s.Remote("small.bin"));
             }
@@ -210,7 +210,7 @@ namespace zenmeVan.Tests
                 s.Menu("taskMenu", "开始");
                 s.Menu("taskMenu", "优先传输");
                 s.Menu("taskMenu", "继续传输");
-                Assert.True(Pump(() => s.List("PendingItems").Contains(row)));
+                Assert.True(Pump(() => s.List("DoneItems").Contains(row)));
                 Assert.Equal(data, File.ReadAllBytes(target));
             }
         }
@@ -235,7 +235,7 @@ namespace zenmeVan.Tests
                 System.Windows.Forms.Timer answer = Answer("覆盖");
                 s.Menu("taskMenu", "继续传输");
                 s.Menu("listMenu", "重新传输");
-                Assert.True(Pump(() => s.List("PendingItems").Contains(row)));
+                Assert.True(Pump(() => s.List("DoneItems").Contains(row)));
                 Assert.False(answer.Enabled);
                 Assert.Equal(data, File.ReadAllBytes(target));
             }
@@ -252,10 +252,10 @@ namespace zenmeVan.Tests
                 void Up(byte[] remote, string answer, bool forAll = false)
                 {
                     File.WriteAllBytes(s.Remote("f.bin"), remote);
-                    int done = s.List("PendingItems").Count;
+                    int done = s.List("DoneItems").Count;
                     System.Windows.Forms.Timer asked = Answer(answer, forAll);
                     s.Transfer(s.Local, "f.bin");
-                    Assert.True(Pump(() => s.List("PendingItems").Count == done + 1));
+                    Assert.True(Pump(() => s.List("DoneItems").Count == done + 1));
                     Assert.False(asked.Enabled);
                 }
                 Up(Bytes(10), "跳过");
@@ -273,14 +273,14 @@ namespace zenmeVan.Tests
                 using (System.Windows.Forms.Timer notAsked = Answer("覆盖"))
                 {
                     s.Transfer(s.Local, "f.bin");
-                    Assert.True(Pump(() => s.List("PendingItems").Count == 6));
+                    Assert.True(Pump(() => s.List("DoneItems").Count == 6));
                     Assert.True(notAsked.Enabled);
                 }
                 Assert.Equal(Bytes(20), File.ReadAllBytes(s.Remote("f.bin")));
                 // 下载：本地已有 -> 重命名为“f 副本(1).bin”，原文件不动
                 Answer("重命名");
                 s.Transfer(s.Ftp, "f.bin");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 7));
+                Assert.True(Pump(() => s.List("DoneItems").Count == 7));
                 Assert.Equal(mine, File.ReadAllBytes(local));
                 Assert.Equal(Bytes(20), File.ReadAllBytes(Path.Combine(s.Dir, "f 副本(1).bin")));
             }
@@ -298,14 +298,14 @@ namespace zenmeVan.Tests
                 Directory.CreateDirectory(s.Remote("tree"));
                 File.WriteAllText(s.Remote("tree/sub"), "file");
                 s.Transfer(s.Local, "tree");
-                Assert.True(Pump(() => s.List("FailedItems").Count == 1 && s.List("PendingItems").Count == 1));
+                Assert.True(Pump(() => s.List("FailedItems").Count == 1 && s.List("DoneItems").Count == 1));
                 Assert.Equal(S.GetString(14048), s.Row("b.bin", "FailedItems").State);
                 File.Delete(s.Remote("tree/sub"));
                 s.Menu("listMenu", "重新传输");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 2 && s.List("FailedItems").Count == 0));
+                Assert.True(Pump(() => s.List("DoneItems").Count == 2 && s.List("FailedItems").Count == 0));
                 AssertSame(Path.Combine(s.Dir, "tree/sub/b.bin"), s.Remote("tree/sub/b.bin"));
                 s.Menu("folderMenu", "清空");
-                Assert.Empty(s.List("PendingItems"));
+                Assert.Empty(s.List("DoneItems"));
             }
         }
     }
