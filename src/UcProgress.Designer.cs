@@ -35,22 +35,22 @@ namespace zenmeVan
             this.retryColumn = new DataGridViewTextBoxColumn();
             this.timestampColumn = new DataGridViewTextBoxColumn();
             this.taskMenu = new ContextMenuStrip(this.components);
-            this.ContinueMenuItem = new ToolStripMenuItem();
-            this.CancelMenuItem = new ToolStripMenuItem();
+            this.PauseAllMenuItem = new ToolStripMenuItem();
+            this.ResumeAllMenuItem = new ToolStripMenuItem();
             this.menuSeparator1 = new ToolStripSeparator();
-            this.copyMenuItem = new ToolStripMenuItem();
-            this.moveMenuItem = new ToolStripMenuItem();
-            this.removeMenuItem = new ToolStripMenuItem();
-            this.moveUpMenuItem = new ToolStripMenuItem();
+            this.startMenuItem = new ToolStripMenuItem();
+            this.pauseMenuItem = new ToolStripMenuItem();
+            this.stopMenuItem = new ToolStripMenuItem();
+            this.priorityMenuItem = new ToolStripMenuItem();
             this.menuSeparator2 = new ToolStripSeparator();
             this.deleteMenuItem = new ToolStripMenuItem();
             this.menuSeparator3 = new ToolStripSeparator();
-            this.selectAllMenuItem = new ToolStripMenuItem();
-            this.folderMenu = new ContextMenuStrip(this.components);
-            this.openFolderMenuItem = new ToolStripMenuItem();
-            this.listMenu = new ContextMenuStrip(this.components);
-            this.moveDownMenuItem = new ToolStripMenuItem();
-            this.clearMenuItem = new ToolStripMenuItem();
+            this.planTaskMenuItem = new ToolStripMenuItem();
+            this.doneMenu = new ContextMenuStrip(this.components);
+            this.clearDoneMenuItem = new ToolStripMenuItem();
+            this.failedMenu = new ContextMenuStrip(this.components);
+            this.retryMenuItem = new ToolStripMenuItem();
+            this.clearFailedMenuItem = new ToolStripMenuItem();
             BeginInit2(this.Grid);
             BeginInit2(this.HistoryGrid);
             BeginInit2(this.ErrorGrid);
@@ -106,41 +106,41 @@ namespace zenmeVan
             // Grid / HistoryGrid / ErrorGrid  传输队列 / 已完成 / 失败
             // 
             InitGrid(this.Grid, "Grid", new DataGridViewColumn[] { this.iconColumn, this.nameColumn, this.sizeColumn, this.speedColumn, this.progressColumn }, this.taskMenu, 3);
-            InitGrid(this.HistoryGrid, "HistoryGrid", new DataGridViewColumn[] { this.statusIconColumn, this.pathColumn, this.targetColumn, this.timeColumn, this.memoColumn }, this.folderMenu, 4);
-            InitGrid(this.ErrorGrid, "ErrorGrid", new DataGridViewColumn[] { this.actionIconColumn, this.errorCodeColumn, this.messageColumn, this.retryColumn, this.timestampColumn }, this.listMenu, 5);
+            InitGrid(this.HistoryGrid, "HistoryGrid", new DataGridViewColumn[] { this.statusIconColumn, this.pathColumn, this.targetColumn, this.timeColumn, this.memoColumn }, this.doneMenu, 4);
+            InitGrid(this.ErrorGrid, "ErrorGrid", new DataGridViewColumn[] { this.actionIconColumn, this.errorCodeColumn, this.messageColumn, this.retryColumn, this.timestampColumn }, this.failedMenu, 5);
             AddSelectionChangedHandler(this.Grid, new EventHandler(this.OnRefreshTick));
             AddKeyUpHandler(this.Grid, new KeyEventHandler(this.OnGridKeyDown));
             AddSortCompareHandler(this.Grid, new DataGridViewSortCompareEventHandler(this.TaskGridSortCompare));
             // 
             // taskMenu  传输队列右键菜单
             // 
-            InitMenuItem(this.ContinueMenuItem, "ContinueMenuItem", "暂停传输", new EventHandler(this.UpdateMenuState));
-            InitMenuItem(this.CancelMenuItem, "CancelMenuItem", "继续传输", new EventHandler(this.OnContextMenuLoad));
-            SetEnabled(this.CancelMenuItem, false);
-            InitMenuItem(this.copyMenuItem, "copyMenuItem", "开始", new EventHandler(this.OnStartClick));
-            InitMenuItem(this.moveMenuItem, "moveMenuItem", "暂停", new EventHandler(this.OnPauseClick));
-            InitMenuItem(this.removeMenuItem, "removeMenuItem", "停止", new EventHandler(this.OnStopClick));
-            InitMenuItem(this.moveUpMenuItem, "moveUpMenuItem", "优先传输", new EventHandler(this.ReorderItems));
+            InitMenuItem(this.PauseAllMenuItem, "ContinueMenuItem", "暂停传输", new EventHandler(this.UpdateMenuState));
+            InitMenuItem(this.ResumeAllMenuItem, "CancelMenuItem", "继续传输", new EventHandler(this.OnContextMenuLoad));
+            SetEnabled(this.ResumeAllMenuItem, false);
+            InitMenuItem(this.startMenuItem, "copyMenuItem", "开始", new EventHandler(this.OnStartClick));
+            InitMenuItem(this.pauseMenuItem, "moveMenuItem", "暂停", new EventHandler(this.OnPauseClick));
+            InitMenuItem(this.stopMenuItem, "removeMenuItem", "停止", new EventHandler(this.OnStopClick));
+            InitMenuItem(this.priorityMenuItem, "moveUpMenuItem", "优先传输", new EventHandler(this.ReorderItems));
             InitMenuItem(this.deleteMenuItem, "deleteMenuItem", "删除传输", new EventHandler(this.OnDeleteTransfersClick));
-            InitMenuItem(this.selectAllMenuItem, "selectAllMenuItem", "计划任务", new EventHandler(this.OnPlanTask));
+            InitMenuItem(this.planTaskMenuItem, "selectAllMenuItem", "计划任务", new EventHandler(this.OnPlanTask));
             AddToolStripItems(GetToolStripItems(this.taskMenu), new ToolStripItem[] {
-                this.ContinueMenuItem, this.CancelMenuItem, this.menuSeparator1,
-                this.copyMenuItem, this.moveMenuItem, this.removeMenuItem, this.moveUpMenuItem, this.menuSeparator2,
-                this.deleteMenuItem, this.menuSeparator3, this.selectAllMenuItem });
+                this.PauseAllMenuItem, this.ResumeAllMenuItem, this.menuSeparator1,
+                this.startMenuItem, this.pauseMenuItem, this.stopMenuItem, this.priorityMenuItem, this.menuSeparator2,
+                this.deleteMenuItem, this.menuSeparator3, this.planTaskMenuItem });
             SetControlName(this.taskMenu, "taskMenu");
             // 
-            // folderMenu  已完成列表右键菜单
+            // doneMenu  已完成列表右键菜单
             // 
-            InitMenuItem(this.openFolderMenuItem, "openFolderMenuItem", "清空", new EventHandler(this.OnClearHistoryClick));
-            AddToolStripItems(GetToolStripItems(this.folderMenu), new ToolStripItem[] { this.openFolderMenuItem });
-            SetControlName(this.folderMenu, "folderMenu");
+            InitMenuItem(this.clearDoneMenuItem, "openFolderMenuItem", "清空", new EventHandler(this.OnClearHistoryClick));
+            AddToolStripItems(GetToolStripItems(this.doneMenu), new ToolStripItem[] { this.clearDoneMenuItem });
+            SetControlName(this.doneMenu, "folderMenu");
             // 
-            // listMenu  失败列表右键菜单
+            // failedMenu  失败列表右键菜单
             // 
-            InitMenuItem(this.moveDownMenuItem, "moveDownMenuItem", "重新传输", new EventHandler(this.OnRetryErrorsClick));
-            InitMenuItem(this.clearMenuItem, "clearMenuItem", "清空", new EventHandler(this.OnDeleteErrorsClick));
-            AddToolStripItems(GetToolStripItems(this.listMenu), new ToolStripItem[] { this.moveDownMenuItem, this.clearMenuItem });
-            SetControlName(this.listMenu, "listMenu");
+            InitMenuItem(this.retryMenuItem, "moveDownMenuItem", "重新传输", new EventHandler(this.OnRetryErrorsClick));
+            InitMenuItem(this.clearFailedMenuItem, "clearMenuItem", "清空", new EventHandler(this.OnDeleteErrorsClick));
+            AddToolStripItems(GetToolStripItems(this.failedMenu), new ToolStripItem[] { this.retryMenuItem, this.clearFailedMenuItem });
+            SetControlName(this.failedMenu, "listMenu");
             // 
             // mainPanel
             // 

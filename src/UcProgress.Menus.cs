@@ -59,8 +59,8 @@ namespace zenmeVan
 
 		private void OnContextMenuLoad(object sender, EventArgs e)
 		{
-			this.ContinueMenuItem.Enabled = true;
-			this.CancelMenuItem.Enabled = false;
+			this.PauseAllMenuItem.Enabled = true;
+			this.ResumeAllMenuItem.Enabled = false;
 			ParocessDelegate handler = this.acontinue;
 			if (handler != null)
 			{

@@ -196,8 +196,8 @@ namespace zenmeVan
 
         private void UpdateMenuState(object sender, EventArgs e)
         {
-            ContinueMenuItem.Enabled = false;
-            CancelMenuItem.Enabled = true;
+            PauseAllMenuItem.Enabled = false;
+            ResumeAllMenuItem.Enabled = true;
             suspend();
         }
 

@@ -63,7 +63,7 @@ namespace zenmeVan.Tests
                 Get<ToolStripMenuItem>(pane, pane == Local ? "uploadMenuItem" : "downloadMenuItem", typeof(UcExplorer)).PerformClick();
             }
 
-            // 队列的右键菜单（传输列表 taskMenu、成功 folderMenu、失败 listMenu）
+            // 队列的右键菜单（传输列表 taskMenu、成功 doneMenu、失败 failedMenu）
             public void Menu(string menu, string text) =>
                 Get<ContextMenuStrip>(Queue, menu).Items.OfType<ToolStripMenuItem>().First(m => m.Text == text).PerformClick();
 
@@ -234,7 +234,7 @@ namespace zenmeVan.Tests
                 // 继续队列，重新传输（目标处已有 big.bin：再答“覆盖”），不再被停止/暂停标记拦住
                 System.Windows.Forms.Timer answer = Answer("覆盖");
                 s.Menu("taskMenu", "继续传输");
-                s.Menu("listMenu", "重新传输");
+                s.Menu("failedMenu", "重新传输");
                 Assert.True(Pump(() => s.List("DoneItems").Contains(row)));
                 Assert.False(answer.Enabled);
                 Assert.Equal(data, File.ReadAllBytes(target));
@@ -301,10 +301,10 @@ namespace zenmeVan.Tests
                 Assert.True(Pump(() => s.List("FailedItems").Count == 1 && s.List("DoneItems").Count == 1));
                 Assert.Equal(S.GetString(14048), s.Row("b.bin", "FailedItems").State);
                 File.Delete(s.Remote("tree/sub"));
-                s.Menu("listMenu", "重新传输");
+                s.Menu("failedMenu", "重新传输");
                 Assert.True(Pump(() => s.List("DoneItems").Count == 2 && s.List("FailedItems").Count == 0));
                 AssertSame(Path.Combine(s.Dir, "tree/sub/b.bin"), s.Remote("tree/sub/b.bin"));
-                s.Menu("folderMenu", "清空");
+                s.Menu("doneMenu", "清空");
                 Assert.Empty(s.List("DoneItems"));
             }
         }
