@@ -28,15 +28,15 @@ namespace zenmeVan
         /// <summary>
         /// 选中的传输项：0 开始  1 暂停  2 停止
         /// </summary>
-        private void Del(int a)
+        private void ControlSelectedTasks(int a)
         {
             if (a == 0)
             {
-                StartTasks();
+                StartSelectedTasks();
             }
             else if (a == 1)
             {
-                ResetAllTasks();
+                PauseSelectedTasks();
             }
             else if (a == 2)
             {
@@ -53,7 +53,7 @@ namespace zenmeVan
         /// </summary>
         private void OnRetryErrorsClick(object sender, EventArgs e)
         {
-            RefreshGridAsync(sender, e);
+            RetryFailedItems(sender, e);
             if (Errorcontinues != null)
             {
                 InvokeProcess(Errorcontinues);

@@ -108,14 +108,14 @@ namespace zenmeVan
             InitGrid(this.Grid, "Grid", new DataGridViewColumn[] { this.iconColumn, this.nameColumn, this.sizeColumn, this.speedColumn, this.progressColumn }, this.taskMenu, 3);
             InitGrid(this.HistoryGrid, "HistoryGrid", new DataGridViewColumn[] { this.statusIconColumn, this.pathColumn, this.targetColumn, this.timeColumn, this.memoColumn }, this.doneMenu, 4);
             InitGrid(this.ErrorGrid, "ErrorGrid", new DataGridViewColumn[] { this.actionIconColumn, this.errorCodeColumn, this.messageColumn, this.retryColumn, this.timestampColumn }, this.failedMenu, 5);
-            AddSelectionChangedHandler(this.Grid, new EventHandler(this.OnRefreshTick));
-            AddKeyUpHandler(this.Grid, new KeyEventHandler(this.OnGridKeyDown));
+            AddSelectionChangedHandler(this.Grid, new EventHandler(this.OnGridSelectionChanged));
+            AddKeyUpHandler(this.Grid, new KeyEventHandler(this.OnGridKeyUp));
             AddSortCompareHandler(this.Grid, new DataGridViewSortCompareEventHandler(this.TaskGridSortCompare));
             // 
             // taskMenu  传输队列右键菜单
             // 
-            InitMenuItem(this.PauseAllMenuItem, "ContinueMenuItem", "暂停传输", new EventHandler(this.UpdateMenuState));
-            InitMenuItem(this.ResumeAllMenuItem, "CancelMenuItem", "继续传输", new EventHandler(this.OnContextMenuLoad));
+            InitMenuItem(this.PauseAllMenuItem, "ContinueMenuItem", "暂停传输", new EventHandler(this.OnPauseAllClick));
+            InitMenuItem(this.ResumeAllMenuItem, "CancelMenuItem", "继续传输", new EventHandler(this.OnResumeAllClick));
             SetEnabled(this.ResumeAllMenuItem, false);
             InitMenuItem(this.startMenuItem, "copyMenuItem", "开始", new EventHandler(this.OnStartClick));
             InitMenuItem(this.pauseMenuItem, "moveMenuItem", "暂停", new EventHandler(this.OnPauseClick));
@@ -160,7 +160,7 @@ namespace zenmeVan
             SetControlSize(this, new Size(636, 197));
             AddLoadHandler(this, new EventHandler(this.RefreshLayout));
             AddLoadHandler(this, new EventHandler((s, e) => SelectList(0)));
-            AddResizeHandler(this, new EventHandler(this.OnIdleTick));
+            AddResizeHandler(this, new EventHandler(this.OnControlResize));
             AddResizeHandler(this, new EventHandler(this.SyncColumnWidths));
             EndSupportInit(this.Grid);
             EndSupportInit(this.HistoryGrid);

@@ -164,7 +164,7 @@ namespace zenmeVan
                 try
                 {
                     if (PregressItem.IsForceTerminal) return;
-                    bool isSuccess = SendDownloadFilesUnknown(state.Client, state.LocalPath, state.FileName, state.Offset, state.Item);
+                    bool isSuccess = DownloadWithProgress(state.Client, state.LocalPath, state.FileName, state.Offset, state.Item);
                     if (isSuccess)
                     {
                         AddInfoItem((string)GetResourceText(9732), (string)ConcatLines(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.TaskName, (string)GetResourceText(13726) }), InfoType.message);
@@ -189,7 +189,7 @@ namespace zenmeVan
             state.Item.TaskThread = thd;
         }
 
-        bool SendDownloadFilesUnknown(FtpClient f, string localFile, string remoteFile, long size, clsPregressdgvItem obj)
+        bool DownloadWithProgress(FtpClient f, string localFile, string remoteFile, long size, clsPregressdgvItem obj)
         {
             bool b = false;
             DownloadState fp = new DownloadState();

@@ -15,7 +15,7 @@ namespace zenmeVan
 
     public partial class UcProgress : UserControl, IProgress
     {
-        private void InitializeGrid()
+        private void ClearQueue()
         {
             lock (this.Items)
             {
@@ -24,7 +24,7 @@ namespace zenmeVan
             this.UpdateStatusLabels();
         }
 
-        private void RefreshGridPeriodically()
+        private void RefreshGrid()
         {
             try
             {
@@ -36,7 +36,7 @@ namespace zenmeVan
             this.LastRefresh = DateTime.Now;
         }
 
-        private void ReloadItems()
+        private void RequeueFailedItems()
         {
             foreach (var item in this.FailedItems)
             {

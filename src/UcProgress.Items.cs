@@ -259,7 +259,7 @@ namespace zenmeVan
         }
         public void Tb_Clear()
         {
-            Grid.Invoke(new MethodInvoker(InitializeGrid));
+            Grid.Invoke(new MethodInvoker(ClearQueue));
         }
     }
 }

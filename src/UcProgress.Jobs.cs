@@ -140,7 +140,7 @@ namespace zenmeVan
 							}
 							if (this.TransferMode == 2)
 							{
-								path = this.Host.TrimTrailingSegment(path);
+								path = this.Host.GetNExitDir(path);
 							}
 						}
 						this.Host.DownloadDirectory(this.Client, path, item.FullName, this.TransferMode, this.ProgressItem);
@@ -155,7 +155,7 @@ namespace zenmeVan
 							}
 							if (this.TransferMode == 2)
 							{
-								path = this.Host.StripPathSegment(path);
+								path = this.Host.GetNExitFile(path);
 							}
 						}
 						this.Host.DoDownFile(this.Client, path, item.FullName, this.TransferMode, item.longSize, this.ProgressItem);

@@ -120,7 +120,7 @@ namespace zenmeVan
             return msg == "";
         }
 
-        private string StripPathSegment(string a)
+        private string GetNExitFile(string a)
         {
             int p = a.LastIndexOf(ResourceStrings.StringLookup.GetString(8692));
             if (p < 0)
@@ -141,7 +141,7 @@ namespace zenmeVan
             }
         }
 
-        private string TrimTrailingSegment(string a)
+        private string GetNExitDir(string a)
         {
             int p = a.LastIndexOf(ResourceStrings.StringLookup.GetString(6810));
             if (p > 0)
@@ -264,7 +264,7 @@ namespace zenmeVan
         {
         }
 
-        private void OnIdleTick(object sender, EventArgs e)
+        private void OnControlResize(object sender, EventArgs e)
         {
             ResizeGrids();
         }

@@ -57,7 +57,7 @@ namespace zenmeVan
 			return list;
 		}
 
-		private void OnContextMenuLoad(object sender, EventArgs e)
+		private void OnResumeAllClick(object sender, EventArgs e)
 		{
 			this.PauseAllMenuItem.Enabled = true;
 			this.ResumeAllMenuItem.Enabled = false;
@@ -68,7 +68,7 @@ namespace zenmeVan
 			}
 		}
 
-		private void StartTasks()
+		private void StartSelectedTasks()
 		{
 			List<clsPregressdgvItem> selectedItems = this.GetSelectedItems();
 			foreach (clsPregressdgvItem lv in selectedItems)
@@ -99,7 +99,7 @@ namespace zenmeVan
 			}
 		}
 
-		private void RemoveCompletedRows()
+		private void RemoveSelectedRows()
 		{
 			lock (this.Items)
 			{
@@ -127,9 +127,9 @@ namespace zenmeVan
 			this.DoneItems.Clear();
 		}
 
-		private void RefreshGridAsync(object sender, EventArgs e)
+		private void RetryFailedItems(object sender, EventArgs e)
 		{
-			this.Grid.Invoke(new MethodInvoker(this.ReloadItems));
+			this.Grid.Invoke(new MethodInvoker(this.RequeueFailedItems));
 		}
 
 		private void OnDeleteErrorsClick(object sender, EventArgs e)
@@ -143,7 +143,7 @@ namespace zenmeVan
 			this.Grid.Invoke(new MethodInvoker(this.ClearFailedItems));
 		}
 
-		private void OnGridKeyDown(object sender, KeyEventArgs e)
+		private void OnGridKeyUp(object sender, KeyEventArgs e)
 		{
 			bool flag = e.KeyCode == Keys.Return;
 			if (flag)
@@ -152,7 +152,7 @@ namespace zenmeVan
 			}
 		}
 
-		private void OnRefreshTick(object sender, EventArgs e)
+		private void OnGridSelectionChanged(object sender, EventArgs e)
 		{
 			this.UpdateStatusLabels();
 		}

@@ -42,7 +42,7 @@ namespace zenmeVan
                 return;
             }
 
-            Grid.Invoke(new MethodInvoker(RefreshGridPeriodically));
+            Grid.Invoke(new MethodInvoker(RefreshGrid));
         }
         public UcInfo ucInfoCotrol
         {
@@ -181,27 +181,27 @@ namespace zenmeVan
 
         private void OnStartClick(object sender, EventArgs e)
         {
-            Del(0);
+            ControlSelectedTasks(0);
         }
 
         private void OnPauseClick(object sender, EventArgs e)
         {
-            Del(1);
+            ControlSelectedTasks(1);
         }
 
         private void OnStopClick(object sender, EventArgs e)
         {
-            Del(2);
+            ControlSelectedTasks(2);
         }
 
-        private void UpdateMenuState(object sender, EventArgs e)
+        private void OnPauseAllClick(object sender, EventArgs e)
         {
             PauseAllMenuItem.Enabled = false;
             ResumeAllMenuItem.Enabled = true;
             suspend();
         }
 
-        private void ResetAllTasks()
+        private void PauseSelectedTasks()
         {
             List<clsPregressdgvItem> list = this.GetSelectedItems();
             foreach (clsPregressdgvItem task in list)

@@ -108,7 +108,7 @@ namespace zenmeVan
                             if (Mode == 1)
                                 continue;
                             if (Mode == 2)
-                                localPath = Progress.TrimTrailingSegment(localPath);
+                                localPath = Progress.GetNExitDir(localPath);
                         }
                         Progress.DownloadDirectory(Client, localPath, file.FullName, Mode, Item);
                     }
@@ -119,7 +119,7 @@ namespace zenmeVan
                             if (Mode == 1)
                                 continue;
                             if (Mode == 2)
-                                localPath = Progress.StripPathSegment(localPath);
+                                localPath = Progress.GetNExitFile(localPath);
                         }
                         Progress.DoDownFile(Client, localPath, file.FullName, Mode, file.longSize, Item);
                     }

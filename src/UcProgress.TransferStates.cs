@@ -145,7 +145,7 @@ namespace zenmeVan
                                 Item.Size = Client.GetFileSize(FileName);
                                 if (!Item.IsForceTerminal)
                                 {
-                                    if (Owner.SendDownloadFilesUnknown(Client, LocalPath, FileName, Offset, Item))
+                                    if (Owner.DownloadWithProgress(Client, LocalPath, FileName, Offset, Item))
                                     {
                                         Owner.AddInfoItem(GetString(9732), string.Concat(GetString(13720), FileName, GetString(9188), TaskName, GetString(13726)), InfoType.message);
                                         Owner.RemoveItem(Item, true);
