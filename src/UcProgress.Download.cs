@@ -26,7 +26,7 @@ namespace zenmeVan
             context.Explorer = UcE;
             context.CurrentPath = Dest;
             if (managerTask != null) return;
-            context.Mode = 3;
+            context.MaxRunning = 3;
             managerTask = Task.Factory.StartNew(new Action(context.Run));
         }
         #endregion
@@ -130,7 +130,7 @@ namespace zenmeVan
             state.Owner = this;
             state.FileName = remotePath;
             state.LocalPath = localPath;
-            state.Offset = size;
+            state.FileSize = size;
             Thread thd = null;
             state.TaskName = state.LocalPath;
             if (FileExists(state.LocalPath) && transferModel == 0) //目标文件  
@@ -142,7 +142,7 @@ namespace zenmeVan
             //状态信息
             if (UseMultiThread)
             {
-                state.Item = AddItem(enumUpDownDel.Down, state.FileName, state.Offset,
+                state.Item = AddItem(enumUpDownDel.Down, state.FileName, state.FileSize,
                     (string)GetResourceText(13704), "", "", (string)JoinTwo(GetResourceText(13780), state.TaskName), "");
             }
             else
@@ -157,14 +157,14 @@ namespace zenmeVan
 
             if (!UseMultiThread)
             {
-                if (state.Offset < 0)
+                if (state.FileSize < 0)
                 {
-                    state.Offset = GetFileSize2(state.Client, state.FileName);
+                    state.FileSize = GetFileSize2(state.Client, state.FileName);
                 }
                 try
                 {
                     if (PregressItem.IsForceTerminal) return;
-                    bool isSuccess = DownloadWithProgress(state.Client, state.LocalPath, state.FileName, state.Offset, state.Item);
+                    bool isSuccess = DownloadWithProgress(state.Client, state.LocalPath, state.FileName, state.FileSize, state.Item);
                     if (isSuccess)
                     {
                         AddInfoItem((string)GetResourceText(9732), (string)ConcatLines(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.TaskName, (string)GetResourceText(13726) }), InfoType.message);
@@ -178,7 +178,7 @@ namespace zenmeVan
                 {
                     AddInfoItem((string)GetResourceText(9732), (string)ConcatLines(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.TaskName, (string)GetResourceText(14142), (string)GetExceptionMessage(ex) }), InfoType.Error);
                 }
-                state.Item.Didsize += state.Offset;
+                state.Item.Didsize += state.FileSize;
                 return;
             }
 

@@ -50,7 +50,7 @@ namespace zenmeVan
             }
             try
             {
-                Grid.Invoke(new MethodInvoker(kE.AddItem2));
+                Grid.Invoke(new MethodInvoker(kE.AddToItems));
             }
             catch
             {
@@ -72,9 +72,9 @@ namespace zenmeVan
             kE.Owner = this;
             kE.Direction = udd;
             kE.CellValue = ItText;
-            kE.HeaderText = St;
+            kE.StateText = St;
             kE.RowIndex = -1;
-            Grid.Invoke(new MethodInvoker(kE.Refresh));
+            Grid.Invoke(new MethodInvoker(kE.AddRow));
             DataGridViewRow row = Grid.Rows[kE.RowIndex];
             return row;
         }
@@ -235,12 +235,12 @@ namespace zenmeVan
         }
         public void RemoveItem1(DataGridViewRow R, bool SF = true)
         {
-            var b = new GridRowLoader();
+            var b = new RowMover();
             b.SourceRow = R;
             b.Host = this;
             try
             {
-                Grid.Invoke(new MethodInvoker(b.TransferRows));
+                Grid.Invoke(new MethodInvoker(b.MoveRow));
                 return;
             }
             catch

@@ -33,12 +33,12 @@ namespace zenmeVan
 			}
 		}
 
-		private sealed class GridRowLoader
+		private sealed class RowMover
 		{
 			public DataGridViewRow SourceRow;
 			public UcProgress Host;
 
-			internal void TransferRows()
+			internal void MoveRow()
 			{
 				string state = this.SourceRow.Cells[ResourceStrings.StringLookup.GetString(13828)].Value.ToString();
 				if (state == ResourceStrings.StringLookup.GetString(14040))
@@ -67,7 +67,7 @@ namespace zenmeVan
 		{
 			public clsPregressdgvItem Item;
 			public UcProgress Host;
-			public bool IsEnabled;
+			public bool Succeeded;
 
 			internal void ApplyItemState()
 			{
@@ -89,7 +89,7 @@ namespace zenmeVan
 					{
 						this.Host.Items.Remove(this.Item);
 					}
-					if (this.IsEnabled)
+					if (this.Succeeded)
 					{
 						if (this.Item.State != ResourceStrings.StringLookup.GetString(1688))
 						{
@@ -182,7 +182,7 @@ namespace zenmeVan
 		private sealed partial class ProgressContext
 		{
 			public UcProgress Host;
-			public int Mode;
+			public int MaxRunning;
 			public UcExplorer Explorer;
 			public string CurrentPath;
 		}

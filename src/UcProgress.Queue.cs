@@ -20,7 +20,7 @@ namespace zenmeVan
             ItemStateUpdater updater = new ItemStateUpdater();
             updater.Item = R;
             updater.Host = this;
-            updater.IsEnabled = SF;
+            updater.Succeeded = SF;
             try
             {
                 Grid.Invoke(new MethodInvoker(updater.ApplyItemState));

@@ -45,11 +45,11 @@ namespace zenmeVan
                             else
                             {
                                 int dtList = Host.Items.Count(w => w.IsRun && w.timeFinished == DateTime.MinValue);
-                                if (dtList >= Mode)
+                                if (dtList >= MaxRunning)
                                     continue;
                                 var lpi = Host.Items.ToList().FindAll(fd => fd.IsRun == false && fd.ForTimeSpan == false)
                                    .OrderBy(ss => ss.order).ToList();
-                                for (int i = 0; i < Mode - dtList; i++)
+                                for (int i = 0; i < MaxRunning - dtList; i++)
                                 {
                                     if (i >= lpi.Count)
                                         break;

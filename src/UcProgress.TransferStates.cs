@@ -117,7 +117,7 @@ namespace zenmeVan
             public UcProgress Owner;
             public string FileName;
             public string LocalPath;
-            public long Offset;
+            public long FileSize;
             public string TaskName;
 
             internal void Run()
@@ -145,7 +145,7 @@ namespace zenmeVan
                                 Item.Size = Client.GetFileSize(FileName);
                                 if (!Item.IsForceTerminal)
                                 {
-                                    if (Owner.DownloadWithProgress(Client, LocalPath, FileName, Offset, Item))
+                                    if (Owner.DownloadWithProgress(Client, LocalPath, FileName, FileSize, Item))
                                     {
                                         Owner.AddInfoItem(GetString(9732), string.Concat(GetString(13720), FileName, GetString(9188), TaskName, GetString(13726)), InfoType.message);
                                         Owner.RemoveItem(Item, true);
@@ -241,7 +241,7 @@ namespace zenmeVan
             public UcProgress Owner;
             public clsPregressdgvItem Item;
 
-            internal void AddItem2()
+            internal void AddToItems()
             {
                 lock (Owner.Items)
                 {
@@ -257,16 +257,16 @@ namespace zenmeVan
             public int RowIndex;
             public enumUpDownDel Direction;
             public string CellValue;
-            public string HeaderText;
+            public string StateText;
 
-            internal void Refresh()
+            internal void AddRow()
             {
                 if (Owner.Grid.DataSource != null)
                     Owner.ResetDgv();
                 RowIndex = Owner.Grid.Rows.Add();
                 Owner.Grid.Rows[RowIndex].Cells[ResourceStrings.StringLookup.GetString(13788)].Value = Owner.GetActionIcon(Direction);
                 ((DataGridViewRow)GetRowAt(Owner.Grid.Rows, RowIndex)).Cells[(string)LookupText(13814)].Value = CellValue;
-                ((DataGridViewRow)GetRowAt(Owner.Grid.Rows, RowIndex)).Cells[(string)LookupText(13828)].Value = HeaderText;
+                ((DataGridViewRow)GetRowAt(Owner.Grid.Rows, RowIndex)).Cells[(string)LookupText(13828)].Value = StateText;
                 Owner.UpdateStatusLabels();
             }
         }
