@@ -57,7 +57,7 @@ namespace zenmeVan
             SuspendLayout2(this.mainPanel);
             SuspendLayout2(this);
             // 
-            // Icons  图片资源缺失：空白占位图
+            // Icons
             // 
             foreach (string key in new string[] { "Cs.png", "download.png", "upload.ico", "delete.png" })
             {

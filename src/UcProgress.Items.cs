@@ -20,7 +20,6 @@ namespace zenmeVan
         /// <param name="Prgress">进度显示</param>
         public clsPregressdgvItem AddItem(enumUpDownDel udd, string ItText, long Size, string St = "暂停", string Speed = "0kB/s", string Prgress = "0.0%", String Memo = null, string ToolTipText = "")
         {
-            clsPregressdgvItem P = null;
             var kE = new AddItemContext();
             kE.Owner = this;
             kE.Item = new clsPregressdgvItem();
@@ -31,19 +30,16 @@ namespace zenmeVan
             kE.Item.State = St;
             kE.Item.Speed = Speed;
             kE.Item.enumUpDownDel = udd;
-            bool jg = Memo != null;
-            if (jg)
+            if (Memo != null)
             {
                 kE.Item.Memo = Memo;
             }
-            bool iP = udd == enumUpDownDel.Up;
-            if (iP)
+            if (udd == enumUpDownDel.Up)
             {
                 kE.Item.localpath = ItText;
                 kE.Item.Remotepath = (Memo ?? "").Replace(ResourceStrings.StringLookup.GetString(13780), "");
             }
-            bool ht = udd == enumUpDownDel.Down;
-            if (ht)
+            if (udd == enumUpDownDel.Down)
             {
                 kE.Item.localpath = (Memo ?? "").Replace(ResourceStrings.StringLookup.GetString(13780), "");
                 kE.Item.Remotepath = ItText;
@@ -55,8 +51,7 @@ namespace zenmeVan
             catch
             {
             }
-            P = kE.Item;
-            return P;
+            return kE.Item;
         }
         /// <summary>
         /// 增加一个进度条Item对象
@@ -87,15 +82,13 @@ namespace zenmeVan
             for (int ql = 0; ql < 3; ql++)
             {
                 DataGridView c = Grid;
-                bool ECte = ql == 1;
-                if (ECte)
+                if (ql == 1)
                 {
                     c = ErrorGrid;
                 }
                 else
                 {
-                    bool YWuf = ql == 2;
-                    if (YWuf)
+                    if (ql == 2)
                     {
                         c = HistoryGrid;
                     }
@@ -149,29 +142,25 @@ namespace zenmeVan
         private Image GetActionIcon(enumUpDownDel a)
         {
             Image Rlt = null;
-            bool Q1 = a == enumUpDownDel.Copy;
-            if (Q1)
+            if (a == enumUpDownDel.Copy)
             {
                 Rlt = Icons.Images["Cs.png"];
             }
             else
             {
-                bool Dw = a == enumUpDownDel.Down;
-                if (Dw)
+                if (a == enumUpDownDel.Down)
                 {
                     Rlt = Icons.Images["download.png"];
                 }
                 else
                 {
-                    bool wR = a == enumUpDownDel.Up;
-                    if (wR)
+                    if (a == enumUpDownDel.Up)
                     {
                         Rlt = Icons.Images["upload.ico"];
                     }
                     else
                     {
-                        bool Svfc = a == enumUpDownDel.Del;
-                        if (Svfc)
+                        if (a == enumUpDownDel.Del)
                         {
                             Rlt = Icons.Images["delete.png"];
                         }
@@ -183,28 +172,23 @@ namespace zenmeVan
 
         public void RefreshItem(clsPregressdgvItem R, long Size = -1L, string State = null, string Speed = null, string Prgress = null, String Memo = null, string ToolTipText = null)
         {
-            bool FS = Size > -1L;
-            if (FS)
+            if (Size > -1L)
             {
                 R.Size = Size;
             }
-            bool ez = Speed != null;
-            if (ez)
+            if (Speed != null)
             {
                 R.Speed = Speed;
             }
-            bool Xpw = Prgress != null;
-            if (Xpw)
+            if (Prgress != null)
             {
                 R.Progress = Prgress;
             }
-            bool NSeF = State != null;
-            if (NSeF)
+            if (State != null)
             {
                 R.State = State;
             }
-            bool bb = Memo != null;
-            if (bb)
+            if (Memo != null)
             {
                 R.Memo = Memo;
             }
@@ -212,19 +196,15 @@ namespace zenmeVan
         }
         public enumProgressState GetLstItemSt(clsPregressdgvItem R)
         {
-            bool gk = R == null;
-            if (gk)
+            if (R == null)
             {
                 return enumProgressState.stoping;
             }
-            string Rlt = R.State;
-            bool Eeg = Rlt.Contains("暂停");
-            if (Eeg)
+            if (R.State.Contains("暂停"))
             {
                 return enumProgressState.stoping;
             }
-            bool Fw = !this.Items.Contains(R);
-            if (Fw)
+            if (!this.Items.Contains(R))
             {
                 return enumProgressState.moved;
             }

@@ -33,7 +33,7 @@ namespace zenmeVan
             int iBufferSize;
 
             s = _ftp.GetFileSize(fn);
-            sour = (Stream)_ftp.OpenRead(fn, FtpDataType.Binary);
+            sour = _ftp.OpenRead(fn, FtpDataType.Binary);
             fdest = new System.IO.FileStream(path, System.IO.FileMode.Create, System.IO.FileAccess.ReadWrite);
 
             iBufferSize = 128;

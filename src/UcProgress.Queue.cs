@@ -14,7 +14,6 @@ namespace zenmeVan
     public partial class UcProgress : UserControl, IProgress
     {
         #region 操作界面
-        // Methods
         public void RemoveItem(clsPregressdgvItem R, bool SF = true)
         {
             ItemStateUpdater updater = new ItemStateUpdater();

@@ -41,8 +41,7 @@ namespace zenmeVan
              set
             {
                 screenScale = value;
-                bool th = screenScale > 1d;
-                if (th)
+                if (screenScale > 1d)
                 {
                     Grid.ColumnHeadersDefaultCellStyle.Font = new Font("微软雅黑"
                         , (float)(8.5 / screenScale), FontStyle.Bold);
@@ -158,8 +157,7 @@ namespace zenmeVan
         public void ReBandTable()
         {
             {
-                bool bound = Grid.DataSource == (object)Items;
-                if (bound)
+                if (Grid.DataSource == Items)
                 {
                     return;
                 }
@@ -189,7 +187,7 @@ namespace zenmeVan
                     int g = 0;
                     while (g < withBlock.Columns.Count)
                     {
-                        withBlock.Columns[g].HeaderText = Convert.ToString(item.HederTexts[g]);
+                        withBlock.Columns[g].HeaderText = item.HederTexts[g];
                         withBlock.Columns[g].Width = item.widths[g];
                         g += 1;
                     }

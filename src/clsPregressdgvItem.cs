@@ -33,37 +33,37 @@ namespace zenmeVan {
 
         public Image Icon {
             get => _icon;
-            set => SetProperty(ref _icon, value, ResourceStrings.StringLookup.GetString(15650).ToString());
+            set => SetProperty(ref _icon, value, ResourceStrings.StringLookup.GetString(15650));
         }
 
         public string Name {
             get => _name;
-            set => SetProperty(ref _name, value, ResourceStrings.StringLookup.GetString(15662).ToString());
+            set => SetProperty(ref _name, value, ResourceStrings.StringLookup.GetString(15662));
         }
 
         public long Size {
             get => _size;
-            set => SetProperty(ref _size, value, ResourceStrings.StringLookup.GetString(15674).ToString());
+            set => SetProperty(ref _size, value, ResourceStrings.StringLookup.GetString(15674));
         }
 
         public string State {
             get => _state;
-            set => SetProperty(ref _state, value, ResourceStrings.StringLookup.GetString(15686).ToString());
+            set => SetProperty(ref _state, value, ResourceStrings.StringLookup.GetString(15686));
         }
 
         public string Speed {
             get => _speed;
-            set => SetProperty(ref _speed, value, ResourceStrings.StringLookup.GetString(15700).ToString());
+            set => SetProperty(ref _speed, value, ResourceStrings.StringLookup.GetString(15700));
         }
 
         public string Progress {
             get => _progress;
-            set => SetProperty(ref _progress, value, ResourceStrings.StringLookup.GetString(15714).ToString());
+            set => SetProperty(ref _progress, value, ResourceStrings.StringLookup.GetString(15714));
         }
 
         public string Memo {
             get => _memo;
-            set => SetProperty(ref _memo, value, ResourceStrings.StringLookup.GetString(15734).ToString());
+            set => SetProperty(ref _memo, value, ResourceStrings.StringLookup.GetString(15734));
         }
 
         [field: DebuggerBrowsable(DebuggerBrowsableState.Never)]
@@ -78,17 +78,17 @@ namespace zenmeVan {
 
         public string[] HederTexts {
             get {
-                string[] HederText = ResourceStrings.StringLookup.GetString(15746).ToString().Split(',');
+                string[] HederText = ResourceStrings.StringLookup.GetString(15746).Split(',');
                 return HederText;
             }
         }
 
         public int[] widths {
             get {
-                string[] hs = ResourceStrings.StringLookup.GetString(15790).ToString().Split(',');
+                string[] hs = ResourceStrings.StringLookup.GetString(15790).Split(',');
                 int[] ws = new int[hs.Length];
                 for (int i = 0; i < hs.Length; i++) {
-                    ws[i] = Int32.Parse(hs[i].ToString());
+                    ws[i] = Int32.Parse(hs[i]);
                 }
                 return ws;
             }
