@@ -49,13 +49,13 @@ namespace zenmeVan
             if (dr == DialogResult.Ignore) batch.Mode = 1;
             if (dr == DialogResult.Retry) batch.Mode = 2;
 
-            string remotePath = (string)GetResourceText(9732);
+            string title = (string)GetResourceText(9732);
             //展示下载操作  文件数量和总大小信息 
             long size = DirFileInfo.GetListLength(batch.Files);
             string ListName = DirFileInfo.GetListName(batch.Files); //文件名称
 
             batch.Client = UcFTP.FtpClientCopyAndConnect(_Ftp);
-            AddMessage((string)GetResourceText(846) + remotePath + (string)GetResourceText(1970),
+            AddMessage((string)GetResourceText(846) + title + (string)GetResourceText(1970),
                 (string)GetResourceText(13720) + ListName + (string)GetResourceText(9188) + batch.BasePath + (string)GetResourceText(9200));
             batch.WorkerThread = null;
             batch.Item = AddItem(enumUpDownDel.Down, DirFileInfo.GetListName(batch.Files), size, (string)GetResourceText(13932), (string)GetResourceText(13766), (string)GetResourceText(14104), null, "");

@@ -20,38 +20,38 @@ namespace zenmeVan
         /// <param name="Prgress">进度显示</param>
         public clsPregressdgvItem AddItem(enumUpDownDel udd, string ItText, long Size, string St = "暂停", string Speed = "0kB/s", string Prgress = "0.0%", String Memo = null, string ToolTipText = "")
         {
-            var kE = new AddItemContext();
-            kE.Owner = this;
-            kE.Item = new clsPregressdgvItem();
-            kE.Item.Icon = GetActionIcon(udd);
-            kE.Item.Name = ItText;
-            kE.Item.Size = Size;
-            kE.Item.Progress = Prgress;
-            kE.Item.State = St;
-            kE.Item.Speed = Speed;
-            kE.Item.enumUpDownDel = udd;
+            var context = new AddItemContext();
+            context.Owner = this;
+            context.Item = new clsPregressdgvItem();
+            context.Item.Icon = GetActionIcon(udd);
+            context.Item.Name = ItText;
+            context.Item.Size = Size;
+            context.Item.Progress = Prgress;
+            context.Item.State = St;
+            context.Item.Speed = Speed;
+            context.Item.enumUpDownDel = udd;
             if (Memo != null)
             {
-                kE.Item.Memo = Memo;
+                context.Item.Memo = Memo;
             }
             if (udd == enumUpDownDel.Up)
             {
-                kE.Item.localpath = ItText;
-                kE.Item.Remotepath = (Memo ?? "").Replace(ResourceStrings.StringLookup.GetString(13780), "");
+                context.Item.localpath = ItText;
+                context.Item.Remotepath = (Memo ?? "").Replace(ResourceStrings.StringLookup.GetString(13780), "");
             }
             if (udd == enumUpDownDel.Down)
             {
-                kE.Item.localpath = (Memo ?? "").Replace(ResourceStrings.StringLookup.GetString(13780), "");
-                kE.Item.Remotepath = ItText;
+                context.Item.localpath = (Memo ?? "").Replace(ResourceStrings.StringLookup.GetString(13780), "");
+                context.Item.Remotepath = ItText;
             }
             try
             {
-                Grid.Invoke(new MethodInvoker(kE.AddToItems));
+                Grid.Invoke(new MethodInvoker(context.AddToItems));
             }
             catch
             {
             }
-            return kE.Item;
+            return context.Item;
         }
         /// <summary>
         /// 增加一个进度条Item对象
@@ -63,14 +63,14 @@ namespace zenmeVan
         /// <param name="Prgress">进度显示</param>
         public DataGridViewRow AddItem1(enumUpDownDel udd, string ItText, string Size, string St = "暂停", string Speed = "0kB/s", string Prgress = "0.0%", String Memo = null, string ToolTipText = "")
         {
-            var kE = new AddRowContext();
-            kE.Owner = this;
-            kE.Direction = udd;
-            kE.CellValue = ItText;
-            kE.StateText = St;
-            kE.RowIndex = -1;
-            Grid.Invoke(new MethodInvoker(kE.AddRow));
-            DataGridViewRow row = Grid.Rows[kE.RowIndex];
+            var context = new AddRowContext();
+            context.Owner = this;
+            context.Direction = udd;
+            context.CellValue = ItText;
+            context.StateText = St;
+            context.RowIndex = -1;
+            Grid.Invoke(new MethodInvoker(context.AddRow));
+            DataGridViewRow row = Grid.Rows[context.RowIndex];
             return row;
         }
         /// <summary>
@@ -79,16 +79,16 @@ namespace zenmeVan
 
         public void ResetDgv()
         {
-            for (int ql = 0; ql < 3; ql++)
+            for (int i = 0; i < 3; i++)
             {
                 DataGridView c = Grid;
-                if (ql == 1)
+                if (i == 1)
                 {
                     c = ErrorGrid;
                 }
                 else
                 {
-                    if (ql == 2)
+                    if (i == 2)
                     {
                         c = HistoryGrid;
                     }
@@ -112,10 +112,10 @@ namespace zenmeVan
                 c.Columns[3].AutoSizeMode = DataGridViewAutoSizeColumnMode.DisplayedCells;
 
                 clsPregressdgvItem item = new clsPregressdgvItem();
-                for (int vU = 0; vU < c.Columns.Count; vU++)
+                for (int j = 0; j < c.Columns.Count; j++)
                 {
-                    SetHeaderText(c.Columns[vU], ((object[])GetHeaderTexts(item))[vU]);
-                    c.Columns[vU].Width = ((int[])GetWidths(item))[vU];
+                    SetHeaderText(c.Columns[j], ((object[])GetHeaderTexts(item))[j]);
+                    c.Columns[j].Width = ((int[])GetWidths(item))[j];
                 }
             }
         }

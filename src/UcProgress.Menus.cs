@@ -253,9 +253,9 @@ namespace zenmeVan
 			{
 				job.TransferMode = 2;
 			}
-			string text2 = ResourceStrings.StringLookup.GetString(9732);
+			string title = ResourceStrings.StringLookup.GetString(9732);
 			string listName = DirFileInfo.GetListName(job.Listing);
-			this.AddMessage(ResourceStrings.StringLookup.GetString(846) + text2 + ResourceStrings.StringLookup.GetString(1970), ResourceStrings.StringLookup.GetString(13720) + listName + ResourceStrings.StringLookup.GetString(9188) + job.CurrentPath + ResourceStrings.StringLookup.GetString(9200));
+			this.AddMessage(ResourceStrings.StringLookup.GetString(846) + title + ResourceStrings.StringLookup.GetString(1970), ResourceStrings.StringLookup.GetString(13720) + listName + ResourceStrings.StringLookup.GetString(9188) + job.CurrentPath + ResourceStrings.StringLookup.GetString(9200));
 			job.Worker = null;
 			job.ProgressItem = null;
 			job.Worker = new Thread(new ThreadStart(job.RunTransfer));

@@ -30,13 +30,13 @@ namespace zenmeVan
         }
         private void ThrottledRefresh()
         {
-            bool ss = false;
+            bool tooSoon = false;
             if (LastRefresh != DateTime.MinValue)
             {
                 TimeSpan spantime = DateTime.Now - LastRefresh;
-                ss = spantime.TotalMilliseconds < 300;
+                tooSoon = spantime.TotalMilliseconds < 300;
             }
-            if (ss)
+            if (tooSoon)
             {
                 return;
             }

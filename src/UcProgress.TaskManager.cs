@@ -44,18 +44,18 @@ namespace zenmeVan
                             }
                             else
                             {
-                                int dtList = Host.Items.Count(w => w.IsRun && w.timeFinished == DateTime.MinValue);
-                                if (dtList >= MaxRunning)
+                                int runningCount = Host.Items.Count(w => w.IsRun && w.timeFinished == DateTime.MinValue);
+                                if (runningCount >= MaxRunning)
                                     continue;
-                                var lpi = Host.Items.ToList().FindAll(fd => fd.IsRun == false && fd.ForTimeSpan == false)
+                                var waiting = Host.Items.ToList().FindAll(fd => fd.IsRun == false && fd.ForTimeSpan == false)
                                    .OrderBy(ss => ss.order).ToList();
-                                for (int i = 0; i < MaxRunning - dtList; i++)
+                                for (int i = 0; i < MaxRunning - runningCount; i++)
                                 {
-                                    if (i >= lpi.Count)
+                                    if (i >= waiting.Count)
                                         break;
-                                    lpi[i].IsRun = true;
-                                    lpi[i].State = ResourceStrings.StringLookup.GetString(13974);
-                                    lpi[i].TaskThread.Start();
+                                    waiting[i].IsRun = true;
+                                    waiting[i].State = ResourceStrings.StringLookup.GetString(13974);
+                                    waiting[i].TaskThread.Start();
                                     started = true;
                                 }
                             }

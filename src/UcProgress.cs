@@ -174,25 +174,25 @@ namespace zenmeVan
                 var item = new clsPregressdgvItem();
                 for (int i = 0; i < 3; i++)
                 {
-                    DataGridView withBlock = Grid;
+                    DataGridView grid = Grid;
                     if (i == 1)
                     {
-                        withBlock = ErrorGrid;
+                        grid = ErrorGrid;
                     }
                     if (i == 2)
                     {
-                        withBlock = HistoryGrid;
+                        grid = HistoryGrid;
                     }
 
                     int g = 0;
-                    while (g < withBlock.Columns.Count)
+                    while (g < grid.Columns.Count)
                     {
-                        withBlock.Columns[g].HeaderText = item.HederTexts[g];
-                        withBlock.Columns[g].Width = item.widths[g];
+                        grid.Columns[g].HeaderText = item.HederTexts[g];
+                        grid.Columns[g].Width = item.widths[g];
                         g += 1;
                     }
 
-                    withBlock.Columns[2].DefaultCellStyle.Format = "#,##0";
+                    grid.Columns[2].DefaultCellStyle.Format = "#,##0";
                 }
 
                 ThrottledRefresh();
