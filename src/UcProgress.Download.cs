@@ -84,7 +84,7 @@ namespace zenmeVan
         private void DownloadDirectory(FtpClient ftp, string localDir, string remoteDir, int transferModel, clsPregressdgvItem progressItem = null)
         {
             long thisTotal = 0;
-            FtpListItem[] items = (FtpListItem[])GetListing4(ftp, remoteDir, FtpListOption.AllFiles);
+            FtpListItem[] items = (FtpListItem[])GetListing(ftp, remoteDir, FtpListOption.AllFiles);
             thisTotal = items.Sum(x => x.Size);
             if (progressItem != null)
                 SetItemSize(progressItem, progressItem.Size + thisTotal);
@@ -159,7 +159,7 @@ namespace zenmeVan
             {
                 if (state.FileSize < 0)
                 {
-                    state.FileSize = GetFileSize2(state.Client, state.FileName);
+                    state.FileSize = GetFileSize(state.Client, state.FileName);
                 }
                 try
                 {
@@ -167,16 +167,16 @@ namespace zenmeVan
                     bool isSuccess = DownloadWithProgress(state.Client, state.LocalPath, state.FileName, state.FileSize, state.Item);
                     if (isSuccess)
                     {
-                        AddInfoItem((string)GetResourceText(9732), (string)ConcatLines(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.TaskName, (string)GetResourceText(13726) }), InfoType.message);
+                        AddInfoItem((string)GetResourceText(9732), (string)ConcatStrings(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.TaskName, (string)GetResourceText(13726) }), InfoType.message);
                     }
                     else
                     {
-                        AddInfoItem((string)GetResourceText(9732), (string)ConcatLines(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.TaskName, (string)GetResourceText(13444) }), InfoType.Warning);
+                        AddInfoItem((string)GetResourceText(9732), (string)ConcatStrings(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.TaskName, (string)GetResourceText(13444) }), InfoType.Warning);
                     }
                 }
                 catch (Exception ex)
                 {
-                    AddInfoItem((string)GetResourceText(9732), (string)ConcatLines(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.TaskName, (string)GetResourceText(14142), (string)GetExceptionMessage(ex) }), InfoType.Error);
+                    AddInfoItem((string)GetResourceText(9732), (string)ConcatStrings(new string[] { (string)GetResourceText(13720), state.FileName, (string)GetResourceText(9188), state.TaskName, (string)GetResourceText(14142), (string)GetExceptionMessage(ex) }), InfoType.Error);
                 }
                 state.Item.Didsize += state.FileSize;
                 return;

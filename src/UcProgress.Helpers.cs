@@ -142,7 +142,7 @@ namespace zenmeVan
         }
         internal static bool MoveNext2(object a) => ((IEnumerator)a).MoveNext();
         internal static void DisposeEnumerator(object a) => ((IDisposable)a).Dispose();
-        internal static object ConcatLines(object a) {
+        internal static object ConcatStrings(object a) {
             return string.Concat((string[])a);
         }
         internal static void ResumeThread(object a) => ((Thread)a).Resume();
@@ -166,7 +166,7 @@ namespace zenmeVan
             return string.Concat((string)a, (string)b, (string)c);
         }
         internal static void StartStopwatch(object a) => ((Stopwatch)a).Start();
-        internal static object GetListing4(object a, object b, FtpListOption c) => ((FtpClient)a).GetListing((string)b, c);
+        internal static object GetListing(object a, object b, FtpListOption c) => ((FtpClient)a).GetListing((string)b, c);
         internal static long GetElapsedMilliseconds(object a) => ((Stopwatch)a).ElapsedMilliseconds;
         internal static object CreateDirectory(object a) {
             return Directory.CreateDirectory((string)a);
@@ -179,7 +179,7 @@ namespace zenmeVan
             return File.Exists((string)a);
         }
         internal static long GetItemSize(object a) => ((clsPregressdgvItem)a).Size;
-        internal static long GetFileSize2(object a, object b) => ((FtpClient)a).GetFileSize((string)b);
+        internal static long GetFileSize(object a, object b) => ((FtpClient)a).GetFileSize((string)b);
         internal static object GetExceptionMessage(object a) => ((Exception)a).Message;
         internal static void SetIsBackground(object a, bool b) => ((Thread)a).IsBackground = b;
         internal static int LastIndexOfText(object a, object b) => ((string)a).LastIndexOf((string)b);
