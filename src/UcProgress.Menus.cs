@@ -36,8 +36,7 @@ namespace zenmeVan
 			{
 				foreach (clsPregressdgvItem item in this.Items)
 				{
-					bool flag = item.enumUpDownDel == a && item.State == State;
-					if (flag)
+					if (item.enumUpDownDel == a && item.State == State)
 					{
 						list.Add(item);
 					}
@@ -73,8 +72,7 @@ namespace zenmeVan
 			List<clsPregressdgvItem> selectedItems = this.GetSelectedItems();
 			foreach (clsPregressdgvItem lv in selectedItems)
 			{
-				bool flag = lv.TaskThread != null;
-				if (flag)
+				if (lv.TaskThread != null)
 				{
 					try
 					{
@@ -107,13 +105,11 @@ namespace zenmeVan
 				for (int i = 0; i < count; i++)
 				{
 					int index = count - i - 1;
-					bool flag = this.Grid.Rows.Count <= index;
-					if (flag)
+					if (this.Grid.Rows.Count <= index)
 					{
 						break;
 					}
-					bool flag2 = this.Grid.Rows[index].Selected;
-					if (flag2)
+					if (this.Grid.Rows[index].Selected)
 					{
 						clsPregressdgvItem item = this.Grid.Rows[index].DataBoundItem as clsPregressdgvItem;
 						this.RemoveItem(item, false);
@@ -145,8 +141,7 @@ namespace zenmeVan
 
 		private void OnGridKeyUp(object sender, KeyEventArgs e)
 		{
-			bool flag = e.KeyCode == Keys.Return;
-			if (flag)
+			if (e.KeyCode == Keys.Return)
 			{
 				this.OnDeleteTransfersClick(sender, e);
 			}
@@ -163,14 +158,12 @@ namespace zenmeVan
 			IEnumerable<string> source = this.Items.Select<clsPregressdgvItem, string>(DelegateCache.Shared.SelectState).Where(DelegateCache.Shared.ContainsTaskText);
 			int num = Enumerable.Count<string>(source);
 			int num2 = this.Items.Count;
-			bool flag = num2 == 0;
-			if (flag)
+			if (num2 == 0)
 			{
 				num2 = this.Grid.Rows.Count;
 			}
 			string text = "";
-			bool flag2 = num > 0;
-			if (flag2)
+			if (num > 0)
 			{
 				text = text + string.Format(ResourceStrings.StringLookup.GetString(13982), num);
 			}
@@ -178,8 +171,7 @@ namespace zenmeVan
 			{
 				text = text + ResourceStrings.StringLookup.GetString(604);
 			}
-			bool flag3 = count > 0;
-			if (flag3)
+			if (count > 0)
 			{
 				text = text + string.Format(ResourceStrings.StringLookup.GetString(14000), count);
 			}
@@ -187,8 +179,7 @@ namespace zenmeVan
 			{
 				text = text + ResourceStrings.StringLookup.GetString(604);
 			}
-			bool flag4 = num2 > 0;
-			if (flag4)
+			if (num2 > 0)
 			{
 				text = text + string.Format(ResourceStrings.StringLookup.GetString(14016), num2);
 			}
@@ -200,22 +191,18 @@ namespace zenmeVan
 
 		public void DoDown(List<DirFileInfo> Source, string Dest, string RootPath, FtpClient _ftp, UcExplorer ucL = null)
 		{
-			bool flag = Source.Count < 1;
-			if (!flag)
+			if (Source.Count >= 1)
 			{
 				this.ReBandTable();
-				bool flag2 = !_ftp.IsConnected;
-				if (flag2)
+				if (!_ftp.IsConnected)
 				{
 					DialogHelper.ShowOk(ResourceStrings.StringLookup.GetString(14056), ResourceStrings.StringLookup.GetString(14074), this.FindForm());
 				}
 				else
 				{
-					bool flag3 = Dest == ResourceStrings.StringLookup.GetString(8246);
-					if (!flag3)
+					if (Dest != ResourceStrings.StringLookup.GetString(8246))
 					{
-						bool useMultiThread = this.UseMultiThread;
-						if (useMultiThread)
+						if (this.UseMultiThread)
 						{
 							this.DoDownM(Source, Dest, RootPath, _ftp, ucL);
 						}
@@ -238,18 +225,15 @@ namespace zenmeVan
 			job.Explorer = ucL;
 			job.TransferMode = 0;
 			DialogResult dialogResult = this.CheckLocFile(job.Listing, job.CurrentPath);
-			bool flag = dialogResult == DialogResult.Cancel;
-			if (flag)
+			if (dialogResult == DialogResult.Cancel)
 			{
 				return;
 			}
-			bool flag3 = dialogResult == DialogResult.Ignore;
-			if (flag3)
+			if (dialogResult == DialogResult.Ignore)
 			{
 				job.TransferMode = 1;
 			}
-			bool flag4 = dialogResult == DialogResult.Retry;
-			if (flag4)
+			if (dialogResult == DialogResult.Retry)
 			{
 				job.TransferMode = 2;
 			}
