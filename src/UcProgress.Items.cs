@@ -70,8 +70,7 @@ namespace zenmeVan
             context.StateText = St;
             context.RowIndex = -1;
             Grid.Invoke(new MethodInvoker(context.AddRow));
-            DataGridViewRow row = Grid.Rows[context.RowIndex];
-            return row;
+            return Grid.Rows[context.RowIndex];
         }
         /// <summary>
         /// 重置进度条Dgv

@@ -225,8 +225,7 @@ namespace zenmeVan
         private void TerminateItem(clsPregressdgvItem task)
         {
             task.IsForceTerminal = true;
-            bool alive = task.TaskThread != null && task.TaskThread.IsAlive;
-            if (alive)
+            if (task.TaskThread != null && task.TaskThread.IsAlive)
             {
                 Thread taskThread = task.TaskThread;
                 if (taskThread != null)

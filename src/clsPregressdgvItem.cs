@@ -78,8 +78,7 @@ namespace zenmeVan {
 
         public string[] HederTexts {
             get {
-                string[] HederText = ResourceStrings.StringLookup.GetString(15746).Split(',');
-                return HederText;
+                return ResourceStrings.StringLookup.GetString(15746).Split(',');
             }
         }
 
