@@ -77,7 +77,7 @@ namespace zenmeVan
                 return s.IsRun;
             }
 
-            internal bool HasNoTaskThread(clsPregressdgvItem s)
+            internal bool IsIdleWithThread(clsPregressdgvItem s)
             {
                 if (s.IsRun)
                     return false;
