@@ -79,7 +79,7 @@ namespace zenmeVan
                 x += 90;
             }
             SetControlName(this.AllButton, "AllButton");
-            SetControlName(this.DoneButton, "PendingButton");
+            SetControlName(this.DoneButton, "DoneButton");
             SetControlName(this.FailedButton, "FailedButton");
             AddClickHandler(this.AllButton, new EventHandler((s, e) => SelectList(0)));
             AddClickHandler(this.DoneButton, new EventHandler((s, e) => SelectList(1)));
@@ -133,21 +133,21 @@ namespace zenmeVan
             // 
             InitMenuItem(this.clearDoneMenuItem, "openFolderMenuItem", "清空", new EventHandler(this.OnClearHistoryClick));
             AddToolStripItems(GetToolStripItems(this.doneMenu), new ToolStripItem[] { this.clearDoneMenuItem });
-            SetControlName(this.doneMenu, "folderMenu");
+            SetControlName(this.doneMenu, "doneMenu");
             // 
             // failedMenu  失败列表右键菜单
             // 
             InitMenuItem(this.retryMenuItem, "moveDownMenuItem", "重新传输", new EventHandler(this.OnRetryErrorsClick));
             InitMenuItem(this.clearFailedMenuItem, "clearMenuItem", "清空", new EventHandler(this.OnDeleteErrorsClick));
             AddToolStripItems(GetToolStripItems(this.failedMenu), new ToolStripItem[] { this.retryMenuItem, this.clearFailedMenuItem });
-            SetControlName(this.failedMenu, "listMenu");
+            SetControlName(this.failedMenu, "failedMenu");
             // 
             // mainPanel
             // 
             this.mainPanel.Dock = DockStyle.Fill;
             SetLocation(this.mainPanel, new Point(0, 0));
             SetMargin(this.mainPanel, new Padding(0));
-            SetControlName(this.mainPanel, "toolbarPanel");
+            SetControlName(this.mainPanel, "mainPanel");
             SetSize(this.mainPanel, new Size(636, 197));
             SetTabIndex(this.mainPanel, 0);
             // 
