@@ -263,7 +263,7 @@ namespace zenmeVan.Tests
                     add.PerformClick();
                     Find<TextBox>(f, "nameTextBox").Text = name;
                     Find<TextBox>(f, "remarkTextBox").Text = "备注" + name;
-                    Find<RadioButton>(f, name == "推送二" ? "radioStop" : "radioStart").Checked = true;
+                    Find<RadioButton>(f, name == "推送二" ? "radioDownload" : "radioUpload").Checked = true;
                     save.PerformClick();
                 }
                 // 点第二行：编辑区显示它；改备注保存
@@ -272,7 +272,7 @@ namespace zenmeVan.Tests
                 typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(grid, new object[] { new DataGridViewCellMouseEventArgs(1, 1, 0, 0, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0)) });
                 Assert.Equal("推送二", Find<TextBox>(f, "nameTextBox").Text);
-                Assert.True(Find<RadioButton>(f, "radioStop").Checked);
+                Assert.True(Find<RadioButton>(f, "radioDownload").Checked);
                 Find<TextBox>(f, "remarkTextBox").Text = "改过";
                 save.PerformClick();
                 // 删除第三行（删除按钮，确认框选“是”）

@@ -105,7 +105,7 @@ namespace zenmeVan.ftp
             this.btnHostList.FlatStyle = FlatStyle.Flat;
             this.btnHostList.ForeColor = Color.White;
             this.btnHostList.Location = new Point(265, 7);
-            this.btnHostList.Name = "btnRefresh";
+            this.btnHostList.Name = "btnHostList";
             this.btnHostList.Size = new Size(90, 25);
             this.btnHostList.TabIndex = 3;
             this.btnHostList.Text = "服务器列表";
@@ -161,13 +161,13 @@ namespace zenmeVan.ftp
             // 
             this.radioUpload.Checked = true;
             this.radioUpload.Location = new Point(380, 331);
-            this.radioUpload.Name = "radioStart";
+            this.radioUpload.Name = "radioUpload";
             this.radioUpload.Size = new Size(60, 16);
             this.radioUpload.TabIndex = 6;
             this.radioUpload.TabStop = true;
             this.radioUpload.Text = (string)LookupByIndex(9676);
             this.radioDownload.Location = new Point(450, 331);
-            this.radioDownload.Name = "radioStop";
+            this.radioDownload.Name = "radioDownload";
             this.radioDownload.Size = new Size(60, 16);
             this.radioDownload.TabIndex = 7;
             this.radioDownload.Text = (string)LookupByIndex(9732);
@@ -193,7 +193,7 @@ namespace zenmeVan.ftp
             this.hostListPanel.Controls.Add(this.connectionGroup);
             this.hostListPanel.Controls.Add(this.sideLabel01);
             this.hostListPanel.Location = new Point(60, 26);
-            this.hostListPanel.Name = "loadingPanel";
+            this.hostListPanel.Name = "hostListPanel";
             this.hostListPanel.Size = new Size(640, 330);
             this.hostListPanel.Visible = false;
             this.sideLabel01.Cursor = Cursors.Hand;
