@@ -333,7 +333,7 @@ namespace zenmeVan
         }
 
         /// <summary>
-        /// 资源文件缺失时取到 null（空白），不抛异常
+        /// 取不到的资源为 null（空白），不抛异常
         /// </summary>
         private sealed class 资源 : System.ComponentModel.ComponentResourceManager
         {
