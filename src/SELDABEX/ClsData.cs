@@ -181,14 +181,12 @@ namespace SELDABEX
             {
                 while (true)
                 {
-                    bool flag2 = enumerator.MoveNext();
-                    if (!flag2)
+                    if (!enumerator.MoveNext())
                     {
                         break;
                     }
                     System.Xml.XmlNode xmlNode2 = (System.Xml.XmlNode)enumerator.Current;
-                    bool flag = (xmlNode2.Name == parentName);
-                    if (flag)
+                    if (xmlNode2.Name == parentName)
                     {
                         xmlNode = xmlNode2;
                         break;
@@ -198,8 +196,7 @@ namespace SELDABEX
             finally
             {
                 System.IDisposable disposable = enumerator as System.IDisposable;
-                bool flag6 = disposable != null;
-                if (flag6)
+                if (disposable != null)
                 {
                     disposable.Dispose();
                 }
@@ -215,14 +212,12 @@ namespace SELDABEX
             {
                 while (true)
                 {
-                    bool flag3 = enumerator2.MoveNext();
-                    if (!flag3)
+                    if (!enumerator2.MoveNext())
                     {
                         break;
                     }
                     System.Xml.XmlNode xmlNode3 = (System.Xml.XmlNode)enumerator2.Current;
-                    bool flag4 = xmlNode3.Name == NodeName;
-                    if (flag4)
+                    if (xmlNode3.Name == NodeName)
                     {
                         return xmlNode3;
                     }
@@ -231,8 +226,7 @@ namespace SELDABEX
             finally
             {
                 System.IDisposable disposable = enumerator2 as System.IDisposable;
-                bool flag5 = disposable != null;
-                if (flag5)
+                if (disposable != null)
                 {
                     disposable.Dispose();
                 }
@@ -249,8 +243,7 @@ namespace SELDABEX
                 while (enumerator.MoveNext())
                 {
                     System.Xml.XmlNode xmlNode = (System.Xml.XmlNode)enumerator.Current;
-                    bool flag = xmlNode.Name == NodeName && xmlNode.ParentNode.Name == parentName;
-                    if (flag)
+                    if (xmlNode.Name == NodeName && xmlNode.ParentNode.Name == parentName)
                     {
                         xmlNode.InnerText = Value;
                         result = true;
@@ -261,8 +254,7 @@ namespace SELDABEX
             finally
             {
                 System.IDisposable disposable = enumerator as System.IDisposable;
-                bool flag3 = disposable != null;
-                if (flag3)
+                if (disposable != null)
                 {
                     disposable.Dispose();
                 }
@@ -280,8 +272,7 @@ namespace SELDABEX
 
         public bool SaveNode(string nodeName, string Innertext, bool AutoAdd = true)
         {
-            bool flag2 = xml.ChildNodes.Count < 1;
-            if (flag2)
+            if (xml.ChildNodes.Count < 1)
             {
                 LoadRoot();
             }
@@ -320,19 +311,15 @@ namespace SELDABEX
             {
                 System.Threading.Monitor.Enter(obj, ref flag);
                 string textString = xml.OuterXml;
-                bool flag2 = lastSavedXml == xml.OuterXml;
-                
-                if (flag2)
+                if (lastSavedXml == xml.OuterXml)
                 {
                     return;
                 }
-                bool encrypt = this.isEncrypt;
-                if (encrypt)
+                if (this.isEncrypt)
                 {
                     textString = ClsSecurity.Encode(textString, Pwd, pwdIv);
                 }
-                bool flag3 = !System.IO.Directory.Exists(AppPath);
-                if (flag3)
+                if (!System.IO.Directory.Exists(AppPath))
                 {
                     System.IO.Directory.CreateDirectory(AppPath);
                 }
@@ -357,25 +344,11 @@ namespace SELDABEX
         #region  COM v
         public string GetFtpHost()
         {
-            string result;
-            while (true)
-            {
-                result = this.GetNodeString(HostNodeName);
-                break;
-
-            }
-            return result;
+            return this.GetNodeString(HostNodeName);
         }
         public string GetFileTask()
         {
-            string result;
-            while (true)
-            {
-                result = this.GetNodeString(FileTaskNodeName);
-                break;
-                
-            }
-            return result;
+            return this.GetNodeString(FileTaskNodeName);
         }
 
 
@@ -386,48 +359,19 @@ namespace SELDABEX
         }
         public bool SaveFtpHost(string Ftptxt)
         {
-           
-            bool result;
-            while (true)
-            {
-                result = this.SaveNode(HostNodeName, Ftptxt, true);
-                break;
-
-            }
-            return result;
+            return this.SaveNode(HostNodeName, Ftptxt, true);
         }
         public bool SaveFileTask(string Ftptxt)
         {
-            bool result;
-            while (true)
-            {
-                result = this.SaveNode(FileTaskNodeName, Ftptxt, true);
-                break;
-
-            }
-            return result;
+            return this.SaveNode(FileTaskNodeName, Ftptxt, true);
         }
         public string GetUSER_data()
         {
-            string result;
-            while (true)
-            {
-                result = GetNodeString(WebDirNodeName);
-                break;
-
-            }
-            return result;
+            return GetNodeString(WebDirNodeName);
         }
         public bool SaveUSER_data(string Ftptx)
         {
-            bool result;
-            while (true)
-            {
-                result = SaveNode(WebDirNodeName, Ftptx, true);
-                break;
-
-            }
-            return result;
+            return SaveNode(WebDirNodeName, Ftptx, true);
         }
 
         public bool SaveFtpHost(List<string> ftps, string splitChar="\r")
@@ -440,27 +384,12 @@ namespace SELDABEX
 
         public string GetFtpSetting()
         {
-            string result;
-            while (true)
-            {
-                result = this.GetNodeString(FtpSettingNodeName);
-               break;
-
-            }
-            return result;
+            return this.GetNodeString(FtpSettingNodeName);
         }
 
         public bool SaveFtpSetting(string Ftpsettingtxt)
         {
-          
-            bool  result;
-            while (true)
-            {
-                result = this.SaveNode(FtpSettingNodeName, Ftpsettingtxt);
-               
-                break;
-            }
-            return result;
+            return this.SaveNode(FtpSettingNodeName, Ftpsettingtxt);
         }
         public bool SaveFtpSetting(List<string> ftps, string splitChar = "\r")
         {
@@ -470,26 +399,11 @@ namespace SELDABEX
         }
         public string GetFtpTask()
         {
-            string result;
-            while (true)
-            {
-                result = this.GetNodeString(FtpTaskNodeName);
-                break;
-
-            }
-            return result;
+            return this.GetNodeString(FtpTaskNodeName);
         }
         public bool SaveFtpTask(string Ftptxt)
         {
-     
-            bool result;
-            while (true)
-            {
-                result = this.SaveNode(FtpTaskNodeName, Ftptxt);
-                
-                break;
-            }
-            return result;
+            return this.SaveNode(FtpTaskNodeName, Ftptxt);
         }
         
 
