@@ -491,8 +491,7 @@ namespace SELDABEX
                         string key = ResourceStrings.StringLookup.GetString(372);
                         string iv = GetResourceString(400);
                         string text = Encode(txt, key, iv);
-                        bool flag = text.Length >= 30;
-                        if (flag)
+                        if (text.Length >= 30)
                         {
                             text = text.Substring(0, 30);
                         }
@@ -542,8 +541,7 @@ namespace SELDABEX
         public static string PinYinToChinese(string pinyin)
         {
             string result;
-            bool flag = pinyin.Contains(GetResourceString(626));
-            if (flag)
+            if (pinyin.Contains(GetResourceString(626)))
             {
                 string[] array = pinyin.Split(new char[]
                 {
@@ -565,22 +563,19 @@ namespace SELDABEX
             }
             else
             {
-                bool flag3 = pinyin.Contains(GetResourceString(676));
-                if (flag3)
+                if (pinyin.Contains(GetResourceString(676)))
                 {
                     result = ClsSecurity.resultTexts[1];
                 }
                 else
                 {
-                    bool flag4 = pinyin.Contains(GetResourceString(688));
-                    if (flag4)
+                    if (pinyin.Contains(GetResourceString(688)))
                     {
                         result = ClsSecurity.resultTexts[2];
                     }
                     else
                     {
-                        bool flag5 = pinyin.Contains(GetResourceString(728));
-                        if (flag5)
+                        if (pinyin.Contains(GetResourceString(728)))
                         {
                             result = pinyin;
                         }

@@ -59,8 +59,7 @@ namespace SELDABEX
             get
             {
                 string text = System.Windows.Forms.Application.StartupPath + LookupString(2030);
-                bool flag = !Directory.Exists(text);
-                if (flag)
+                if (!Directory.Exists(text))
                 {
                     Directory.CreateDirectory(text);
                 }
@@ -128,19 +127,16 @@ namespace SELDABEX
             string text = Application.StartupPath + LookupString(96) + UpdateExeName;
             string updateInfo = "";
             string webAppVersion = NetHelper.GetWebAppVersion(AppName, ref updateInfo);
-            bool flag = IsNewVersion(webAppVersion, VerSion);
-            if (flag)
+            if (IsNewVersion(webAppVersion, VerSion))
             {
-                bool released = ReleaseFile(UpdateExeSource, text);
-                if (released)
+                if (ReleaseFile(UpdateExeSource, text))
                 {
                     Process.Start(text);
                     ExitApp();
                     return true;
                 }
             }
-            bool flag2 = File.Exists(text);
-            if (flag2)
+            if (File.Exists(text))
             {
                 File.Delete(text);
             }
@@ -149,8 +145,7 @@ namespace SELDABEX
 
         public static bool IsNewVersion(string Nv, string Ov)
         {
-            bool flag = Nv == "";
-            if (flag)
+            if (Nv == "")
             {
                 return false;
             }
@@ -197,8 +192,7 @@ namespace SELDABEX
             {
                 byte[] array = GetResource(SourceName);
                 File.WriteAllBytes(FileName, array);
-                bool flag2 = File.Exists(FileName);
-                if (flag2)
+                if (File.Exists(FileName))
                 {
                     return true;
                 }
@@ -226,8 +220,7 @@ namespace SELDABEX
             Control parent = t.Parent;
             while (true)
             {
-                bool flag = parent is Form;
-                if (flag)
+                if (parent is Form)
                 {
                     break;
                 }
@@ -266,11 +259,9 @@ namespace SELDABEX
         public static string CombinePath(string start, string ed)
         {
             string result;
-            bool flag = start.Contains(LookupString(114));
-            if (flag)
+            if (start.Contains(LookupString(114)))
             {
-                bool flag2 = ed.Contains(LookupString(90));
-                if (flag2)
+                if (ed.Contains(LookupString(90)))
                 {
                     ed = ed.Replace(LookupString(90), LookupString(96));
                 }
@@ -278,8 +269,7 @@ namespace SELDABEX
             }
             else
             {
-                bool flag3 = ed.Contains(LookupString(96));
-                if (flag3)
+                if (ed.Contains(LookupString(96)))
                 {
                     ed = ed.Replace(LookupString(96), LookupString(2148));
                 }
@@ -335,18 +325,15 @@ namespace SELDABEX
                 for (int i = 0; i < subKeyNames.Length; i++)
                 {
                     string text = subKeyNames[i];
-                    bool flag = text.StartsWith(LookupString(2256));
-                    if (flag)
+                    if (text.StartsWith(LookupString(2256)))
                     {
                         RegistryKey registryKey2 = registryKey.OpenSubKey(text);
                         string text2 = (string)registryKey2.GetValue(LookupString(2262), "");
-                        bool flag2 = string.Compare(text2, maxVersion) > 0;
-                        if (flag2)
+                        if (string.Compare(text2, maxVersion) > 0)
                         {
                             maxVersion = text2;
                         }
-                        bool flag3 = text2 != "";
-                        if (!flag3)
+                        if (text2 == "")
                         {
                             string[] subKeyNames2 = registryKey2.GetSubKeyNames();
                             for (int j = 0; j < subKeyNames2.Length; j++)
@@ -354,8 +341,7 @@ namespace SELDABEX
                                 string name = subKeyNames2[j];
                                 RegistryKey registryKey3 = registryKey2.OpenSubKey(name);
                                 string text3 = (string)registryKey3.GetValue(LookupString(2262), "");
-                                bool flag4 = string.Compare(text3, maxVersion) > 0;
-                                if (flag4)
+                                if (string.Compare(text3, maxVersion) > 0)
                                 {
                                     maxVersion = text3;
                                 }
@@ -420,14 +406,12 @@ namespace SELDABEX
                 int num = 0;
                 while (true)
                 {
-                    bool flag = num >= processesByName.Length;
-                    if (flag)
+                    if (num >= processesByName.Length)
                     {
                         break;
                     }
                     Process p = processesByName[num];
-                    bool flag2 = !p.CloseMainWindow();
-                    if (flag2)
+                    if (!p.CloseMainWindow())
                     {
                         p.Kill();
                     }
@@ -458,8 +442,7 @@ namespace SELDABEX
         public static System.Text.Encoding GetFileEncodeType(string filename)
         {
             System.Text.Encoding result;
-            bool flag0 = !File.Exists(filename);
-            if (flag0)
+            if (!File.Exists(filename))
             {
                 return Encoding.UTF8;
             }
@@ -467,27 +450,23 @@ namespace SELDABEX
             try
             {
                 System.IO.BinaryReader binaryReader = new System.IO.BinaryReader(fileStream);
-                bool flag = binaryReader.BaseStream.Length < 2;
-                if (flag)
+                if (binaryReader.BaseStream.Length < 2)
                 {
                     result = Encoding.UTF8;
                     return result;
                 }
                 byte[] array = binaryReader.ReadBytes(2);
-                bool flag2 = array[0] == 239 && array[1] == 187;
-                if (flag2)
+                if (array[0] == 239 && array[1] == 187)
                 {
                     result = Encoding.UTF8;
                     return result;
                 }
-                bool flag3 = array[0] == 254 && array[1] == 255;
-                if (flag3)
+                if (array[0] == 254 && array[1] == 255)
                 {
                     result = Encoding.BigEndianUnicode;
                     return result;
                 }
-                bool flag4 = array[0] == 255 && array[1] == 254;
-                if (flag4)
+                if (array[0] == 255 && array[1] == 254)
                 {
                     result = Encoding.Unicode;
                     return result;
@@ -506,8 +485,7 @@ namespace SELDABEX
 
         public static void SaveFile(string Fn, string txt, System.Text.Encoding end = null)
         {
-            bool flag = end == null;
-            if (flag)
+            if (end == null)
             {
                 end = Encoding.GetEncoding(LookupString(2316));
             }

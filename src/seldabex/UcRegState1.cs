@@ -147,8 +147,7 @@ namespace zenmeVan.seldabex
 
         protected override void Dispose(bool disposing)
         {
-            bool flag = disposing && (components != null);
-            if (flag)
+            if (disposing && (components != null))
             {
                 components.Dispose();
             }
