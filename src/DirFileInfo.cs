@@ -25,8 +25,7 @@ public class DirFileInfo
 		get
 		{
 			string text = DirFileInfo.GetSizeString(this.longSize, false);
-			bool flag = this.IsFile && text == "";
-			if (flag)
+			if (this.IsFile && text == "")
 			{
 				text = ResourceStrings.StringLookup.GetString(0);
 			}
@@ -37,19 +36,16 @@ public class DirFileInfo
 	public static string GetSizeString(long t, bool ShowMG = false)
 	{
 		string text = t.ToString(ResourceStrings.StringLookup.GetString(6));
-		bool flag4 = ShowMG;
-		if (flag4)
+		if (ShowMG)
 		{
-			bool flag = t > 10737418240L;
-			if (flag)
+			if (t > 10737418240L)
 			{
 				long num = t / 1073741824L;
 				text = num.ToString(ResourceStrings.StringLookup.GetString(24));
 			}
 			else
 			{
-				bool flag2 = t > 10485760L;
-				if (flag2)
+				if (t > 10485760L)
 				{
 					long num2 = t / 1048576L;
 					text = num2.ToString(ResourceStrings.StringLookup.GetString(46));
@@ -58,8 +54,7 @@ public class DirFileInfo
 		}
 		else
 		{
-			bool flag3 = t > 10240L;
-			if (flag3)
+			if (t > 10240L)
 			{
 				long num3 = t / 1024L;
 				text = num3.ToString(ResourceStrings.StringLookup.GetString(68));
@@ -144,8 +139,7 @@ public class DirFileInfo
 		dirFileInfo.Icon = this.Icon;
 		try
 		{
-			bool flag = CopyIcon;
-			if (flag)
+			if (CopyIcon)
 			{
 				dirFileInfo.Icon = (this.Icon.Clone() as Icon);
 			}
@@ -172,15 +166,13 @@ public class DirFileInfo
 	public static string GetListSimpleName(List<DirFileInfo> Source)
 	{
 		string text = Source[0].Name;
-		bool flag = Source.Count > 1;
-		if (flag)
+		if (Source.Count > 1)
 		{
 			int num = Source.FindAll((DirFileInfo s) => s.ItemType == DirFileInfo.DiskItemType.Directory).Count;
 			int num2 = Source.FindAll((DirFileInfo s) => s.ItemType == DirFileInfo.DiskItemType.File).Count;
 			int num3 = Source.FindAll((DirFileInfo s) => s.IsDisc).Count;
 			num -= num3;
-			bool flag2 = num3 > 0;
-			if (flag2)
+			if (num3 > 0)
 			{
 				text = string.Concat(new string[]
 				{
@@ -190,8 +182,7 @@ public class DirFileInfo
 					ResourceStrings.StringLookup.GetString(128)
 				});
 			}
-			bool flag3 = num > 0;
-			if (flag3)
+			if (num > 0)
 			{
 				text = string.Concat(new string[]
 				{
@@ -201,13 +192,11 @@ public class DirFileInfo
 					ResourceStrings.StringLookup.GetString(144)
 				});
 			}
-			bool flag4 = num > 0 && num2 > 0;
-			if (flag4)
+			if (num > 0 && num2 > 0)
 			{
 				text = text + num2.ToString() + ResourceStrings.StringLookup.GetString(156);
 			}
-			bool flag5 = num == 0 && num2 > 0;
-			if (flag5)
+			if (num == 0 && num2 > 0)
 			{
 				text = string.Concat(new string[]
 				{
@@ -224,13 +213,11 @@ public class DirFileInfo
 	public static string GetListName(List<DirFileInfo> Source)
 	{
 		string text = Source[0].FullName;
-		bool flag = Source.Count > 1;
-		if (flag)
+		if (Source.Count > 1)
 		{
 			int num = Source.FindAll((DirFileInfo s) => s.ItemType == DirFileInfo.DiskItemType.Directory).Count;
 			int num2 = Source.FindAll((DirFileInfo s) => s.ItemType == DirFileInfo.DiskItemType.File).Count;
-			bool flag2 = num > 0;
-			if (flag2)
+			if (num > 0)
 			{
 				text = string.Concat(new string[]
 				{
@@ -240,13 +227,11 @@ public class DirFileInfo
 					ResourceStrings.StringLookup.GetString(144)
 				});
 			}
-			bool flag3 = num > 0 && num2 > 0;
-			if (flag3)
+			if (num > 0 && num2 > 0)
 			{
 				text = text + num2.ToString() + ResourceStrings.StringLookup.GetString(156);
 			}
-			bool flag4 = num == 0 && num2 > 0;
-			if (flag4)
+			if (num == 0 && num2 > 0)
 			{
 				text = string.Concat(new string[]
 				{
