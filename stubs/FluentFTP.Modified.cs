@@ -1,4 +1,4 @@
-// 程序所用的修改版 FluentFTP 多出的成员：FtpClient.stop / suspend / DeleteDirectorya、
+// 代替：程序原用的修改版 FluentFTP（无法取得）多出的成员：FtpClient.stop / suspend / DeleteDirectorya、
 // FtpLocalExists.rename / FtpRemoteExists.rename。这里架在 NuGet 的 FluentFTP 33.0.3 之上。
 // 传输用的连接是 SuspendableFtpClient：它包装 OpenRead/OpenWrite/OpenAppend 返回的数据流，suspend 时原地等待，stop 时中断传输。
 using System.IO;
