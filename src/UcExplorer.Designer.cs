@@ -20,18 +20,18 @@ namespace zenmeVan
 		private ToolStripMenuItem largeIconsMenuItem;
 		private ToolStripMenuItem smallIconsMenuItem;
 		private ToolStripSeparator menuSeparator1;
-		private ToolStripMenuItem openMenuItem;
-		private ToolStripMenuItem reloadMenuItem;
+		private ToolStripMenuItem uploadMenuItem;
+		private ToolStripMenuItem downloadMenuItem;
 		private ToolStripSeparator menuSeparator2;
-		private ToolStripMenuItem showPropertiesMenuItem;
-		private ToolStripMenuItem viewModeZeroMenuItem;
-		private ToolStripMenuItem viewModeOneMenuItem;
-		private ToolStripMenuItem viewModeTwoMenuItem;
+		private ToolStripMenuItem notepadMenuItem;
+		private ToolStripMenuItem newFolderMenuItem;
+		private ToolStripMenuItem newTextFileMenuItem;
+		private ToolStripMenuItem newBlankFileMenuItem;
 		private ToolStripSeparator menuSeparator3;
-		private ToolStripMenuItem forwardMenuItem;
+		private ToolStripMenuItem openItemMenuItem;
 		private ToolStripSeparator menuSeparator4;
 		private ToolStripMenuItem copyMenuItem;
-		private ToolStripMenuItem openingMenuItem;
+		private ToolStripMenuItem pasteMenuItem;
 		private ToolStripSeparator menuSeparator5;
 		private ToolStripMenuItem propertiesMenuItem;
 		private Panel toolPanel;
@@ -47,28 +47,27 @@ namespace zenmeVan
 		private UcBtn reconnectButton;
 		private UcBtn refreshButton;
 		private UcBtn settingsButton;
-		private UcBtn navigateBackButton;
+		private UcBtn ftpSettingsButton;
 		private UcBtn reloadButton;
-		private UcBtn navigateButton;
+		private UcBtn upDirButton;
 		private IContainer components;
 		private ListView listView;
-		private TextBox pathBox;
+		private TextBox searchBox;
 		private TextBox NameBox;
 		private ComboBox PathComboBox;
 		private Label statusLabel;
 		private Panel OverlayPanel;
 		private ContextMenuStrip ItemMenu;
-		private ToolStripMenuItem PrimaryMenuItem;
-		private ToolStripMenuItem SecondaryMenuItem;
+		private ToolStripMenuItem renameMenuItem;
+		private ToolStripMenuItem newMenuItem;
 		private ToolStripMenuItem DeleteMenuItem;
 		private UcBtn backButton;
-		private UcBtn upButton;
+		private UcBtn forwardButton;
 
 		private void BuildExplorerLayout()
 		{
 			components = new Container();
-			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(UcExplorer));
-			pathBox = new TextBox();
+			searchBox = new TextBox();
 			titleLabel = new Label();
 			listView = new ListView();
 			columnHeader1 = new ColumnHeader();
@@ -82,21 +81,21 @@ namespace zenmeVan
 			largeIconsMenuItem = new ToolStripMenuItem();
 			smallIconsMenuItem = new ToolStripMenuItem();
 			menuSeparator1 = new ToolStripSeparator();
-			openMenuItem = new ToolStripMenuItem();
-			reloadMenuItem = new ToolStripMenuItem();
+			uploadMenuItem = new ToolStripMenuItem();
+			downloadMenuItem = new ToolStripMenuItem();
 			menuSeparator2 = new ToolStripSeparator();
-			showPropertiesMenuItem = new ToolStripMenuItem();
-			SecondaryMenuItem = new ToolStripMenuItem();
-			viewModeZeroMenuItem = new ToolStripMenuItem();
-			viewModeOneMenuItem = new ToolStripMenuItem();
-			viewModeTwoMenuItem = new ToolStripMenuItem();
+			notepadMenuItem = new ToolStripMenuItem();
+			newMenuItem = new ToolStripMenuItem();
+			newFolderMenuItem = new ToolStripMenuItem();
+			newTextFileMenuItem = new ToolStripMenuItem();
+			newBlankFileMenuItem = new ToolStripMenuItem();
 			menuSeparator3 = new ToolStripSeparator();
-			forwardMenuItem = new ToolStripMenuItem();
+			openItemMenuItem = new ToolStripMenuItem();
 			DeleteMenuItem = new ToolStripMenuItem();
-			PrimaryMenuItem = new ToolStripMenuItem();
+			renameMenuItem = new ToolStripMenuItem();
 			menuSeparator4 = new ToolStripSeparator();
 			copyMenuItem = new ToolStripMenuItem();
-			openingMenuItem = new ToolStripMenuItem();
+			pasteMenuItem = new ToolStripMenuItem();
 			menuSeparator5 = new ToolStripSeparator();
 			propertiesMenuItem = new ToolStripMenuItem();
 			largeImageList = new ImageList(components);
@@ -118,24 +117,24 @@ namespace zenmeVan
 			reconnectButton = new UcBtn();
 			refreshButton = new UcBtn();
 			settingsButton = new UcBtn();
-			navigateBackButton = new UcBtn();
+			ftpSettingsButton = new UcBtn();
 			reloadButton = new UcBtn();
 			backButton = new UcBtn();
-			upButton = new UcBtn();
-			navigateButton = new UcBtn();
+			forwardButton = new UcBtn();
+			upDirButton = new UcBtn();
 			ItemMenu.SuspendLayout();
 			OverlayPanel.SuspendLayout();
 			toolPanel.SuspendLayout();
 			pathPanel.SuspendLayout();
 			mainPanel.SuspendLayout();
 			SuspendLayout();
-			pathBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-			pathBox.BorderStyle = BorderStyle.FixedSingle;
-			pathBox.Location = new Point(28, 3);
-			pathBox.Name = ResourceStrings.StringLookup.GetString(9218);
-			pathBox.Size = new Size(87, 21);
-			pathBox.TabIndex = 40;
-			pathBox.TextChanged += new System.EventHandler(OnPathEntered);
+			searchBox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+			searchBox.BorderStyle = BorderStyle.FixedSingle;
+			searchBox.Location = new Point(28, 3);
+			searchBox.Name = ResourceStrings.StringLookup.GetString(9218);
+			searchBox.Size = new Size(87, 21);
+			searchBox.TabIndex = 40;
+			searchBox.TextChanged += new System.EventHandler(OnSearchTextChanged);
 			titleLabel.AutoSize = true;
 			titleLabel.Font = new Font(ResourceStrings.StringLookup.GetString(1632), 9f, FontStyle.Bold, GraphicsUnit.Point, (byte)134);
 			titleLabel.ForeColor = Color.White;
@@ -166,11 +165,11 @@ namespace zenmeVan
 			listView.DrawSubItem += new DrawListViewSubItemEventHandler(OnDrawSubItem);
 			listView.ItemDrag += new ItemDragEventHandler(HandleItemDrag);
 			listView.ItemSelectionChanged += new ListViewItemSelectionChangedEventHandler(HandleItemSelectionChanged);
-			listView.DragDrop += new DragEventHandler(HandleDragEnter);
+			listView.DragDrop += new DragEventHandler(HandleDragDrop);
 			listView.DoubleClick += new System.EventHandler(OnItemActivate);
 			listView.KeyUp += new KeyEventHandler(OnListKeyDown);
-			listView.MouseClick += new MouseEventHandler(OnListMouseDown);
-			listView.MouseDown += new MouseEventHandler(OnListMouseUp);
+			listView.MouseClick += new MouseEventHandler(OnListMouseClick);
+			listView.MouseDown += new MouseEventHandler(OnListMouseDown);
 			listView.MouseMove += new MouseEventHandler(OnListMouseMove);
 			listView.MouseUp += new MouseEventHandler(HandleMouseUp);
 			listView.Resize += new System.EventHandler(OnViewChanged);
@@ -188,18 +187,18 @@ namespace zenmeVan
 				refreshMenuItem,
 				viewMenuItem,
 				menuSeparator1,
-				openMenuItem,
-				reloadMenuItem,
+				uploadMenuItem,
+				downloadMenuItem,
 				menuSeparator2,
-				showPropertiesMenuItem,
-				SecondaryMenuItem,
+				notepadMenuItem,
+				newMenuItem,
 				menuSeparator3,
-				forwardMenuItem,
+				openItemMenuItem,
 				DeleteMenuItem,
-				PrimaryMenuItem,
+				renameMenuItem,
 				menuSeparator4,
 				copyMenuItem,
-				openingMenuItem,
+				pasteMenuItem,
 				menuSeparator5,
 				propertiesMenuItem
 			});
@@ -218,7 +217,7 @@ namespace zenmeVan
 			viewMenuItem.Name = ResourceStrings.StringLookup.GetString(9384);
 			viewMenuItem.Size = new Size(136, 22);
 			viewMenuItem.Text = ResourceStrings.StringLookup.GetString(9424);
-			viewMenuItem.Click += new System.EventHandler(OnForwardedEvent);
+			viewMenuItem.Click += new System.EventHandler(OnOpenClick);
 			detailsMenuItem.Name = ResourceStrings.StringLookup.GetString(9432);
 			detailsMenuItem.Size = new Size(112, 22);
 			detailsMenuItem.Text = ResourceStrings.StringLookup.GetString(9474);
@@ -233,66 +232,66 @@ namespace zenmeVan
 			smallIconsMenuItem.Click += new System.EventHandler(OnSmallIconsClick);
 			menuSeparator1.Name = ResourceStrings.StringLookup.GetString(9590);
 			menuSeparator1.Size = new Size(133, 6);
-			openMenuItem.Font = new Font(ResourceStrings.StringLookup.GetString(1632), 9f);
-			openMenuItem.Name = ResourceStrings.StringLookup.GetString(9632);
-			openMenuItem.Size = new Size(136, 22);
-			openMenuItem.Text = ResourceStrings.StringLookup.GetString(9676);
-			openMenuItem.Click += new System.EventHandler(OnUpDirClick);
-			reloadMenuItem.Name = ResourceStrings.StringLookup.GetString(9684);
-			reloadMenuItem.Size = new Size(136, 22);
-			reloadMenuItem.Text = ResourceStrings.StringLookup.GetString(9732);
-			reloadMenuItem.Click += new System.EventHandler(OnRefreshClick2);
+			uploadMenuItem.Font = new Font(ResourceStrings.StringLookup.GetString(1632), 9f);
+			uploadMenuItem.Name = ResourceStrings.StringLookup.GetString(9632);
+			uploadMenuItem.Size = new Size(136, 22);
+			uploadMenuItem.Text = ResourceStrings.StringLookup.GetString(9676);
+			uploadMenuItem.Click += new System.EventHandler(OnUploadClick);
+			downloadMenuItem.Name = ResourceStrings.StringLookup.GetString(9684);
+			downloadMenuItem.Size = new Size(136, 22);
+			downloadMenuItem.Text = ResourceStrings.StringLookup.GetString(9732);
+			downloadMenuItem.Click += new System.EventHandler(OnDownloadClick);
 			menuSeparator2.Name = ResourceStrings.StringLookup.GetString(9740);
 			menuSeparator2.Size = new Size(133, 6);
-			showPropertiesMenuItem.Name = ResourceStrings.StringLookup.GetString(9782);
-			showPropertiesMenuItem.Size = new Size(136, 22);
-			showPropertiesMenuItem.Text = ResourceStrings.StringLookup.GetString(9838);
-			showPropertiesMenuItem.Click += new System.EventHandler(OnShowProperties);
-			SecondaryMenuItem.DropDownItems.AddRange(new ToolStripItem[]
+			notepadMenuItem.Name = ResourceStrings.StringLookup.GetString(9782);
+			notepadMenuItem.Size = new Size(136, 22);
+			notepadMenuItem.Text = ResourceStrings.StringLookup.GetString(9838);
+			notepadMenuItem.Click += new System.EventHandler(OnOpenInNotepadClick);
+			newMenuItem.DropDownItems.AddRange(new ToolStripItem[]
 			{
-				viewModeZeroMenuItem,
-				viewModeOneMenuItem,
-				viewModeTwoMenuItem
+				newFolderMenuItem,
+				newTextFileMenuItem,
+				newBlankFileMenuItem
 			});
-			SecondaryMenuItem.Name = ResourceStrings.StringLookup.GetString(9852);
-			SecondaryMenuItem.Size = new Size(136, 22);
-			SecondaryMenuItem.Text = ResourceStrings.StringLookup.GetString(9894);
-			viewModeZeroMenuItem.Name = ResourceStrings.StringLookup.GetString(9902);
-			viewModeZeroMenuItem.Size = new Size(148, 22);
-			viewModeZeroMenuItem.Text = ResourceStrings.StringLookup.GetString(9106);
-			viewModeZeroMenuItem.Click += new System.EventHandler(OnViewModeZero);
-			viewModeOneMenuItem.Name = ResourceStrings.StringLookup.GetString(9950);
-			viewModeOneMenuItem.Size = new Size(148, 22);
-			viewModeOneMenuItem.Text = ResourceStrings.StringLookup.GetString(10000);
-			viewModeOneMenuItem.Click += new System.EventHandler(OnViewModeOne);
-			viewModeTwoMenuItem.Name = ResourceStrings.StringLookup.GetString(10016);
-			viewModeTwoMenuItem.Size = new Size(148, 22);
-			viewModeTwoMenuItem.Text = ResourceStrings.StringLookup.GetString(10066);
-			viewModeTwoMenuItem.Click += new System.EventHandler(OnViewModeTwo);
+			newMenuItem.Name = ResourceStrings.StringLookup.GetString(9852);
+			newMenuItem.Size = new Size(136, 22);
+			newMenuItem.Text = ResourceStrings.StringLookup.GetString(9894);
+			newFolderMenuItem.Name = ResourceStrings.StringLookup.GetString(9902);
+			newFolderMenuItem.Size = new Size(148, 22);
+			newFolderMenuItem.Text = ResourceStrings.StringLookup.GetString(9106);
+			newFolderMenuItem.Click += new System.EventHandler(OnNewFolderClick);
+			newTextFileMenuItem.Name = ResourceStrings.StringLookup.GetString(9950);
+			newTextFileMenuItem.Size = new Size(148, 22);
+			newTextFileMenuItem.Text = ResourceStrings.StringLookup.GetString(10000);
+			newTextFileMenuItem.Click += new System.EventHandler(OnNewTextFileClick);
+			newBlankFileMenuItem.Name = ResourceStrings.StringLookup.GetString(10016);
+			newBlankFileMenuItem.Size = new Size(148, 22);
+			newBlankFileMenuItem.Text = ResourceStrings.StringLookup.GetString(10066);
+			newBlankFileMenuItem.Click += new System.EventHandler(OnNewBlankFileClick);
 			menuSeparator3.Name = ResourceStrings.StringLookup.GetString(10082);
 			menuSeparator3.Size = new Size(133, 6);
-			forwardMenuItem.Name = ResourceStrings.StringLookup.GetString(10124);
-			forwardMenuItem.Size = new Size(136, 22);
-			forwardMenuItem.Text = ResourceStrings.StringLookup.GetString(8598);
-			forwardMenuItem.Click += new System.EventHandler(OnForwardedEvent);
+			openItemMenuItem.Name = ResourceStrings.StringLookup.GetString(10124);
+			openItemMenuItem.Size = new Size(136, 22);
+			openItemMenuItem.Text = ResourceStrings.StringLookup.GetString(8598);
+			openItemMenuItem.Click += new System.EventHandler(OnOpenClick);
 			DeleteMenuItem.Name = ResourceStrings.StringLookup.GetString(10172);
 			DeleteMenuItem.Size = new Size(136, 22);
 			DeleteMenuItem.Text = ResourceStrings.StringLookup.GetString(5988);
 			DeleteMenuItem.Click += new System.EventHandler(OnDeleteClick);
-			PrimaryMenuItem.Name = ResourceStrings.StringLookup.GetString(10218);
-			PrimaryMenuItem.Size = new Size(136, 22);
-			PrimaryMenuItem.Text = ResourceStrings.StringLookup.GetString(1896);
-			PrimaryMenuItem.Click += new System.EventHandler(OnEditModeChanged);
+			renameMenuItem.Name = ResourceStrings.StringLookup.GetString(10218);
+			renameMenuItem.Size = new Size(136, 22);
+			renameMenuItem.Text = ResourceStrings.StringLookup.GetString(1896);
+			renameMenuItem.Click += new System.EventHandler(OnRenameClick);
 			menuSeparator4.Name = ResourceStrings.StringLookup.GetString(10262);
 			menuSeparator4.Size = new Size(133, 6);
 			copyMenuItem.Name = ResourceStrings.StringLookup.GetString(10304);
 			copyMenuItem.Size = new Size(136, 22);
 			copyMenuItem.Text = ResourceStrings.StringLookup.GetString(10352);
 			copyMenuItem.Click += new System.EventHandler(OnCopyClick);
-			openingMenuItem.Name = ResourceStrings.StringLookup.GetString(10360);
-			openingMenuItem.Size = new Size(136, 22);
-			openingMenuItem.Text = ResourceStrings.StringLookup.GetString(8612);
-			openingMenuItem.Click += new System.EventHandler(OnMenuOpening);
+			pasteMenuItem.Name = ResourceStrings.StringLookup.GetString(10360);
+			pasteMenuItem.Size = new Size(136, 22);
+			pasteMenuItem.Text = ResourceStrings.StringLookup.GetString(8612);
+			pasteMenuItem.Click += new System.EventHandler(OnPasteClick);
 			menuSeparator5.Name = ResourceStrings.StringLookup.GetString(10410);
 			menuSeparator5.Size = new Size(133, 6);
 			propertiesMenuItem.Name = ResourceStrings.StringLookup.GetString(10452);
@@ -339,8 +338,8 @@ namespace zenmeVan
 			NameBox.Name = ResourceStrings.StringLookup.GetString(8096);
 			NameBox.Size = new Size(195, 21);
 			NameBox.TabIndex = 1;
-			NameBox.KeyUp += new KeyEventHandler(HandleKeyDown);
-			NameBox.Leave += new System.EventHandler(HandleToggleSelection);
+			NameBox.KeyUp += new KeyEventHandler(OnNameBoxKeyUp);
+			NameBox.Leave += new System.EventHandler(OnNameBoxLeave);
 			toolPanel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
 			toolPanel.BackColor = Color.FromArgb(247, 226, 199);
 			toolPanel.Controls.Add(viewTextButton);
@@ -410,7 +409,7 @@ namespace zenmeVan
 			indicatorButton.uPicOver = "";
 			indicatorButton.uText = "";
 			indicatorButton.uToolTipText = ResourceStrings.StringLookup.GetString(10912);
-			pathPanel.Controls.Add(pathBox);
+			pathPanel.Controls.Add(searchBox);
 			pathPanel.Controls.Add(goButton);
 			pathPanel.Location = new Point(202, 2);
 			pathPanel.Margin = new Padding(2);
@@ -430,7 +429,7 @@ namespace zenmeVan
 			goButton.uPicOver = ResourceStrings.StringLookup.GetString(10968);
 			goButton.uText = "";
 			goButton.uToolTipText = "";
-			goButton.uMouseClick += new System.EventHandler(HandleLoad);
+			goButton.uMouseClick += new System.EventHandler(OnSearchClick);
 			verticalScrollBar.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Right;
 			verticalScrollBar.Location = new Point(384, 28);
 			verticalScrollBar.Name = ResourceStrings.StringLookup.GetString(10988);
@@ -450,15 +449,15 @@ namespace zenmeVan
 			mainPanel.Controls.Add(OverlayPanel);
 			mainPanel.Controls.Add(refreshButton);
 			mainPanel.Controls.Add(settingsButton);
-			mainPanel.Controls.Add(navigateBackButton);
+			mainPanel.Controls.Add(ftpSettingsButton);
 			mainPanel.Controls.Add(reloadButton);
 			mainPanel.Controls.Add(horizontalScrollBar);
 			mainPanel.Controls.Add(pathPanel);
 			mainPanel.Controls.Add(toolPanel);
 			mainPanel.Controls.Add(statusLabel);
 			mainPanel.Controls.Add(backButton);
-			mainPanel.Controls.Add(upButton);
-			mainPanel.Controls.Add(navigateButton);
+			mainPanel.Controls.Add(forwardButton);
+			mainPanel.Controls.Add(upDirButton);
 			mainPanel.Controls.Add(titleLabel);
 			mainPanel.Controls.Add(listView);
 			mainPanel.Controls.Add(PathComboBox);
@@ -505,20 +504,20 @@ namespace zenmeVan
 			settingsButton.Visible = false;
 			settingsButton.Click += new System.EventHandler(OnSettingsClick);
 			settingsButton.Load += new System.EventHandler(OnIdleHandlerFour);
-			navigateBackButton.BackColor = Color.Transparent;
-			navigateBackButton.Location = new Point(20, 260);
-			navigateBackButton.Name = ResourceStrings.StringLookup.GetString(11188);
-			navigateBackButton.Size = new Size(16, 17);
-			navigateBackButton.TabIndex = 51;
-			navigateBackButton.uPicDisable = ResourceStrings.StringLookup.GetString(11218);
-			navigateBackButton.uPicOrg = ResourceStrings.StringLookup.GetString(11252);
-			navigateBackButton.uPicOver = ResourceStrings.StringLookup.GetString(11270);
-			navigateBackButton.uText = "";
-			navigateBackButton.uToolTipText = ResourceStrings.StringLookup.GetString(10776);
-			navigateBackButton.Visible = false;
-			navigateBackButton.Click += new System.EventHandler(OnIdleHandlerTwo);
-			navigateBackButton.uMouseClick += new System.EventHandler(OnNavigateBackClick);
-			navigateBackButton.Load += new System.EventHandler(OnIdleHandlerThree);
+			ftpSettingsButton.BackColor = Color.Transparent;
+			ftpSettingsButton.Location = new Point(20, 260);
+			ftpSettingsButton.Name = ResourceStrings.StringLookup.GetString(11188);
+			ftpSettingsButton.Size = new Size(16, 17);
+			ftpSettingsButton.TabIndex = 51;
+			ftpSettingsButton.uPicDisable = ResourceStrings.StringLookup.GetString(11218);
+			ftpSettingsButton.uPicOrg = ResourceStrings.StringLookup.GetString(11252);
+			ftpSettingsButton.uPicOver = ResourceStrings.StringLookup.GetString(11270);
+			ftpSettingsButton.uText = "";
+			ftpSettingsButton.uToolTipText = ResourceStrings.StringLookup.GetString(10776);
+			ftpSettingsButton.Visible = false;
+			ftpSettingsButton.Click += new System.EventHandler(OnIdleHandlerTwo);
+			ftpSettingsButton.uMouseClick += new System.EventHandler(OnFtpSettingsClick);
+			ftpSettingsButton.Load += new System.EventHandler(OnIdleHandlerThree);
 			reloadButton.BackColor = Color.Transparent;
 			reloadButton.Location = new Point(143, 280);
 			reloadButton.Name = ResourceStrings.StringLookup.GetString(11300);
@@ -543,33 +542,33 @@ namespace zenmeVan
 			backButton.uText = "";
 			backButton.uToolTipText = "";
 			backButton.Visible = false;
-			backButton.uMouseClick += new System.EventHandler(DrainPendingRefreshes);
-			upButton.BackColor = Color.Transparent;
-			upButton.Location = new Point(98, 9);
-			upButton.Margin = new Padding(4);
-			upButton.Name = ResourceStrings.StringLookup.GetString(11502);
-			upButton.Size = new Size(20, 20);
-			upButton.TabIndex = 43;
-			upButton.uPicDisable = ResourceStrings.StringLookup.GetString(11526);
-			upButton.uPicOrg = ResourceStrings.StringLookup.GetString(11548);
-			upButton.uPicOver = ResourceStrings.StringLookup.GetString(11566);
-			upButton.uText = "";
-			upButton.uToolTipText = "";
-			upButton.Visible = false;
-			upButton.uMouseClick += new System.EventHandler(OnForwardClick);
-			upButton.Load += new System.EventHandler(OnIdleHandlerOne);
-			navigateButton.BackColor = Color.Transparent;
-			navigateButton.Location = new Point(33, 6);
-			navigateButton.Margin = new Padding(4);
-			navigateButton.Name = ResourceStrings.StringLookup.GetString(11588);
-			navigateButton.Size = new Size(20, 20);
-			navigateButton.TabIndex = 44;
-			navigateButton.uPicDisable = "";
-			navigateButton.uPicOrg = ResourceStrings.StringLookup.GetString(11608);
-			navigateButton.uPicOver = ResourceStrings.StringLookup.GetString(11628);
-			navigateButton.uText = "";
-			navigateButton.uToolTipText = "";
-			navigateButton.uMouseClick += new System.EventHandler(HandleGoUp);
+			backButton.uMouseClick += new System.EventHandler(OnBackClick);
+			forwardButton.BackColor = Color.Transparent;
+			forwardButton.Location = new Point(98, 9);
+			forwardButton.Margin = new Padding(4);
+			forwardButton.Name = ResourceStrings.StringLookup.GetString(11502);
+			forwardButton.Size = new Size(20, 20);
+			forwardButton.TabIndex = 43;
+			forwardButton.uPicDisable = ResourceStrings.StringLookup.GetString(11526);
+			forwardButton.uPicOrg = ResourceStrings.StringLookup.GetString(11548);
+			forwardButton.uPicOver = ResourceStrings.StringLookup.GetString(11566);
+			forwardButton.uText = "";
+			forwardButton.uToolTipText = "";
+			forwardButton.Visible = false;
+			forwardButton.uMouseClick += new System.EventHandler(OnForwardClick);
+			forwardButton.Load += new System.EventHandler(OnIdleHandlerOne);
+			upDirButton.BackColor = Color.Transparent;
+			upDirButton.Location = new Point(33, 6);
+			upDirButton.Margin = new Padding(4);
+			upDirButton.Name = ResourceStrings.StringLookup.GetString(11588);
+			upDirButton.Size = new Size(20, 20);
+			upDirButton.TabIndex = 44;
+			upDirButton.uPicDisable = "";
+			upDirButton.uPicOrg = ResourceStrings.StringLookup.GetString(11608);
+			upDirButton.uPicOver = ResourceStrings.StringLookup.GetString(11628);
+			upDirButton.uText = "";
+			upDirButton.uToolTipText = "";
+			upDirButton.uMouseClick += new System.EventHandler(HandleGoUp);
 			AutoScaleDimensions = new SizeF(6f, 12f);
 			AutoScaleMode = AutoScaleMode.Font;
 			BackColor = Color.FromArgb(44, 173, 78);

@@ -18,7 +18,7 @@ namespace zenmeVan
         /// 按关键词筛选列表
         /// </summary>
         /// <param name="keyWord"></param>
-        private void FilterByPath(string keyWord)
+        private void FilterByKeyword(string keyWord)
         {
             var nameFilter = new NameFilter();
             nameFilter.SearchText = keyWord;
@@ -37,13 +37,13 @@ namespace zenmeVan
             List<ListViewItem> filteredItems;
             if (nameFilter.SearchText.StartsWith((string)GetLocalizedText(8692)))
             {
-                deletedItems = ListItem_Cur.FindAll(nameFilter.IsMatchingNameOrType);
-                filteredItems = allItems.FindAll(nameFilter.ContainsSearchText);
+                deletedItems = ListItem_Cur.FindAll(nameFilter.IsHiddenByExtension);
+                filteredItems = hiddenItems.FindAll(nameFilter.IsKeptByExtension);
             }
             else
             {
                 deletedItems = ListItem_Cur.FindAll(nameFilter.NameDoesNotContain);
-                filteredItems = allItems.FindAll(nameFilter.NameMatches);
+                filteredItems = hiddenItems.FindAll(nameFilter.NameMatches);
             }
 
             foreach (var item in deletedItems)
@@ -52,10 +52,10 @@ namespace zenmeVan
             }
             foreach (var item in filteredItems)
             {
-                allItems.Remove(item);
+                hiddenItems.Remove(item);
             }
             ListItem_Cur.AddRange(filteredItems);
-            allItems.AddRange(deletedItems);
+            hiddenItems.AddRange(deletedItems);
             Dorefreshlist(ListItem_Cur);
 
             int itemCount = ListItem_Cur.Count;
@@ -76,19 +76,19 @@ namespace zenmeVan
         /// <param name="e"></param>
         private void OnColumnClick(object sender, ColumnClickEventArgs e)
         {
-            ResetItemLv(e.Column);
+            SortByColumn(e.Column);
             Dorefreshlist(ListItem_Cur);
             listView.Refresh();
         }
         /// <summary>
         /// 重设项目列表
         /// </summary>
-        /// <param name="sortType"></param>
-        void ResetItemLv(int sortType)
+        /// <param name="column"></param>
+        void SortByColumn(int column)
         {
             var _csItemListComparer = new ColumnSorter();
             _csItemListComparer.Explorer = this;
-            _csItemListComparer.Column = sortType;
+            _csItemListComparer.Column = column;
             if (_csItemListComparer.Column == sortColumn)
             {
                 ListItem_Cur.Sort(_csItemListComparer.CompareDescending);
@@ -174,7 +174,7 @@ namespace zenmeVan
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OnShowProperties(object sender, System.EventArgs e)
+        private void OnOpenInNotepadClick(object sender, System.EventArgs e)
         {
             //未选择任何值
             if (selectItems.Count < 1)
@@ -197,7 +197,7 @@ namespace zenmeVan
         /// <param name="e"></param>
         private void OnPathSelectedChanged(object sender, System.EventArgs e)
         {
-            RefreshListView();
+            FocusListViewSafe();
             if (!(isRefreshing))
             {
                 if (PathComboBox.InvokeRequired)
@@ -212,7 +212,7 @@ namespace zenmeVan
         /// <summary>
         /// 让列表获得焦点
         /// </summary>
-        private void RefreshListView()
+        private void FocusListViewSafe()
         {
             if (listView.InvokeRequired)
             {
@@ -232,9 +232,9 @@ namespace zenmeVan
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void OnPathEntered(object sender, EventArgs e)
+        private void OnSearchTextChanged(object sender, EventArgs e)
         {
-            FilterByPath(pathBox.Text);
+            FilterByKeyword(searchBox.Text);
         }
         #endregion
 
@@ -249,7 +249,7 @@ namespace zenmeVan
             CurPath = pathHistory[historyIndex];
             isNavigating = true;
             backButton.Enabled = true;
-            upButton.Enabled = true;
+            forwardButton.Enabled = true;
 
             bool isFirst = historyIndex == 0 || pathHistory.Count == 0;
             if (isFirst)
@@ -260,7 +260,7 @@ namespace zenmeVan
             bool isLast = historyIndex == pathHistory.Count - 1;
             if (isLast)
             {
-                upButton.Enabled = false;
+                forwardButton.Enabled = false;
             }
         }
 

@@ -20,7 +20,7 @@ namespace zenmeVan.Tests
     {
         private static byte[] Bytes(int n) { byte[] b = new byte[n]; new Random(n).NextBytes(b); return b; }
 
-        // 如同主窗口双击服务器那一行：FillFtpControls 打开 FtpForm，里面的 FtpExplorer 连接 pyftpdlib
+        // 如同主窗口双击服务器那一行：OpenFtpExplorer 打开 FtpForm，里面的 FtpExplorer 连接 pyftpdlib
         private sealed class Session : IDisposable
         {
             public readonly FtpServer Server = new FtpServer();
@@ -39,12 +39,12 @@ namespace zenmeVan.Tests
                 foreach (string c in new[] { S.GetString(16552), S.GetString(12736), S.GetString(12752), S.GetString(12772), "密码", S.GetString(16580) })
                     grid.Columns.Add(c, c);
                 grid.Rows.Add("本机", "127.0.0.1", Server.Port.ToString(), Server.User, FtpServer.Password, "张三");
-                FtpSettingsManager.FillFtpControls(Form, grid.Rows[0]);
+                FtpSettingsManager.OpenFtpExplorer(Form, grid.Rows[0]);
                 FtpExplorer ex = (FtpExplorer)Form.booy.Controls[0];
                 Local = Get<UcLocal>(ex, "ucLocal");
                 Ftp = Get<UcFTP>(ex, "ucFtp");
                 Queue = Get<UcProgress>(ex, "ucProgress");
-                Assert.True(Pump(() => Ftp.ConnectedState && Get<Thread>(Ftp, "CleanupThread") == null));
+                Assert.True(Pump(() => Ftp.ConnectedState && Get<Thread>(Ftp, "RefreshThread") == null));
                 Local.CurPath = Dir;
             }
 
@@ -60,10 +60,10 @@ namespace zenmeVan.Tests
                 if (!names.All(n => Rows(pane).Contains(n))) pane.RefreshCurPath(pane.CurPath);
                 Assert.True(Pump(() => names.All(n => Rows(pane).Contains(n))));
                 foreach (ListViewItem i in Get<ListView>(pane, "listView", typeof(UcExplorer)).Items) i.Selected = names.Contains(i.Text);
-                Get<ToolStripMenuItem>(pane, pane == Local ? "openMenuItem" : "reloadMenuItem", typeof(UcExplorer)).PerformClick();
+                Get<ToolStripMenuItem>(pane, pane == Local ? "uploadMenuItem" : "downloadMenuItem", typeof(UcExplorer)).PerformClick();
             }
 
-            // 队列的右键菜单（传输列表 taskMenu、成功 folderMenu、失败 listMenu）
+            // 队列的右键菜单（传输列表 taskMenu、成功 doneMenu、失败 failedMenu）
             public void Menu(string menu, string text) =>
                 Get<ContextMenuStrip>(Queue, menu).Items.OfType<ToolStripMenuItem>().First(m => m.Text == text).PerformClick();
 
@@ -86,7 +86,7 @@ namespace zenmeVan.Tests
             // 而 Mono 的 X11 驱动在两个线程同时处理窗口消息时会卡死
             public void Dispose()
             {
-                Pump(() => !Get<bool>(Ftp, "IsInitialized") && !Get<bool>(Ftp, "IsDeleteRunning"));
+                Pump(() => !Get<bool>(Ftp, "UploadRefreshPending") && !Get<bool>(Ftp, "UploadAdded"));
                 Pump(() => false, 2);
                 Form.Close();
             }
@@ -126,15 +126,15 @@ namespace zenmeVan.Tests
                 File.WriteAllText(Path.Combine(s.Dir, "tree", "a.txt"), "hello");
                 File.WriteAllBytes(Path.Combine(s.Dir, "tree", "sub", "deep", "c.bin"), Bytes(70000));
                 s.Transfer(s.Local, "one.bin", "tree");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 3 && s.List("Items").Count == 0));
+                Assert.True(Pump(() => s.List("DoneItems").Count == 3 && s.List("Items").Count == 0));
                 Assert.True(Pump(() => Directory.Exists(s.Remote("tree/empty"))));
                 AssertSame(Path.Combine(s.Dir, "one.bin"), s.Remote("one.bin"));
                 AssertSame(Path.Combine(s.Dir, "tree/a.txt"), s.Remote("tree/a.txt"));
                 AssertSame(Path.Combine(s.Dir, "tree/sub/deep/c.bin"), s.Remote("tree/sub/deep/c.bin"));
-                clsPregressdgvItem one = s.Row("one.bin", "PendingItems");
+                clsPregressdgvItem one = s.Row("one.bin", "DoneItems");
                 Assert.Equal(new[] { S.GetString(14040), "100.0 %", "到：/one.bin" }, new[] { one.State, one.Progress, one.Memo });
                 Assert.EndsWith("/s", one.Speed);
-                Assert.Equal(S.GetString(14040) + "(3)", Get<Button>(s.Queue, "PendingButton").Text);
+                Assert.Equal(S.GetString(14040) + "(3)", Get<Button>(s.Queue, "DoneButton").Text);
             }
         }
 
@@ -150,7 +150,7 @@ namespace zenmeVan.Tests
                 Assert.True(Pump(() => Rows(s.Local).Contains("gone") && Rows(s.Local).Contains("one.txt")));
                 Directory.Delete(Path.Combine(s.Dir, "gone"));
                 s.Transfer(s.Local, "gone", "one.txt");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 1));
+                Assert.True(Pump(() => s.List("DoneItems").Count == 1));
                 AssertSame(Path.Combine(s.Dir, "one.txt"), s.Remote("one.txt"));
             }
         }
@@ -165,11 +165,11 @@ namespace zenmeVan.Tests
                 File.WriteAllText(s.Remote("tree/a.txt"), "hello");
                 File.WriteAllBytes(s.Remote("tree/sub/b.bin"), Bytes(70000));
                 s.Transfer(s.Ftp, "one.bin", "tree");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 3 && s.List("Items").Count == 0));
+                Assert.True(Pump(() => s.List("DoneItems").Count == 3 && s.List("Items").Count == 0));
                 AssertSame(s.Remote("one.bin"), Path.Combine(s.Dir, "one.bin"));
                 AssertSame(s.Remote("tree/a.txt"), Path.Combine(s.Dir, "tree/a.txt"));
                 AssertSame(s.Remote("tree/sub/b.bin"), Path.Combine(s.Dir, "tree/sub/b.bin"));
-                Assert.Equal("100.00%", s.Row("one.bin", "PendingItems").Progress);
+                Assert.Equal("100.00%", s.Row("one.bin", "DoneItems").Progress);
                 // 不带“到：”备注加入的下载行（单线程下载的那一行）也进队列
                 Assert.Contains(s.Queue.AddItem(enumUpDownDel.Down, "/one.bin", 300000), s.List("Items"));
             }
@@ -191,7 +191,7 @@ namespace zenmeVan.Tests
                 Assert.True(held < data.Length);
                 Assert.Equal(S.GetString(13704), s.Row("small.bin").State);
                 s.Menu("taskMenu", "继续传输");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 2));
+                Assert.True(Pump(() => s.List("DoneItems").Count == 2));
                 Assert.Equal(data, File.ReadAllBytes(target));
                 AssertSame(Path.Combine(s.Dir, "small.bin"), s.Remote("small.bin"));
             }
@@ -210,7 +210,7 @@ namespace zenmeVan.Tests
                 s.Menu("taskMenu", "开始");
                 s.Menu("taskMenu", "优先传输");
                 s.Menu("taskMenu", "继续传输");
-                Assert.True(Pump(() => s.List("PendingItems").Contains(row)));
+                Assert.True(Pump(() => s.List("DoneItems").Contains(row)));
                 Assert.Equal(data, File.ReadAllBytes(target));
             }
         }
@@ -234,8 +234,8 @@ namespace zenmeVan.Tests
                 // 继续队列，重新传输（目标处已有 big.bin：再答“覆盖”），不再被停止/暂停标记拦住
                 System.Windows.Forms.Timer answer = Answer("覆盖");
                 s.Menu("taskMenu", "继续传输");
-                s.Menu("listMenu", "重新传输");
-                Assert.True(Pump(() => s.List("PendingItems").Contains(row)));
+                s.Menu("failedMenu", "重新传输");
+                Assert.True(Pump(() => s.List("DoneItems").Contains(row)));
                 Assert.False(answer.Enabled);
                 Assert.Equal(data, File.ReadAllBytes(target));
             }
@@ -252,10 +252,10 @@ namespace zenmeVan.Tests
                 void Up(byte[] remote, string answer, bool forAll = false)
                 {
                     File.WriteAllBytes(s.Remote("f.bin"), remote);
-                    int done = s.List("PendingItems").Count;
+                    int done = s.List("DoneItems").Count;
                     System.Windows.Forms.Timer asked = Answer(answer, forAll);
                     s.Transfer(s.Local, "f.bin");
-                    Assert.True(Pump(() => s.List("PendingItems").Count == done + 1));
+                    Assert.True(Pump(() => s.List("DoneItems").Count == done + 1));
                     Assert.False(asked.Enabled);
                 }
                 Up(Bytes(10), "跳过");
@@ -273,14 +273,14 @@ namespace zenmeVan.Tests
                 using (System.Windows.Forms.Timer notAsked = Answer("覆盖"))
                 {
                     s.Transfer(s.Local, "f.bin");
-                    Assert.True(Pump(() => s.List("PendingItems").Count == 6));
+                    Assert.True(Pump(() => s.List("DoneItems").Count == 6));
                     Assert.True(notAsked.Enabled);
                 }
                 Assert.Equal(Bytes(20), File.ReadAllBytes(s.Remote("f.bin")));
                 // 下载：本地已有 -> 重命名为“f 副本(1).bin”，原文件不动
                 Answer("重命名");
                 s.Transfer(s.Ftp, "f.bin");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 7));
+                Assert.True(Pump(() => s.List("DoneItems").Count == 7));
                 Assert.Equal(mine, File.ReadAllBytes(local));
                 Assert.Equal(Bytes(20), File.ReadAllBytes(Path.Combine(s.Dir, "f 副本(1).bin")));
             }
@@ -298,14 +298,14 @@ namespace zenmeVan.Tests
                 Directory.CreateDirectory(s.Remote("tree"));
                 File.WriteAllText(s.Remote("tree/sub"), "file");
                 s.Transfer(s.Local, "tree");
-                Assert.True(Pump(() => s.List("FailedItems").Count == 1 && s.List("PendingItems").Count == 1));
+                Assert.True(Pump(() => s.List("FailedItems").Count == 1 && s.List("DoneItems").Count == 1));
                 Assert.Equal(S.GetString(14048), s.Row("b.bin", "FailedItems").State);
                 File.Delete(s.Remote("tree/sub"));
-                s.Menu("listMenu", "重新传输");
-                Assert.True(Pump(() => s.List("PendingItems").Count == 2 && s.List("FailedItems").Count == 0));
+                s.Menu("failedMenu", "重新传输");
+                Assert.True(Pump(() => s.List("DoneItems").Count == 2 && s.List("FailedItems").Count == 0));
                 AssertSame(Path.Combine(s.Dir, "tree/sub/b.bin"), s.Remote("tree/sub/b.bin"));
-                s.Menu("folderMenu", "清空");
-                Assert.Empty(s.List("PendingItems"));
+                s.Menu("doneMenu", "清空");
+                Assert.Empty(s.List("DoneItems"));
             }
         }
     }
